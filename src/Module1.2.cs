@@ -1,5 +1,7 @@
 using System.Runtime.InteropServices;
 
+namespace DialogEditor;
+
 internal unsafe partial class Module1
 {
     /// <summary>
@@ -516,13 +518,13 @@ internal unsafe partial class Module1
         _Count = *(uint*)((byte*)self + 16);
         if (_Count != 0U)
         {
-            djk(_Count);
+            djk((void*)_Count);
         }
         *(uint*)((byte*)self + 16) = 0;
         i = *(uint*)((byte*)self + 20);
         if (i != 0U)
         {
-            djk(i);
+            djk((void*)i);
         }
         *(uint*)((byte*)self + 20) = 0;
         *(int*)((byte*)self + 24) = 0;
@@ -539,7 +541,7 @@ internal unsafe partial class Module1
         _Count = *(uint*)((byte*)self + 16);
         if (_Count != 0U)
         {
-            djk(_Count);
+            djk((void*)_Count);
         }
         *(uint*)((byte*)self + 16) = 0;
     }
@@ -579,7 +581,7 @@ internal unsafe partial class Module1
         _Count = *(uint*)((byte*)self + 20);
         if (_Count != 0U)
         {
-            djk(_Count);
+            djk((void*)_Count);
         }
         *(uint*)((byte*)self + 20) = 0;
         *(int*)((byte*)self + 24) = 0;

@@ -1,5 +1,7 @@
 using System.Runtime.InteropServices;
 
+namespace DialogEditor;
+
 unsafe partial class Module1
 {
     internal static CAnswer* GetAnswerCheckedBase(std.dg* _It, std._Different_checked_iterator_base_type_tag tag)

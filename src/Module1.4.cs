@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using std;
 
+namespace DialogEditor;
+
 internal partial class Module1
 {
     /// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 
+namespace DialogEditor;
+
 internal unsafe partial class Module1
 {
     internal static int CreateDirectory(sbyte* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes)

@@ -1,3 +1,5 @@
+namespace DialogEditor;
+
 internal partial class Module1 {
     internal static unsafe std.ce.iterator* bpl(std.ce.iterator* c, std.ep._Node* _Pnode, std.ce* _Plist)
     {
@@ -674,7 +676,7 @@ internal partial class Module1 {
 
     internal static unsafe std.ce.iterator* bsx(std.ce.iterator* c)
     {
-        bwx((std.ce.const_iterator*) c);
+        bpn((std.ce.const_iterator*) c);
         return c;
     }
 

@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// A dialog: it keeps its answers in a std.cx (vector of CAnswer) at offset 40.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 56)]
+internal struct CDialog
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A log setting that LogSetProperty changes.
+/// </summary>
+internal enum ELoggingProperty
+{
+    ELP_TIME
+}

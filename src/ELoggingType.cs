@@ -1,0 +1,8 @@
+/// <summary>
+/// Where the log goes.
+/// </summary>
+internal enum ELoggingType
+{
+    ELT_NONE,
+    ELT_FILE
+}

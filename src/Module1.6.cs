@@ -1,0 +1,476 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace DialogEditor;
+
+internal unsafe partial class Module1
+{
+    /// <summary>
+    /// The loaded settings text and its length in bytes, read by GotoKey, GetInt and GetStr.
+    /// </summary>
+    internal static sbyte* Buffer;
+
+    internal static uint BufferLen;
+
+    /// <summary>
+    /// The open log file's handle, or null while nothing is logged to a file.
+    /// </summary>
+    internal static void* m_hLogFile;
+
+    internal static ELoggingType LoggingType;
+
+    internal static bool LoggingWithTime;
+
+    /// <summary>
+    /// The tick count taken by LogStart.
+    /// </summary>
+    internal static uint StartLogTime;
+
+    /// <summary>
+    /// Storage for _Count 28-byte strings. The size cannot wrap, because bqa calls btk first for a
+    /// count past its limit.
+    /// </summary>
+    internal static std.ba* brw(std.ee* c, uint _Count) =>
+        (std.ba*)@new(_Count * 28U);
+
+    internal static void btk() =>
+        throw new InvalidOperationException("vector<string> too long");
+
+    internal static NpcInfo* btx(std.ei* c, uint _Count) =>
+        (NpcInfo*)@new(_Count * 224U);
+
+    internal static void btv() =>
+        throw new InvalidOperationException("vector<NpcInfo> too long");
+
+    internal static int* bue(std.ek* c, uint _Count) =>
+        (int*)@new(_Count * 4U);
+
+    internal static void buc() =>
+        throw new InvalidOperationException("vector<int> too long");
+
+    internal static CFOMsg** btr(std.eg* c, uint _Count) =>
+        (CFOMsg**)@new(_Count * 4U);
+
+    internal static void btp() =>
+        throw new InvalidOperationException("vector<CFOMsg*> too long");
+
+    internal static CDemandResult* ckd(std.dy* c, uint _Count) =>
+        (CDemandResult*)@new(_Count * 44U);
+
+    internal static void ckc() =>
+        throw new InvalidOperationException("vector<CDemandResult> too long");
+
+    internal static CAnswer* ckh(std.ea* c, uint _Count) =>
+        (CAnswer*)@new(_Count * 40U);
+
+    internal static void ckg() =>
+        throw new InvalidOperationException("vector<CAnswer> too long");
+
+    internal static CDialog* ckl(std.ec* c, uint _Count) =>
+        (CDialog*)@new(_Count * 56U);
+
+    internal static void ckk() =>
+        throw new InvalidOperationException("vector<CDialog> too long");
+
+    internal static uint* czt(std.mj* c, uint _Count) =>
+        (uint*)@new(_Count * 4U);
+
+    internal static void czx() =>
+        throw new InvalidOperationException("vector<unsigned int> too long");
+
+    internal static sbyte** dad(std.mo* c, uint _Count) =>
+        (sbyte**)@new(_Count * 4U);
+
+    internal static void dab() =>
+        throw new InvalidOperationException("vector<char*> too long");
+
+    /// <summary>
+    /// Storage for _Count 48-byte map nodes. The second argument only names the node type.
+    /// </summary>
+    internal static std.la._Node* cvz(uint _Count, int __unnamed001) =>
+        (std.la._Node*)@new(_Count * 48U);
+
+    internal static std.er._Node* cwb(uint _Count, int __unnamed001) =>
+        (std.er._Node*)@new(_Count * 48U);
+
+    /// <summary>
+    /// An NpcInfo is a plain 224-byte record, so a copy is a copy of its bytes.
+    /// </summary>
+    internal static NpcInfo* blr(NpcInfo* self, NpcInfo* _Right)
+    {
+        memmove_s((void*)self, 224U, (void*)_Right, 224U);
+        return self;
+    }
+
+    internal static NpcInfo* blt(NpcInfo* self, NpcInfo* _Right)
+    {
+        memmove_s((void*)self, 224U, (void*)_Right, 224U);
+        return self;
+    }
+
+    /// <summary>
+    /// A plain record holds nothing to release.
+    /// </summary>
+    internal static void bls(NpcInfo* self)
+    {
+    }
+
+    /// <summary>
+    /// CDialog's destructor: its answers, the std.cx at offset 40, are released with bpr.
+    /// </summary>
+    internal static void cbt(CDialog* self)
+    {
+        bpr((std.cx*)((byte*)self + 40));
+    }
+
+    /// <summary>
+    /// Destroys each 40-byte CAnswer in [_First, _Last): its two vectors at 8 and 24.
+    /// </summary>
+    internal static void bxw(CAnswer* _First, CAnswer* _Last, std.ea* _Al)
+    {
+        while (_First != _Last)
+        {
+            bpp((std.cv*)((byte*)_First + 8));
+            bpp((std.cv*)((byte*)_First + 24));
+            _First = (CAnswer*)((byte*)_First + 40);
+        }
+    }
+
+    /// <summary>
+    /// Assigns the vector _Right to self. Elements that self already holds are assigned with
+    /// CopyDemandResults, the rest are copy-constructed behind them, and surplus ones destroyed.
+    /// New storage is bought with chq only when the capacity is too small.
+    /// </summary>
+    internal static std.cv* coz(std.cv* self, std.cv* _Right)
+    {
+        if (self != _Right)
+        {
+            CDemandResult* first = *(CDemandResult**)((byte*)_Right + 4);
+            CDemandResult* last = *(CDemandResult**)((byte*)_Right + 8);
+            uint count = cho(_Right);
+            uint size = cho(self);
+            if (count <= size)
+            {
+                CDemandResult* end = CopyDemandResults(first, last, *(CDemandResult**)((byte*)self + 4), default, default, default);
+                btb(self, end, *(CDemandResult**)((byte*)self + 8));
+                *(CDemandResult**)((byte*)self + 8) = end;
+                return self;
+            }
+            if (chn(self) < count)
+            {
+                bpp(self);
+                chq(self, count);
+                size = 0U;
+            }
+            CDemandResult* middle = (CDemandResult*)((byte*)first + size * 44U);
+            CDemandResult* dest = CopyDemandResults(first, middle, *(CDemandResult**)((byte*)self + 4), default, default, default);
+            for (; middle != last; middle = (CDemandResult*)((byte*)middle + 44))
+            {
+                *(int*)dest = *(int*)middle;
+                *((sbyte*)dest + 4) = *((sbyte*)middle + 4);
+                *(ushort*)((byte*)dest + 6) = *(ushort*)((byte*)middle + 6);
+                djp((std.ba*)((byte*)dest + 8), (std.ba*)((byte*)middle + 8));
+                *((sbyte*)dest + 36) = *((sbyte*)middle + 36);
+                *(int*)((byte*)dest + 40) = *(int*)((byte*)middle + 40);
+                dest = (CDemandResult*)((byte*)dest + 44);
+            }
+            *(CDemandResult**)((byte*)self + 8) = dest;
+        }
+        return self;
+    }
+
+    /// <summary>
+    /// A new head node for MapInit: its three links null, coloured black and not yet nil.
+    /// </summary>
+    internal static std.la._Node* cuc(std.kv* tree)
+    {
+        std.la._Node* node = MapAllocatorAllocate((std.lq*)((byte*)tree + 1), 1U);
+        std.la._Node* none = null;
+        MapPointerAllocatorConstruct((std.lr*)((byte*)tree + 1), MapNodeLeft(node), &none);
+        MapPointerAllocatorConstruct((std.lr*)((byte*)tree + 1), MapNodeParent(node), &none);
+        MapPointerAllocatorConstruct((std.lr*)((byte*)tree + 1), MapNodeRight(node), &none);
+        *MapNodeColor(node) = 1;
+        *MapNodeIsNil(node) = 0;
+        return node;
+    }
+
+    /// <summary>
+    /// The set's twin of cuc, for SetInit.
+    /// </summary>
+    internal static std.er._Node* cuo(std.cs* set)
+    {
+        std.er._Node* node = SetAllocatorAllocate((std.lt*)((byte*)set + 1), 1U);
+        std.er._Node* none = null;
+        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), bso(node), &none);
+        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), bvt(node), &none);
+        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), bvu(node), &none);
+        *SetNodeColor(node) = 1;
+        *bvs(node) = 0;
+        return node;
+    }
+
+    /// <summary>
+    /// A new head node for chd, from @new: links null, black, not yet nil.
+    /// </summary>
+    internal static std.es._Node* cjv(std.ct* self)
+    {
+        std.es._Node* node = (std.es._Node*)@new(48U);
+        *(int*)node = 0;
+        *(int*)((byte*)node + 4) = 0;
+        *(int*)((byte*)node + 8) = 0;
+        *((sbyte*)node + 44) = 1;
+        *((sbyte*)node + 45) = 0;
+        return node;
+    }
+
+    /// <summary>
+    /// The map's destructor: every node is erased, then the head node is released.
+    /// </summary>
+    internal static void csy(std.kv* tree)
+    {
+        std.la._Node* head = *((std.la._Node**)((byte*)tree + 4));
+        MapEraseAll(tree);
+        MapPointerAllocatorDestroy((std.lr*)((byte*)tree + 1), MapNodeLeft(head));
+        MapPointerAllocatorDestroy((std.lr*)((byte*)tree + 1), MapNodeParent(head));
+        MapPointerAllocatorDestroy((std.lr*)((byte*)tree + 1), MapNodeRight(head));
+        MapAllocatorDeallocate((std.lq*)((byte*)tree + 1), head, 1U);
+    }
+
+    /// <summary>
+    /// The set's twin of csy.
+    /// </summary>
+    internal static void ctg(std.cs* set)
+    {
+        std.er._Node* head = *((std.er._Node**)((byte*)set + 4));
+        SetEraseAll(set);
+        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), bso(head));
+        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), bvt(head));
+        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), bvu(head));
+        SetAllocatorDeallocate((std.lt*)((byte*)set + 1), head, 1U);
+    }
+
+    /// <summary>
+    /// Dereference. An iterator with no owner, or at the head (end), triggers the
+    /// invalid-parameter handler.
+    /// </summary>
+    internal static std.kx* ctl(std.kv.const_iterator* iterator)
+    {
+        if (*((int*)iterator) == 0 || 0 != *MapNodeIsNil(MapConstIteratorNode(iterator)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        return MapNodeValue(MapConstIteratorNode(iterator));
+    }
+
+    /// <summary>
+    /// Set node accessors with the map node's layout: nil byte at 45, parent link at 4, right link
+    /// at 8.
+    /// </summary>
+    internal static sbyte* bvs(std.er._Node* _Pnode) =>
+        (((sbyte*)_Pnode) + 0x2d);
+
+    internal static std.er._Node** bvt(std.er._Node* _Pnode) =>
+        (((std.er._Node**)_Pnode) + 1);
+
+    internal static std.er._Node** bvu(std.er._Node* _Pnode) =>
+        (((std.er._Node**)_Pnode) + 2);
+
+    internal static std.er._Node** bpf(std.cs* set) =>
+        bso(*((std.er._Node**)((byte*)set + 4)));
+
+    /// <summary>
+    /// The set, the string tree and the message map step their const_iterators to the in-order
+    /// successor exactly as the map does: their nodes share its links and nil byte.
+    /// </summary>
+    internal static void bum(std.cs.const_iterator* c) =>
+        MapConstIteratorIncrementNode((std.kv.const_iterator*)c);
+
+    internal static void buh(std.ct.const_iterator* c) =>
+        MapConstIteratorIncrementNode((std.kv.const_iterator*)c);
+
+    internal static void bsz(std.ce.const_iterator* c) =>
+        MapConstIteratorIncrementNode((std.kv.const_iterator*)c);
+
+    /// <summary>
+    /// The first node whose number is not less than *_Keyval, or the head when there is none.
+    /// </summary>
+    internal static std.ep._Node* cyz(std.ce* c, uint* _Keyval)
+    {
+        std.ep._Node* node = *bsb(*((std.ep._Node**)((byte*)c + 4)));
+        std.ep._Node* candidate = *((std.ep._Node**)((byte*)c + 4));
+        while (0 == *bry(node))
+        {
+            if (brx((std.cm*)c, brz(node), _Keyval))
+            {
+                node = *bsc(node);
+            }
+            else
+            {
+                candidate = node;
+                node = *bsa(node);
+            }
+        }
+        return candidate;
+    }
+
+    /// <summary>
+    /// The first node whose number is greater than *_Keyval, or the head when there is none.
+    /// </summary>
+    internal static std.ep._Node* bpc(std.ce* c, uint* _Keyval)
+    {
+        std.ep._Node* node = *bsb(*((std.ep._Node**)((byte*)c + 4)));
+        std.ep._Node* candidate = *((std.ep._Node**)((byte*)c + 4));
+        while (0 == *bry(node))
+        {
+            if (brx((std.cm*)c, _Keyval, brz(node)))
+            {
+                candidate = node;
+                node = *bsa(node);
+            }
+            else
+            {
+                node = *bsc(node);
+            }
+        }
+        return candidate;
+    }
+
+    /// <summary>
+    /// Lower bound of the string tree. Its nodes keep the key where the map's do, and both compare
+    /// with chb, so the map's walk serves.
+    /// </summary>
+    internal static std.es._Node* cjs(std.ct* self, std.ba* _Keyval) =>
+        (std.es._Node*)MapLowerBoundNode((std.kv*)self, _Keyval);
+
+    /// <summary>
+    /// Adds to *_Off the number of ++ steps from _First to _Last.
+    /// </summary>
+    internal static void dbn(std.ce.iterator _First, std.ce.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
+    {
+        while (!bpo((std.ce.const_iterator*)&_First, (std.ce.const_iterator*)&_Last))
+        {
+            bsx(&_First);
+            *_Off = *_Off + 1U;
+        }
+    }
+
+    internal static void dbp(std.ce.const_iterator _First, std.ce.const_iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
+    {
+        while (!bpo(&_First, &_Last))
+        {
+            bpn(&_First);
+            *_Off = *_Off + 1U;
+        }
+    }
+
+    /// <summary>
+    /// Adds the string text under number num to the message map at msg + 4. The new node goes after
+    /// any with the same number and is linked in without rebalancing; its links point at the head,
+    /// as every leaf's do.
+    /// </summary>
+    internal static void cxp(CFOMsg* msg, uint num, sbyte* text)
+    {
+        std.ce* map = (std.ce*)((byte*)msg + 4);
+        std.ep._Node* head = *((std.ep._Node**)((byte*)map + 4));
+        std.ep._Node* parent = head;
+        std.ep._Node* node = *bsb(head);
+        bool left = true;
+        while (0 == *bry(node))
+        {
+            parent = node;
+            left = brx((std.cm*)map, &num, brz(node));
+            node = left ? *bsa(node) : *bsc(node);
+        }
+        node = (std.ep._Node*)@new(48U);
+        *bsa(node) = head;
+        *bsb(node) = parent;
+        *bsc(node) = head;
+        *brz(node) = num;
+        dlc((std.ba*)((byte*)node + 16), text);
+        *((sbyte*)node + 44) = 0;
+        *bry(node) = 0;
+        if (parent == head)
+        {
+            *bsb(head) = node;
+            *bsa(head) = node;
+            *bsc(head) = node;
+        }
+        else if (left)
+        {
+            *bsa(parent) = node;
+            if (parent == *bsa(head))
+            {
+                *bsa(head) = node;
+            }
+        }
+        else
+        {
+            *bsc(parent) = node;
+            if (parent == *bsc(head))
+            {
+                *bsc(head) = node;
+            }
+        }
+        *(uint*)((byte*)map + 8) = bse(map) + 1U;
+    }
+
+    /// <summary>
+    /// The number after key_name's '=', searched from buffer position start, or def_val when the
+    /// key is not found.
+    /// </summary>
+    internal static int cxl(uint start, sbyte* key_name, int def_val)
+    {
+        uint iter = start;
+        if (!GotoKey(key_name, &iter))
+        {
+            return def_val;
+        }
+        return atoi((sbyte*)(iter + (nint)Buffer));
+    }
+
+    /// <summary>
+    /// Copies key_name's value, up to the line's end, into ret_buf and returns true; when the key is
+    /// not found, def_val is copied instead and the result is false.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool cxm(uint start, sbyte* key_name, sbyte* def_val, sbyte* ret_buf)
+    {
+        uint iter = start;
+        if (!GotoKey(key_name, &iter))
+        {
+            CopyUntil(ret_buf, def_val, 0, false);
+            return false;
+        }
+        while (iter < BufferLen)
+        {
+            sbyte ch = *(sbyte*)(iter + (nint)Buffer);
+            if (ch == 13 || ch == 10)
+            {
+                break;
+            }
+            *ret_buf = ch;
+            ret_buf = ret_buf + 1;
+            iter = iter + 1U;
+        }
+        *ret_buf = 0;
+        return true;
+    }
+
+    /// <summary>
+    /// Grows the output buffer at offset 20 by a fixed step of 4096 bytes: the capacity at 32 rises,
+    /// the bytes already there move to the new block, and the old block is released.
+    /// </summary>
+    internal static void cdw(CFileMngr* self)
+    {
+        uint capacity = *(uint*)((byte*)self + 32);
+        void* block = @new(capacity + 4096U);
+        void* old = *(void**)((byte*)self + 20);
+        if (old != null)
+        {
+            memmove_s(block, capacity + 4096U, old, capacity);
+            djk(old);
+        }
+        *(void**)((byte*)self + 20) = block;
+        *(uint*)((byte*)self + 32) = capacity + 4096U;
+    }
+}

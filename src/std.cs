@@ -1,0 +1,977 @@
+using System.Runtime.InteropServices;
+
+namespace std;
+
+/// <summary>
+/// The 28-byte string object; only the MSVCP71 stand-in reads its bytes.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 28)]
+internal struct ba
+{
+}
+
+/// <summary>
+/// The exception base object (vtable, message, ownership flag).
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+internal struct exception
+{
+}
+
+/// <summary>
+/// A logic error: the exception base with its message string at 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 40)]
+internal struct logic_error
+{
+}
+
+/// <summary>
+/// Stream base; the code only passes its address to MSVCP71.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ios_base
+{
+}
+
+/// <summary>
+/// Output stream; the code only passes its address to MSVCP71.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct cr
+{
+    /// <summary>
+    /// The stream's sentry; its ok flag is the byte at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct sentry
+    {
+    }
+}
+
+/// <summary>
+/// Stream with a buffer; the code only passes its address to MSVCP71.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct en
+{
+}
+
+/// <summary>
+/// Stream buffer; the code only passes its address to MSVCP71.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct bj
+{
+}
+
+/// <summary>
+/// Input stream; the code only passes its address to MSVCP71.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct he
+{
+}
+
+/// <summary>
+/// String stream buffer; the code only passes its address to MSVCP71.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct strstreambuf
+{
+}
+
+/// <summary>
+/// String stream; the code only passes its address to MSVCP71.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct bc
+{
+}
+
+/// <summary>
+/// String stream; the code only passes its address to MSVCP71.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct au
+{
+}
+
+/// <summary>
+/// The container base at the start of each vector, before its first pointer at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct _Container_base
+{
+}
+
+/// <summary>
+/// Iterator base: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct _Iterator_base
+{
+}
+
+/// <summary>
+/// Vector of strings (28 bytes): first, last and end of storage at 4, 8 and 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct da
+{
+}
+
+/// <summary>
+/// Vector of CFOMsg pointers: first, last and end of storage at 4, 8 and 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct db
+{
+}
+
+/// <summary>
+/// Vector of NpcInfo records (224 bytes): first, last and end of storage at 4, 8 and 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct dc
+{
+}
+
+/// <summary>
+/// Vector of ints: first, last and end of storage at 4, 8 and 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct dd
+{
+}
+
+/// <summary>
+/// Vector of CDemandResult (44 bytes): first, last and end of storage at 4, 8 and 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct cv
+{
+}
+
+/// <summary>
+/// Vector of CAnswer (40 bytes): first, last and end of storage at 4, 8 and 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct cx
+{
+}
+
+/// <summary>
+/// Vector of CDialog (56 bytes): first, last and end of storage at 4, 8 and 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct bm
+{
+}
+
+/// <summary>
+/// Vector of uints: first, last and end of storage at 4, 8 and 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct mh
+{
+}
+
+/// <summary>
+/// Vector of char pointers: first, last and end of storage at 4, 8 and 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct mi
+{
+}
+
+/// <summary>
+/// Iterator of std.da: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct cf
+{
+}
+
+/// <summary>
+/// Iterator of std.da: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct cg
+{
+}
+
+/// <summary>
+/// Iterator of std.db: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct ci
+{
+}
+
+/// <summary>
+/// Iterator of std.db: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct fh
+{
+}
+
+/// <summary>
+/// Iterator of std.dc: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct cj
+{
+}
+
+/// <summary>
+/// Iterator of std.dc: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct fi
+{
+}
+
+/// <summary>
+/// Iterator of std.dd: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct ck
+{
+}
+
+/// <summary>
+/// Iterator of std.dd: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct fj
+{
+}
+
+/// <summary>
+/// Iterator of std.cv: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct cw
+{
+}
+
+/// <summary>
+/// Iterator of std.cv: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct dh
+{
+}
+
+/// <summary>
+/// Iterator of std.cx: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct cy
+{
+}
+
+/// <summary>
+/// Iterator of std.cx: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct dg
+{
+}
+
+/// <summary>
+/// Iterator of std.bm: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct cz
+{
+}
+
+/// <summary>
+/// Iterator of std.bm: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct df
+{
+}
+
+/// <summary>
+/// Iterator of std.mh: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct mf
+{
+}
+
+/// <summary>
+/// Iterator of std.mh: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct mu
+{
+}
+
+/// <summary>
+/// Iterator of std.mi: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct mg
+{
+}
+
+/// <summary>
+/// Iterator of std.mi: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct mv
+{
+}
+
+/// <summary>
+/// Iterator of a tree: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct lv
+{
+}
+
+/// <summary>
+/// Iterator of std.mh: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct mw
+{
+}
+
+/// <summary>
+/// Iterator of std.mi: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct mx
+{
+}
+
+/// <summary>
+/// Iterator of a vector: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct fk
+{
+}
+
+/// <summary>
+/// Iterator of a vector: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct fl
+{
+}
+
+/// <summary>
+/// Iterator of a vector: owner at 0, position at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct fm
+{
+}
+
+/// <summary>
+/// The map keyed by string: head node at 4, size at 8.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+internal struct kv
+{
+    /// <summary>
+    /// Iterator: owner tree at 0, node at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct iterator
+    {
+    }
+
+    /// <summary>
+    /// Const iterator: owner tree at 0, node at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct const_iterator
+    {
+    }
+}
+
+/// <summary>
+/// The map keyed by string, as its owner names it: head node at 4, size at 8.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+internal struct kw
+{
+}
+
+/// <summary>
+/// The string set: head node at 4, size at 8.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+internal struct cs
+{
+    /// <summary>
+    /// Iterator: owner tree at 0, node at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct iterator
+    {
+    }
+
+    /// <summary>
+    /// Const iterator: owner tree at 0, node at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct const_iterator
+    {
+    }
+}
+
+/// <summary>
+/// The string set, as its owner names it: head node at 4, size at 8.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+internal struct cn
+{
+}
+
+/// <summary>
+/// The string tree: head node at 4, size at 8.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+internal struct ct
+{
+    /// <summary>
+    /// Iterator: owner tree at 0, node at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct iterator
+    {
+    }
+
+    /// <summary>
+    /// Const iterator: owner tree at 0, node at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct const_iterator
+    {
+    }
+}
+
+/// <summary>
+/// The number-to-string map inside CFOMsg: head node at 4, size at 8.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+internal struct ce
+{
+    /// <summary>
+    /// Iterator: owner tree at 0, node at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct iterator
+    {
+    }
+
+    /// <summary>
+    /// Const iterator: owner tree at 0, node at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct const_iterator
+    {
+    }
+}
+
+/// <summary>
+/// The message map of CFOMsg, at its offset 4: head node at 4, size at 8.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+internal struct co
+{
+}
+
+/// <summary>
+/// The number-to-DialogPack map: head node at 4, size at 8.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+internal struct ji
+{
+    /// <summary>
+    /// Iterator: owner tree at 0, node at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct iterator
+    {
+    }
+
+    /// <summary>
+    /// Const iterator: owner tree at 0, node at 4.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct const_iterator
+    {
+    }
+}
+
+/// <summary>
+/// The map's comparator and node allocator bytes, before its head at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct la
+{
+    /// <summary>
+    /// Tree node: links at 0, 4 and 8, value from 12, colour byte at 44 (black 1, red 0), nil byte at 45.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 48)]
+    internal struct _Node
+    {
+    }
+}
+
+/// <summary>
+/// The set's comparator and node allocator bytes, before its head at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct er
+{
+    /// <summary>
+    /// Tree node: links at 0, 4 and 8, value from 12, colour byte at 44 (black 1, red 0), nil byte at 45.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 48)]
+    internal struct _Node
+    {
+    }
+}
+
+/// <summary>
+/// The string tree's comparator and node allocator bytes, before its head at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct es
+{
+    /// <summary>
+    /// Tree node: links at 0, 4 and 8, value from 12, colour byte at 44 (black 1, red 0), nil byte at 45.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 48)]
+    internal struct _Node
+    {
+    }
+}
+
+/// <summary>
+/// The message map's comparator and node allocator bytes, before its head at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct ep
+{
+    /// <summary>
+    /// Tree node: links at 0, 4 and 8, value from 12, colour byte at 44 (black 1, red 0), nil byte at 45.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 48)]
+    internal struct _Node
+    {
+    }
+}
+
+/// <summary>
+/// A value of the string-keyed map: the key string at 0.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 32)]
+internal struct kx
+{
+}
+
+/// <summary>
+/// A value of the string set: the string.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 28)]
+internal struct di
+{
+}
+
+/// <summary>
+/// A value of the string tree: the string.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 28)]
+internal struct de
+{
+}
+
+/// <summary>
+/// A value of the message map: the number at 0, the string at 4.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 32)]
+internal struct cq
+{
+}
+
+/// <summary>
+/// A pair of a number and a DialogPack pointer.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct jp
+{
+}
+
+/// <summary>
+/// Empty key comparator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct cm
+{
+}
+
+/// <summary>
+/// Empty key comparator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct jm
+{
+}
+
+/// <summary>
+/// Empty key comparator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct lh
+{
+}
+
+/// <summary>
+/// Empty key comparator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct lo
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct dj
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ds
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct dy
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ea
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ec
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ee
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct eg
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ei
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ek
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct jq
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct lb
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct li
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct lq
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct lr
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct lt
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct lu
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct mj
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct mo
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ff
+{
+}
+
+/// <summary>
+/// Empty allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct fg
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct cu
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct fd
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ex
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ez
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct fa
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct eu
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ev
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ew
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ey
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct ms
+{
+}
+
+/// <summary>
+/// Empty container part holding only an allocator.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct mt
+{
+}
+
+/// <summary>
+/// Empty tag that picks an overload.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct forward_iterator_tag
+{
+}
+
+/// <summary>
+/// Empty tag that picks an overload.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct bidirectional_iterator_tag
+{
+}
+
+/// <summary>
+/// Empty tag that picks an overload.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct random_access_iterator_tag
+{
+}
+
+/// <summary>
+/// Empty tag that picks an overload.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct _Nonscalar_ptr_iterator_tag
+{
+}
+
+/// <summary>
+/// Empty tag that picks an overload.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct _Scalar_ptr_iterator_tag
+{
+}
+
+/// <summary>
+/// Empty tag that picks an overload.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct _Range_checked_iterator_tag
+{
+}
+
+/// <summary>
+/// Empty tag that picks an overload.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct _Swap_move_tag
+{
+}
+
+/// <summary>
+/// Empty tag that picks an overload.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct _Undefined_move_tag
+{
+}
+
+/// <summary>
+/// Empty tag that picks an overload.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct _Unchanged_checked_iterator_base_type_tag
+{
+}
+
+/// <summary>
+/// Empty tag that picks an overload.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct _Different_checked_iterator_base_type_tag
+{
+}
