@@ -9,4 +9,4 @@ out=tests/bin/Release/net48
 stubs/build.sh "$out"
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 ./mono32.sh "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  "$out/DialogEditor.Tests.dll" -noshadow -noappdomain
+  "$out/DialogEditor.Tests.dll" -noshadow
