@@ -297,14 +297,14 @@ internal partial class Module1
         }
         // Elements are 4 bytes wide, so the byte span is shifted right by 2. For example, first
         // 0x1000 and last 0x100C give 3.
-        return (uint)((*(int*)((nint)c + 8) - first) >> 2);
+        return (uint)((*(int*)((nint)c + 8) - (int)first) >> 2);
     }
 
     internal static unsafe uint* UintVectorAt(std.mh* c, uint _Pos)
     {
         uint first = (uint)(*(int*)((nint)c + 4));
         // An index equal to the size is also out of range.
-        if ((first == 0) || ((uint)((*(int*)((nint)c + 8) - first) >> 2) <= _Pos))
+        if ((first == 0) || ((uint)((*(int*)((nint)c + 8) - (int)first) >> 2) <= _Pos))
         {
             _invalid_parameter_noinfo();
         }
@@ -318,7 +318,7 @@ internal partial class Module1
     internal static unsafe void UintVectorPopBack(std.mh* c)
     {
         uint first = (uint)(*(int*)((nint)c + 4));
-        if ((first != 0) && ((*(int*)((nint)c + 8) - first) >> 2 != 0))
+        if ((first != 0) && ((*(int*)((nint)c + 8) - (int)first) >> 2 != 0))
         {
             *(int*)((nint)c + 8) = (*(int*)((nint)c + 8) + -4);
         }
@@ -354,20 +354,20 @@ internal partial class Module1
         {
             return 0;
         }
-        return (uint)((*(int*)((nint)c + 8) - first) >> 2);
+        return (uint)((*(int*)((nint)c + 8) - (int)first) >> 2);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool StrVectorEmpty(std.mi* c)
     {
         uint first = (uint)(*(int*)((nint)c + 4));
-        return (((first == 0) || ((*(int*)((nint)c + 8) - first) >> 2 == 0)));
+        return (((first == 0) || ((*(int*)((nint)c + 8) - (int)first) >> 2 == 0)));
     }
 
     internal static unsafe sbyte** StrVectorAt(std.mi* c, uint _Pos)
     {
         uint first = (uint)(*(int*)((nint)c + 4));
-        if ((first == 0) || ((uint)((*(int*)((nint)c + 8) - first) >> 2) <= _Pos))
+        if ((first == 0) || ((uint)((*(int*)((nint)c + 8) - (int)first) >> 2) <= _Pos))
         {
             _invalid_parameter_noinfo();
         }
@@ -377,7 +377,7 @@ internal partial class Module1
     internal static unsafe void StrVectorPopBack(std.mi* c)
     {
         uint first = (uint)(*(int*)((nint)c + 4));
-        if ((first != 0) && ((*(int*)((nint)c + 8) - first) >> 2 != 0))
+        if ((first != 0) && ((*(int*)((nint)c + 8) - (int)first) >> 2 != 0))
         {
             *(int*)((nint)c + 8) = (*(int*)((nint)c + 8) + -4);
         }
@@ -402,7 +402,7 @@ internal partial class Module1
             return 0;
         }
         // Capacity is measured to the end-of-storage pointer at offset 12 rather than to last.
-        return (uint)((*(int*)((nint)c + 12) - first) >> 2);
+        return (uint)((*(int*)((nint)c + 12) - (int)first) >> 2);
     }
 
     internal static unsafe std.mf* UintVectorEnd(std.mh* c, std.mf* d)
@@ -423,7 +423,7 @@ internal partial class Module1
     internal static unsafe bool UintVectorEmpty(std.mh* c)
     {
         uint first = (uint)(*(int*)((nint)c + 4));
-        return (((first == 0) || ((*(int*)((nint)c + 8) - first) >> 2 == 0)));
+        return (((first == 0) || ((*(int*)((nint)c + 8) - (int)first) >> 2 == 0)));
     }
 
     /// <summary>
@@ -507,7 +507,7 @@ internal partial class Module1
         {
             return 0;
         }
-        return (uint)((*(int*)((nint)c + 12) - first) >> 2);
+        return (uint)((*(int*)((nint)c + 12) - (int)first) >> 2);
     }
 
     internal static unsafe std.mg* StrVectorEnd(std.mi* c, std.mg* d)

@@ -1,0 +1,306 @@
+using System;
+using DialogEditor;
+using Xunit;
+using static Native;
+
+public unsafe class VectorTests
+{
+    private static T* First<T>(void* vector) where T : unmanaged => *(T**)((byte*)vector + 4);
+
+    private static void SetLast(void* vector, void* last) => *(void**)((byte*)vector + 8) = last;
+
+    private static std.ba String(string text)
+    {
+        sbyte* buffer = stackalloc sbyte[64];
+        std.ba result;
+        Module1.dlc(&result, Put(buffer, text));
+        return result;
+    }
+
+    private static string Text(void* str) => Get(Module1.djo((std.ba*)str));
+
+    [Fact]
+    public void Vectors_BuyIterateFillAndTidy()
+    {
+        std.da strings;
+        Assert.True(Module1.bqa(&strings, 3));
+        std.ba* first = First<std.ba>(&strings);
+        std.ba hi = String("hi");
+        Module1.cbg(first, &hi);
+        Module1.cbg(first + 1, &hi);
+        SetLast(&strings, first + 2);
+        std.cf begin;
+        std.cg end;
+        Module1.bpw(&strings, &begin);
+        Module1.bpx(&strings, &end);
+        Assert.Equal(2, Module1.bur(&end, &begin));
+        Assert.Equal("hi", Text(Module1.cce(&begin)));
+        Module1.bqc(&strings);
+        Assert.Equal(0U, Module1.bpv(&strings));
+
+        std.dd ints;
+        Assert.True(Module1.bqy(&ints, 4));
+        int seven = 7;
+        SetLast(&ints, Module1.bra(&ints, First<int>(&ints), 3, &seven));
+        std.ck intBegin, intEnd;
+        Module1.bty(&ints, &intBegin);
+        Module1.bqw(&ints, &intEnd);
+        Assert.Equal(3, Module1.bvb(&intEnd, (std.fj*)&intBegin));
+        Assert.Equal(7, First<int>(&ints)[2]);
+        Module1.bqz(&ints);
+        Assert.Equal(0U, Module1.bqv(&ints));
+    }
+
+    [Fact]
+    public void Buy_GivesCapacityNAndSizeZero_AndZeroBuysNothing()
+    {
+        std.da strings;
+        std.db messages;
+        std.dc npcs;
+        std.dd ints;
+        std.cv demands;
+        std.cx answers;
+        std.bm dialogs;
+        std.mh uints;
+        std.mi chars;
+        Assert.True(Module1.bqa(&strings, 3) && Module1.cif(&messages, 3) && Module1.bqq(&npcs, 3) && Module1.bqy(&ints, 3)
+            && Module1.chq(&demands, 3) && Module1.chw(&answers, 3) && Module1.cic(&dialogs, 3)
+            && Module1.UintVectorBuy(&uints, 3) && Module1.StrVectorBuy(&chars, 3));
+        Assert.Equal(new uint[] { 3, 3, 3, 3, 3, 3, 3, 3, 3 }, new[] { Module1.bpv(&strings), Module1.bqf(&messages), Module1.bql(&npcs),
+            Module1.bqv(&ints), Module1.chn(&demands), Module1.cht(&answers), Module1.chz(&dialogs),
+            Module1.UintVectorCapacity(&uints), Module1.StrVectorCapacity(&chars) });
+        Assert.Equal(new uint[] { 0, 0, 0, 0, 0 }, new[] { Module1.cho(&demands), Module1.chu(&answers), Module1.cia(&dialogs),
+            Module1.UintVectorSize(&uints), Module1.StrVectorSize(&chars) });
+        Assert.True(Module1.UintVectorEmpty(&uints) && Module1.StrVectorEmpty(&chars));
+        Assert.False(Module1.bqa(&strings, 0) || Module1.cif(&messages, 0) || Module1.bqq(&npcs, 0) || Module1.bqy(&ints, 0)
+            || Module1.chq(&demands, 0) || Module1.chw(&answers, 0) || Module1.cic(&dialogs, 0)
+            || Module1.UintVectorBuy(&uints, 0) || Module1.StrVectorBuy(&chars, 0));
+        Assert.Equal(new uint[] { 0, 0, 0, 0, 0, 0, 0, 0, 0 }, new[] { Module1.bpv(&strings), Module1.bqf(&messages), Module1.bql(&npcs),
+            Module1.bqv(&ints), Module1.chn(&demands), Module1.cht(&answers), Module1.chz(&dialogs),
+            Module1.UintVectorCapacity(&uints), Module1.StrVectorCapacity(&chars) });
+    }
+
+    [Fact]
+    public void Buy_PastTheLimitThrowsBeforeAnythingIsAllocated()
+    {
+        byte* v = stackalloc byte[16];
+        var buys = new Action[]
+        {
+            () => Module1.bqa((std.da*)v, 0x924924A), () => Module1.cif((std.db*)v, 0x40000000), () => Module1.bqq((std.dc*)v, 0x124924A),
+            () => Module1.bqy((std.dd*)v, 0x40000000), () => Module1.chq((std.cv*)v, 97612894), () => Module1.chw((std.cx*)v, 107374183),
+            () => Module1.cic((std.bm*)v, 76695845), () => Module1.UintVectorBuy((std.mh*)v, 0x40000000),
+            () => Module1.StrVectorBuy((std.mi*)v, 0x40000000),
+        };
+        foreach (Action buy in buys)
+        {
+            *(int*)(v + 4) = 1;
+            Assert.Throws<InvalidOperationException>(buy);
+            Assert.Equal(0, *(int*)(v + 4));
+        }
+    }
+
+    [Fact]
+    public void Iterators_CountElements()
+    {
+        std.dc npcs;
+        Module1.bqq(&npcs, 3);
+        SetLast(&npcs, First<NpcInfo>(&npcs) + 2);
+        std.cj npcBegin, npcEnd;
+        Module1.bqm(&npcs, &npcBegin);
+        Module1.bqn(&npcs, &npcEnd);
+        Assert.Equal(2, Module1.bux(&npcEnd, (std.fi*)&npcBegin));
+        Assert.True(Module1.buy((std.fi*)&npcEnd, (std.fi*)&npcBegin));
+        Assert.False(Module1.buy((std.fi*)&npcEnd, (std.fi*)&npcEnd));
+
+        std.db messages;
+        Module1.cif(&messages, 2);
+        SetLast(&messages, First<IntPtr>(&messages) + 1);
+        std.ci msgBegin, msgEnd;
+        Module1.btl(&messages, &msgBegin);
+        Module1.bqg(&messages, &msgEnd);
+        Assert.Equal(1, Module1.buu(&msgEnd, (std.fh*)&msgBegin));
+
+        std.mh uints;
+        Module1.UintVectorBuy(&uints, 4);
+        SetLast(&uints, First<uint>(&uints) + 3);
+        std.mf uintBegin, uintEnd;
+        Module1.UintVectorBegin(&uints, &uintBegin);
+        Module1.UintVectorEnd(&uints, &uintEnd);
+        Assert.Equal(3, Module1.UintIteratorDiff(&uintEnd, (std.mu*)&uintBegin));
+
+        std.mi chars;
+        Module1.StrVectorBuy(&chars, 4);
+        SetLast(&chars, First<IntPtr>(&chars) + 4);
+        std.mg strBegin, strEnd;
+        Module1.StrVectorBegin(&chars, &strBegin);
+        Module1.StrVectorEnd(&chars, &strEnd);
+        Assert.Equal(4, Module1.StrIteratorDiff(&strEnd, (std.mv*)&strBegin));
+        Assert.Equal(4U, Module1.StrVectorSize(&chars));
+    }
+
+    [Fact]
+    public void Fill_WritesExactlyNAndReturnsTheEnd()
+    {
+        int* slots = stackalloc int[5];
+        int nine = 9;
+        Assert.True(Module1.bra(null, slots, 3, &nine) == slots + 3);
+        Assert.Equal(new[] { 9, 9, 9 }, new[] { slots[0], slots[1], slots[2] });
+        slots[3] = 0;
+        Assert.True(Module1.bqj(null, (CFOMsg**)slots, 0, (CFOMsg**)&slots) == (CFOMsg**)slots);
+        Assert.Equal(9, slots[0]);
+        uint one = 1;
+        Assert.True(Module1.UintVectorFill(null, (uint*)slots + 1, 2, &one) == (uint*)slots + 3);
+        Assert.Equal(new[] { 9, 1, 1, 0 }, new[] { slots[0], slots[1], slots[2], slots[3] });
+        sbyte* text = (sbyte*)&nine;
+        Assert.True(Module1.StrVectorFill(null, (sbyte**)slots, 4, &text) == (sbyte**)slots + 4);
+        Assert.True(((sbyte**)slots)[3] == text && slots[4] != (int)text);
+    }
+
+    [Fact]
+    public void Copies_HandleOverlapAndReturnTheirEnds()
+    {
+        int* p = stackalloc int[] { 1, 2, 3, 4, 5 };
+        Assert.True(Module1.cba((CFOMsg**)p + 1, (CFOMsg**)p + 4, (CFOMsg**)p, null, default, default) == (CFOMsg**)p + 3);
+        Assert.Equal(new[] { 2, 3, 4, 4, 5 }, new[] { p[0], p[1], p[2], p[3], p[4] });
+        Assert.True(Module1.cbf(p, p + 3, p + 4, default, default, default) == p + 1);
+        Assert.Equal(new[] { 2, 2, 3, 4, 5 }, new[] { p[0], p[1], p[2], p[3], p[4] });
+        Assert.True(Module1.CopyUintBackward((uint*)p + 1, (uint*)p + 3, (uint*)p + 5) == (uint*)p + 3);
+        Assert.Equal(new[] { 2, 2, 3, 2, 3 }, new[] { p[0], p[1], p[2], p[3], p[4] });
+
+        NpcInfo* npcs = stackalloc NpcInfo[3];
+        for (int i = 0; i < 3; i++)
+        {
+            *(int*)(npcs + i) = 'A' + i;
+        }
+        Assert.True(Module1.cbd(npcs, npcs + 2, npcs + 3, default, default, default) == npcs + 1);
+        Assert.Equal(new[] { 'A', 'A', 'B' }, new[] { (char)*(int*)npcs, (char)*(int*)(npcs + 1), (char)*(int*)(npcs + 2) });
+        Assert.True(Module1.caw(npcs + 1, npcs + 3, npcs, default, default, default) == npcs + 2);
+        Assert.Equal(new[] { 'A', 'B', 'B' }, new[] { (char)*(int*)npcs, (char)*(int*)(npcs + 1), (char)*(int*)(npcs + 2) });
+
+        std.ba* strings = stackalloc std.ba[3];
+        strings[0] = String("a");
+        strings[1] = String("b");
+        strings[2] = String("c");
+        Assert.True(Module1.caz(strings, strings + 2, strings + 3, default, default, default) == strings + 1);
+        Assert.Equal(new[] { "c", "a", "b" }, new[] { Text(strings), Text(strings + 1), Text(strings + 2) });
+    }
+
+    /// <summary>
+    /// A vector of demand results, one per text, with the text's length as its number at 0.
+    /// </summary>
+    private static void Demands(std.cv* vector, uint capacity, params string[] texts)
+    {
+        Module1.chq(vector, capacity);
+        CDemandResult* item = First<CDemandResult>(vector);
+        foreach (string text in texts)
+        {
+            *(int*)item = text.Length;
+            *((byte*)item + 4) = 4;
+            *(ushort*)((byte*)item + 6) = 6;
+            *(std.ba*)((byte*)item + 8) = String(text);
+            *((byte*)item + 36) = 36;
+            *(int*)((byte*)item + 40) = 40;
+            item++;
+        }
+        SetLast(vector, item);
+    }
+
+    private static string[] Texts(std.cv* vector)
+    {
+        var texts = new string[Module1.cho(vector)];
+        for (int i = 0; i < texts.Length; i++)
+        {
+            byte* item = (byte*)(First<CDemandResult>(vector) + i);
+            Assert.Equal((texts[i] = Text(item + 8)).Length, *(int*)item);
+            Assert.Equal(4 + 6 + 36 + 40, item[4] + *(ushort*)(item + 6) + item[36] + *(int*)(item + 40));
+        }
+        return texts;
+    }
+
+    [Fact]
+    public void DialogVectors_CopyDemandsAndAnswersAsStringsAndTidy()
+    {
+        std.cv demands, copy;
+        Demands(&demands, 2, "x", "yy");
+        Module1.cgh(&copy);
+        Module1.coz(&copy, &demands);
+        Module1.bpp(&demands);
+        Assert.Equal(new[] { "x", "yy" }, Texts(&copy));
+
+        std.cx answers, answersCopy;
+        Module1.chw(&answers, 1);
+        Module1.chw(&answersCopy, 1);
+        byte* answer = (byte*)First<CAnswer>(&answers), target = (byte*)First<CAnswer>(&answersCopy);
+        *(int*)answer = 1;
+        *(int*)(answer + 4) = 2;
+        *(std.cv*)(answer + 8) = copy;
+        Demands((std.cv*)(answer + 24), 1, "z");
+        SetLast(&answers, answer + 40);
+        Module1.cgh((std.cv*)(target + 8));
+        Module1.cgh((std.cv*)(target + 24));
+        Assert.True(Module1.CopyAnswers((CAnswer*)answer, (CAnswer*)(answer + 40), (CAnswer*)target, default, default, default) == (CAnswer*)(target + 40));
+        SetLast(&answersCopy, target + 40);
+        Module1.bpr(&answers);
+        Assert.Equal(0U, Module1.chu(&answers));
+        Assert.Equal(3, *(int*)target + *(int*)(target + 4));
+        Assert.Equal(new[] { "x", "yy" }, Texts((std.cv*)(target + 8)));
+        Assert.Equal(new[] { "z" }, Texts((std.cv*)(target + 24)));
+
+        std.bm dialogs;
+        Module1.cic(&dialogs, 1);
+        byte* dialog = (byte*)First<CDialog>(&dialogs);
+        *(std.cx*)(dialog + 40) = answersCopy;
+        SetLast(&dialogs, dialog + 56);
+        Assert.Equal(1U, Module1.cia(&dialogs));
+        Module1.bpt(&dialogs);
+        Assert.Equal(0U, Module1.chz(&dialogs));
+    }
+
+    [Fact]
+    public void Coz_AssignsToShorterLongerAndTheSameVector()
+    {
+        std.cv source, target;
+        Demands(&source, 3, "a", "bb", "ccc");
+        Demands(&target, 1, "old");
+        Module1.coz(&target, &source);
+        Assert.Equal(new[] { "a", "bb", "ccc" }, Texts(&target));
+
+        Demands(&target, 4, "old");
+        CDemandResult* storage = First<CDemandResult>(&target);
+        Module1.coz(&target, &source);
+        Assert.Equal(new[] { "a", "bb", "ccc" }, Texts(&target));
+        Assert.True(First<CDemandResult>(&target) == storage);
+
+        Demands(&source, 1, "d");
+        Module1.coz(&target, &source);
+        Assert.Equal(new[] { "d" }, Texts(&target));
+        Assert.True(First<CDemandResult>(&target) == storage);
+
+        Module1.coz(&target, &target);
+        Assert.Equal(new[] { "d" }, Texts(&target));
+        Module1.bpp(&source);
+        Assert.Equal(new[] { "d" }, Texts(&target));
+    }
+
+    [Fact]
+    public void Tidy_LeavesTheVectorEmptyAndASecondTidyDoesNothing()
+    {
+        std.cv demands;
+        std.da strings;
+        std.dc npcs;
+        Demands(&demands, 2, "a", "b");
+        Module1.bqa(&strings, 1);
+        *First<std.ba>(&strings) = String("s");
+        SetLast(&strings, First<std.ba>(&strings) + 1);
+        Module1.bqq(&npcs, 2);
+        SetLast(&npcs, First<NpcInfo>(&npcs) + 2);
+        for (int round = 0; round < 2; round++)
+        {
+            Module1.bpp(&demands);
+            Module1.bqc(&strings);
+            Module1.bqr(&npcs);
+            Assert.Equal(new uint[] { 0, 0, 0 }, new[] { Module1.chn(&demands), Module1.bpv(&strings), Module1.bql(&npcs) });
+            Assert.True(*(long*)((byte*)&demands + 4) == 0 && *(int*)((byte*)&demands + 12) == 0);
+        }
+    }
+}
