@@ -16,7 +16,7 @@ if [ ! -x "$dir/usr/bin/mono-sgen" ] || [ ! -f "$dir/config" ]; then
   apt-get update -qq
   apt-get install -y -qq mono-devel "libc6:$arch" "libgssapi-krb5-2:$arch" "$cc_pkg" >/dev/null
   rm -rf "$dir" && mkdir -p "$dir/debs"
-  (cd "$dir/debs" && apt-get download -qq "mono-runtime-sgen:$arch" "mono-runtime-common:$arch")
+  (cd "$dir/debs" && apt-get download -qq -o APT::Sandbox::User=root "mono-runtime-sgen:$arch" "mono-runtime-common:$arch")
   for deb in "$dir"/debs/*.deb; do dpkg -x "$deb" "$dir"; done
   sed "s|\$mono_libdir|$dir/usr/lib|g" "$dir/etc/mono/config" > "$dir/config"
 fi

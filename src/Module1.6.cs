@@ -102,11 +102,8 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static NpcInfo* blt(NpcInfo* self, NpcInfo* _Right)
-    {
-        memmove_s((void*)self, 224U, (void*)_Right, 224U);
-        return self;
-    }
+    internal static NpcInfo* blt(NpcInfo* self, NpcInfo* _Right) =>
+        blr(self, _Right);
 
     /// <summary>
     /// A plain record holds nothing to release.
@@ -463,14 +460,15 @@ internal unsafe partial class Module1
     internal static void cdw(CFileMngr* self)
     {
         uint capacity = *(uint*)((byte*)self + 32);
-        void* block = @new(capacity + 4096U);
+        uint grown = capacity + 4096U;
+        void* block = @new(grown);
         void* old = *(void**)((byte*)self + 20);
         if (old != null)
         {
-            memmove_s(block, capacity + 4096U, old, capacity);
+            memmove_s(block, grown, old, capacity);
             djk(old);
         }
         *(void**)((byte*)self + 20) = block;
-        *(uint*)((byte*)self + 32) = capacity + 4096U;
+        *(uint*)((byte*)self + 32) = grown;
     }
 }
