@@ -294,12 +294,24 @@ public unsafe class VectorTests
         SetLast(&strings, First<std.ba>(&strings) + 1);
         Module1.bqq(&npcs, 2);
         SetLast(&npcs, First<NpcInfo>(&npcs) + 2);
+        std.cx answers;
+        std.bm dialogs;
+        Module1.chw(&answers, 1);
+        Demands((std.cv*)((byte*)First<CAnswer>(&answers) + 8), 1, "x");
+        Demands((std.cv*)((byte*)First<CAnswer>(&answers) + 24), 1, "y");
+        SetLast(&answers, First<CAnswer>(&answers) + 1);
+        Module1.cic(&dialogs, 1);
+        Module1.cgj((std.cx*)((byte*)First<CDialog>(&dialogs) + 40));
+        SetLast(&dialogs, First<CDialog>(&dialogs) + 1);
         for (int round = 0; round < 2; round++)
         {
             Module1.bpp(&demands);
             Module1.bqc(&strings);
             Module1.bqr(&npcs);
-            Assert.Equal(new uint[] { 0, 0, 0 }, new[] { Module1.chn(&demands), Module1.bpv(&strings), Module1.bql(&npcs) });
+            Module1.bpr(&answers);
+            Module1.bpt(&dialogs);
+            Assert.Equal(new uint[] { 0, 0, 0, 0, 0 }, new[] { Module1.chn(&demands), Module1.bpv(&strings), Module1.bql(&npcs),
+                Module1.cht(&answers), Module1.chz(&dialogs) });
             Assert.True(*(long*)((byte*)&demands + 4) == 0 && *(int*)((byte*)&demands + 12) == 0);
         }
     }
