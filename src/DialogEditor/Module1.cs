@@ -294,7 +294,7 @@ namespace DialogEditor
 
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        [DllImport("KERNEL32", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+        [DllImport("msvcrtd", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         public unsafe extern static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
