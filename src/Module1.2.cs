@@ -56,7 +56,7 @@ internal unsafe partial class Module1
             {
                 _Last = (std.ba*)((byte*)_Last - 28);
                 _Dest = (std.ba*)((byte*)_Dest - 28);
-                djv(_Dest, _Last);
+                StringSwap(_Dest, _Last);
             }
             while (_Last != _First);
         }
@@ -174,7 +174,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Copy-constructs into the storage at _Ptr with djp. A null _Ptr skips construction but still
+    /// Copy-constructs into the storage at _Ptr with StringCtor. A null _Ptr skips construction but still
     /// counts as done.
     /// </summary>
     internal static void cbg(std.ba* _Ptr, std.ba* _Val)
@@ -189,13 +189,13 @@ internal unsafe partial class Module1
         {
             if (_Ptr != null)
             {
-                djp(_Ptr, _Val);
+                StringCtor(_Ptr, _Val);
             }
             constructed = true;
         }
         finally
         {
-            // Reached only if djp throws. This delete overload has an empty body, so the storage
+            // Reached only if StringCtor throws. This delete overload has an empty body, so the storage
             // stays with its owner.
             if (!constructed)
             {
@@ -206,12 +206,12 @@ internal unsafe partial class Module1
 
     internal static void cbh(std.ba* _Ptr)
     {
-        djn(_Ptr);
+        StringDtor(_Ptr);
     }
 
     internal static void cbi(CDemandResult* _Ptr)
     {
-        djn((std.ba*)((byte*)_Ptr + 8));
+        StringDtor((std.ba*)((byte*)_Ptr + 8));
     }
 
     internal static void cbk(CDialog* _Ptr)
@@ -258,7 +258,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void* cbn(std.ba* self, uint flags)
     {
-        djn(self);
+        StringDtor(self);
         if ((flags & 1U) != 0U)
         {
             delete((void*)self);
@@ -271,7 +271,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void* cbo(CDemandResult* self, uint flags)
     {
-        djn((std.ba*)((byte*)self + 8));
+        StringDtor((std.ba*)((byte*)self + 8));
         if ((flags & 1U) != 0U)
         {
             delete((void*)self);
@@ -355,7 +355,7 @@ internal unsafe partial class Module1
 
     internal static void cbz(std.ba* _Left, std.ba* _Right)
     {
-        djv(_Left, _Right);
+        StringSwap(_Left, _Right);
     }
 
     internal static CFOMsg** cca(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.eg* _Al)
@@ -486,7 +486,7 @@ internal unsafe partial class Module1
 
     internal static sbyte* ccj(std.logic_error* self)
     {
-        return djo((std.ba*)((byte*)self + 12));
+        return StringCStr((std.ba*)((byte*)self + 12));
     }
 
     /// <summary>
@@ -509,7 +509,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Releases the handles at 16 and 20 and clears the counters at 24, 28 and 32. Each handle is
-    /// zeroed after release, so a repeat call skips djk rather than passing the same value twice.
+    /// zeroed after release, so a repeat call skips free rather than passing the same value twice.
     /// </summary>
     internal static void cdf(CFileMngr* self)
     {
@@ -518,13 +518,13 @@ internal unsafe partial class Module1
         _Count = *(uint*)((byte*)self + 16);
         if (_Count != 0U)
         {
-            djk((void*)_Count);
+            free((void*)_Count);
         }
         *(uint*)((byte*)self + 16) = 0;
         i = *(uint*)((byte*)self + 20);
         if (i != 0U)
         {
-            djk((void*)i);
+            free((void*)i);
         }
         *(uint*)((byte*)self + 20) = 0;
         *(int*)((byte*)self + 24) = 0;
@@ -541,7 +541,7 @@ internal unsafe partial class Module1
         _Count = *(uint*)((byte*)self + 16);
         if (_Count != 0U)
         {
-            djk((void*)_Count);
+            free((void*)_Count);
         }
         *(uint*)((byte*)self + 16) = 0;
     }
@@ -581,7 +581,7 @@ internal unsafe partial class Module1
         _Count = *(uint*)((byte*)self + 20);
         if (_Count != 0U)
         {
-            djk((void*)_Count);
+            free((void*)_Count);
         }
         *(uint*)((byte*)self + 20) = 0;
         *(int*)((byte*)self + 24) = 0;
@@ -838,7 +838,7 @@ internal unsafe partial class Module1
 
     internal static void cfj(std.de* self)
     {
-        djn((std.ba*)self);
+        StringDtor((std.ba*)self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -968,7 +968,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool chb(std.jm* self, std.ba* _Left, std.ba* _Right)
     {
-        return dkw(_Left, _Right);
+        return StringLess(_Left, _Right);
     }
 
     internal static std.ba* chc(std.es._Node* _Pnode)
@@ -1028,7 +1028,7 @@ internal unsafe partial class Module1
                 // Uses _Rootnode, which still holds the node being freed while _Left has already
                 // moved on.
                 std.de* value = (std.de*)((byte*)_Rootnode + 12);
-                djn((std.ba*)value);
+                StringDtor((std.ba*)value);
                 delete((void*)_Rootnode);
                 _Rootnode = _Left;
             }

@@ -20,7 +20,7 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Copies element by element with the string member copied through djq, not byte-wise, so the
+    /// Copies element by element with the string member copied through StringAssign, not byte-wise, so the
     /// destination's existing string is assigned to. Elements are 44 bytes wide. Returns the
     /// position after the last written element, or _Dest itself for an empty range.
     /// </summary>
@@ -33,7 +33,7 @@ unsafe partial class Module1
                 *((int*)_Dest) = *((int*)_First);
                 *((sbyte*)((byte*)_Dest + 4)) = *((sbyte*)((byte*)_First + 4));
                 *((ushort*)((byte*)_Dest + 6)) = *((ushort*)((byte*)_First + 6));
-                djq((std.ba*)((byte*)_Dest + 8), (std.ba*)((byte*)_First + 8));
+                StringAssign((std.ba*)((byte*)_Dest + 8), (std.ba*)((byte*)_First + 8));
                 *((sbyte*)((byte*)_Dest + 36)) = *((sbyte*)((byte*)_First + 36));
                 *((int*)((byte*)_Dest + 40)) = *((int*)((byte*)_First + 40));
                 _Dest = (CDemandResult*)((byte*)_Dest + 44);
@@ -78,12 +78,12 @@ unsafe partial class Module1
 
     internal static void DestroyMapValue(std.kx* value)
     {
-        djn((std.ba*)value);
+        StringDtor((std.ba*)value);
     }
 
     internal static void DestroySetValue(std.di* value)
     {
-        djn((std.ba*)value);
+        StringDtor((std.ba*)value);
     }
 
     internal static void DestroyMapTree(std.kv* tree)

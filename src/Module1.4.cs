@@ -204,7 +204,7 @@ internal partial class Module1
 
     internal static unsafe void AddStr(CFOMsg* c, uint num, ba* str)
     {
-        cxp(c, num, djo(str));
+        cxp(c, num, StringCStr(str));
     }
 
     /// <summary>
@@ -240,7 +240,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* GetLangPath(CLangPack* c)
     {
-        return djo((std.ba*)((nint)c + 4));
+        return StringCStr((std.ba*)((nint)c + 4));
     }
 
     /// <summary>

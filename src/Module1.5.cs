@@ -75,7 +75,7 @@ internal unsafe partial class Module1
     {
         // A variable is valid only with a nonzero type, a non-empty name, min not above max, and
         // an initial value inside that range.
-        if (var->nVarType != 0 && dle(&var->strVarName) != 0U)
+        if (var->nVarType != 0 && StringLength(&var->strVarName) != 0U)
         {
             if (var->nMinVal <= var->nMaxVal && var->nInitVal >= var->nMinVal && var->nInitVal <= var->nMaxVal)
             {

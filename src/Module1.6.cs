@@ -166,7 +166,7 @@ internal unsafe partial class Module1
                 *(int*)dest = *(int*)middle;
                 *((sbyte*)dest + 4) = *((sbyte*)middle + 4);
                 *(ushort*)((byte*)dest + 6) = *(ushort*)((byte*)middle + 6);
-                djp((std.ba*)((byte*)dest + 8), (std.ba*)((byte*)middle + 8));
+                StringCtor((std.ba*)((byte*)dest + 8), (std.ba*)((byte*)middle + 8));
                 *((sbyte*)dest + 36) = *((sbyte*)middle + 36);
                 *(int*)((byte*)dest + 40) = *(int*)((byte*)middle + 40);
                 dest = (CDemandResult*)((byte*)dest + 44);
@@ -466,7 +466,7 @@ internal unsafe partial class Module1
         if (old != null)
         {
             memmove_s(block, grown, old, capacity);
-            djk(old);
+            free(old);
         }
         *(void**)((byte*)self + 20) = block;
         *(uint*)((byte*)self + 32) = grown;

@@ -41,7 +41,7 @@ internal partial class Module1 {
         uint num = (uint) *((int*) (((int) c) + 4));
         if (num != 0)
         {
-            // Each CDemandResult is 44 (0x2c) bytes, and djn is applied to the part at offset 8.
+            // Each CDemandResult is 44 (0x2c) bytes, and StringDtor is applied to the part at offset 8.
             // The walk stops at the last pointer, not at the capacity end, so unused slots are
             // never touched.
             resultPtr2 = (CDemandResult*) *((int*) (((int) c) + 8));
@@ -50,7 +50,7 @@ internal partial class Module1 {
             {
                 do
                 {
-                    djn((std.ba*) (((int) resultPtr) + 8));
+                    StringDtor((std.ba*) (((int) resultPtr) + 8));
                     resultPtr = (CDemandResult*) (((int) resultPtr) + 0x2c);
                 }
                 while (resultPtr != resultPtr2);
@@ -198,9 +198,9 @@ internal partial class Module1 {
         {
             do
             {
-                // Each 28-byte element gets djn. Equal _First and _Last is an empty range, and the
+                // Each 28-byte element gets StringDtor. Equal _First and _Last is an empty range, and the
                 // loop is skipped.
-                djn(baPtr);
+                StringDtor(baPtr);
                 baPtr = (std.ba*) (((int) baPtr) + 0x1c);
             }
             while (baPtr != _Last);
@@ -220,7 +220,7 @@ internal partial class Module1 {
             {
                 do
                 {
-                    djn(baPtr);
+                    StringDtor(baPtr);
                     baPtr = (std.ba*) (((int) baPtr) + 0x1c);
                 }
                 while (baPtr != baPtr2);
@@ -640,10 +640,10 @@ internal partial class Module1 {
 
     internal static unsafe void bsm(std.ff* c, std.ep._Node* _Ptr)
     {
-        // Only the part at offset 4 of the value, which is node offset 16, needs djn before the
+        // Only the part at offset 4 of the value, which is node offset 16, needs StringDtor before the
         // node memory is freed.
         std.cq* cq = (std.cq*) (((int) _Ptr) + 12);
-        djn((std.ba*) (((int) cq) + 4));
+        StringDtor((std.ba*) (((int) cq) + 4));
     }
 
     internal static unsafe void bsn(std.fg* c, std.ep._Node** _Ptr)
@@ -707,7 +707,7 @@ internal partial class Module1 {
         {
             do
             {
-                djn((std.ba*) (((int) resultPtr) + 8));
+                StringDtor((std.ba*) (((int) resultPtr) + 8));
                 resultPtr = (CDemandResult*) (((int) resultPtr) + 0x2c);
             }
             while (resultPtr != _Last);

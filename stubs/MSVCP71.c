@@ -13,7 +13,7 @@ static void set_text(string28 *self, const char *text, unsigned length)
 }
 
 /* Destroys. */
-THISCALL void djn(string28 *self)
+THISCALL void StringDtor(string28 *self)
 {
     free(self->text);
     self->text = NULL;
@@ -21,20 +21,20 @@ THISCALL void djn(string28 *self)
 }
 
 /* The C string. */
-THISCALL const char *djo(string28 *self)
+THISCALL const char *StringCStr(string28 *self)
 {
     return self->text;
 }
 
 /* Copy-constructs into raw storage. */
-THISCALL string28 *djp(string28 *self, const string28 *other)
+THISCALL string28 *StringCtor(string28 *self, const string28 *other)
 {
     set_text(self, other->text, other->length);
     return self;
 }
 
 /* Assigns. */
-THISCALL string28 *djq(string28 *self, const string28 *other)
+THISCALL string28 *StringAssign(string28 *self, const string28 *other)
 {
     if (self != other)
     {
@@ -46,7 +46,7 @@ THISCALL string28 *djq(string28 *self, const string28 *other)
 }
 
 /* Swaps. */
-THISCALL void djv(string28 *self, string28 *other)
+THISCALL void StringSwap(string28 *self, string28 *other)
 {
     string28 kept = *self;
     *self = *other;
@@ -54,7 +54,7 @@ THISCALL void djv(string28 *self, string28 *other)
 }
 
 /* The length. */
-THISCALL unsigned dle(string28 *self)
+THISCALL unsigned StringLength(string28 *self)
 {
     return self->length;
 }

@@ -1,5 +1,5 @@
-/* Stand-in for ucrtbased.dll, the debug C runtime: the handler, copy, case, release, string
-   compare and number parsing calls that the library makes. */
+/* Stand-in for ucrtbased.dll, the debug C runtime: the handler, copy, case, string compare and
+   number parsing calls that the library makes. */
 #include <errno.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -41,14 +41,8 @@ char *_strupr(char *text)
     return text;
 }
 
-/* Releases a block. */
-void djk(void *block)
-{
-    free(block);
-}
-
 /* Less-than of two strings, byte by byte as unsigned; a prefix comes before the longer. */
-unsigned char dkw(const string28 *left, const string28 *right)
+unsigned char StringLess(const string28 *left, const string28 *right)
 {
     unsigned shorter = left->length < right->length ? left->length : right->length;
     int order = memcmp(left->text, right->text, shorter);

@@ -27,7 +27,7 @@ public unsafe class MessageTests
         std.ba str;
         Module1.dlc(&str, Put(buffer, text));
         Module1.AddStr(msg, num, &str);
-        Module1.djn(&str);
+        Module1.StringDtor(&str);
     }
 
     private static CFOMsg* Sample()
@@ -47,7 +47,7 @@ public unsafe class MessageTests
         while (!Module1.bpo((std.ce.const_iterator*)&first, (std.ce.const_iterator*)&last))
         {
             byte* node = (byte*)Module1.bta((std.ce.const_iterator*)&first);
-            seen.Add(*(uint*)(node + 12) + ":" + Get(Module1.djo((std.ba*)(node + 16))));
+            seen.Add(*(uint*)(node + 12) + ":" + Get(Module1.StringCStr((std.ba*)(node + 16))));
             Module1.bsx(&first);
         }
         return seen;
@@ -102,6 +102,6 @@ public unsafe class MessageTests
         Module1.dlc((std.ba*)(pack + 4), Put(text, "lang/engl"));
         Assert.Equal(0x676e65U, Module1.GetLangName((CLangPack*)pack));
         Assert.Equal("lang/engl", Get(Module1.GetLangPath((CLangPack*)pack)));
-        Module1.djn((std.ba*)(pack + 4));
+        Module1.StringDtor((std.ba*)(pack + 4));
     }
 }

@@ -13,7 +13,7 @@ public unsafe class RuleTests
         Assert.True(Module1.cfz(null, DR_TYPE.SELECT_DR, (sbyte)'p'));
         TemplateVar var = Var(1, "count", 0, 10, 5);
         Assert.False(Module1.IsInvalidTemplateVar(&var));
-        Module1.djn(&var.strVarName);
+        Module1.StringDtor(&var.strVarName);
     }
 
     [Fact]
@@ -61,7 +61,7 @@ public unsafe class RuleTests
     {
         TemplateVar var = Var(type, name, min, max, init);
         Assert.True(Module1.IsInvalidTemplateVar(&var));
-        Module1.djn(&var.strVarName);
+        Module1.StringDtor(&var.strVarName);
     }
 
     private static TemplateVar Var(int type, string name, int min, int max, int init)

@@ -32,7 +32,7 @@ public unsafe class TreeTests
         *(int*)((byte*)tree + 8) = 3;
     }
 
-    private static string Key(void* node) => Get(Module1.djo((std.ba*)((byte*)node + 12)));
+    private static string Key(void* node) => Get(Module1.StringCStr((std.ba*)((byte*)node + 12)));
 
     private static std.ba* Str(sbyte* buffer, string text)
     {
@@ -49,7 +49,7 @@ public unsafe class TreeTests
         Module1.MapEnd(map, &end);
         for (; Module1.MapIteratorNotEquals((std.kv.const_iterator*)&it, (std.kv.const_iterator*)&end); Module1.MapIteratorIncrement(&it))
         {
-            keys.Add(Get(Module1.djo(Module1.MapValueKey(Module1.MapIteratorValue(&it)))));
+            keys.Add(Get(Module1.StringCStr(Module1.MapValueKey(Module1.MapIteratorValue(&it)))));
         }
         return keys;
     }
@@ -64,7 +64,7 @@ public unsafe class TreeTests
         Assert.Equal(new[] { "a", "b", "c" }, Forward(&map));
         std.kv.iterator it;
         Module1.MapLowerBound(&map, &it, Str(text, "b"));
-        Assert.Equal("b", Get(Module1.djo(Module1.MapNodeKey(Module1.MapConstIteratorNode((std.kv.const_iterator*)&it)))));
+        Assert.Equal("b", Get(Module1.StringCStr(Module1.MapNodeKey(Module1.MapConstIteratorNode((std.kv.const_iterator*)&it)))));
         Module1.MapEraseAll(&map);
         Assert.Empty(Forward(&map));
         Module1.DestroyMap((std.kw*)&map);

@@ -17,7 +17,7 @@ public unsafe class VectorTests
         return result;
     }
 
-    private static string Text(void* str) => Get(Module1.djo((std.ba*)str));
+    private static string Text(void* str) => Get(Module1.StringCStr((std.ba*)str));
 
     [Fact]
     public void Vectors_BuyIterateFillAndTidy()

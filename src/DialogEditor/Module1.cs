@@ -161,7 +161,7 @@ namespace DialogEditor
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [DllImport("ucrtbased", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-        public unsafe extern static void djk(void* p0);
+        public unsafe extern static void free(void* p0);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
@@ -176,17 +176,17 @@ namespace DialogEditor
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static void djn(ba* p0);
+        public unsafe extern static void StringDtor(ba* p0);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static sbyte* djo(ba* p0);
+        public unsafe extern static sbyte* StringCStr(ba* p0);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public unsafe extern static ba* djp(ba* p0, ba* p1);
+        public unsafe extern static ba* StringCtor(ba* p0, ba* p1);
 
         [DllImport("msvcrtd", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -196,7 +196,7 @@ namespace DialogEditor
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-        public unsafe extern static ba* djq(ba* p0, ba* p1);
+        public unsafe extern static ba* StringAssign(ba* p0, ba* p1);
 
         [SuppressUnmanagedCodeSecurity]
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
@@ -226,7 +226,7 @@ namespace DialogEditor
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static void djv(ba* p0, ba* p1);
+        public unsafe extern static void StringSwap(ba* p0, ba* p1);
 
         /// <summary>
         /// Arguments are destination, destination size in bytes, source and byte count. Overlapping
@@ -557,17 +557,17 @@ namespace DialogEditor
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-        public unsafe extern static ba* djq(ba* p0, sbyte* p1);
+        public unsafe extern static ba* StringAssign(ba* p0, sbyte* p1);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public unsafe extern static ba* djp(ba* p0, sbyte* p1);
+        public unsafe extern static ba* StringCtor(ba* p0, sbyte* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
-        public unsafe extern static ba* djp(ba* p0);
+        public unsafe extern static ba* StringCtor(ba* p0);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
@@ -680,7 +680,7 @@ namespace DialogEditor
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe extern static bool dkw(ba* p0, ba* p1);
+        public unsafe extern static bool StringLess(ba* p0, ba* p1);
 
         /// <summary>
         /// Case-insensitive compare returning below zero, zero or above zero. Test against 0 only,
@@ -750,7 +750,7 @@ namespace DialogEditor
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static uint dle(ba* p0);
+        public unsafe extern static uint StringLength(ba* p0);
 
         /// <summary>
         /// Returns values from 0 to 32767. rand() % 10 gives 0 to 9, with small values slightly
