@@ -29,10 +29,10 @@ internal static unsafe class Program
         Console.WriteLine($"{args[1]} as a number = {Module1.GetInt(key, -1)}");
 
         CCrypt crypt;
-        Module1.ceq(&crypt);
+        Module1.CryptCtor(&crypt);
         fixed (byte* data = text)
         {
-            Console.WriteLine($"CRC of {args[0]} = {Module1.cer(&crypt, data, (uint)text.Length):X8}");
+            Console.WriteLine($"CRC of {args[0]} = {Module1.Crc32(&crypt, data, (uint)text.Length):X8}");
         }
         return 0;
     }

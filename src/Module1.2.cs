@@ -511,7 +511,7 @@ internal unsafe partial class Module1
     /// Releases the handles at 16 and 20 and clears the counters at 24, 28 and 32. Each handle is
     /// zeroed after release, so a repeat call skips free rather than passing the same value twice.
     /// </summary>
-    internal static void cdf(CFileMngr* self)
+    internal static void UnloadAll(CFileMngr* self)
     {
         uint i;
         uint _Count;
@@ -535,7 +535,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Releases only the handle at offset 16. The handle at 20 and the counters stay.
     /// </summary>
-    internal static void cdg(CFileMngr* self)
+    internal static void UnloadFile(CFileMngr* self)
     {
         uint _Count;
         _Count = *(uint*)((byte*)self + 16);
@@ -550,7 +550,7 @@ internal unsafe partial class Module1
     /// Absolute seek, accepted only when pos is below the size at offset 8. With size 100, 99 is
     /// taken and 100 is ignored. A rejected seek changes nothing and reports nothing.
     /// </summary>
-    internal static void cdk(CFileMngr* self, uint pos)
+    internal static void SetCurPos(CFileMngr* self, uint pos)
     {
         if (pos < *(uint*)((byte*)self + 8))
         {
@@ -559,10 +559,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Relative seek with the same bound as cdk. A move that would reach the size leaves the
+    /// Relative seek with the same bound as SetCurPos. A move that would reach the size leaves the
     /// position unchanged.
     /// </summary>
-    internal static void cdl(CFileMngr* self, uint offs)
+    internal static void GoForward(CFileMngr* self, uint offs)
     {
         uint newPos;
         newPos = *(uint*)((byte*)self + 12) + offs;
@@ -573,9 +573,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Like cdf, but only for the handle at offset 20 and the three counters.
+    /// Like UnloadAll, but only for the handle at offset 20 and the three counters.
     /// </summary>
-    internal static void cdv(CFileMngr* self)
+    internal static void ClearOutBuf(CFileMngr* self)
     {
         uint _Count;
         _Count = *(uint*)((byte*)self + 20);
@@ -590,13 +590,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// cdw must raise the value at offset 32 on each call, or this loop never ends.
+    /// GrowOutBuf must raise the value at offset 32 on each call, or this loop never ends.
     /// </summary>
-    internal static void cdx(CFileMngr* self, uint pos)
+    internal static void SetPosOutBuf(CFileMngr* self, uint pos)
     {
         while (pos >= *(uint*)((byte*)self + 32))
         {
-            cdw(self);
+            GrowOutBuf(self);
         }
         *(uint*)((byte*)self + 24) = pos;
     }
@@ -677,7 +677,7 @@ internal unsafe partial class Module1
     /// Builds the 256-entry CRC-32 table from the reflected polynomial into the first 1024 bytes,
     /// so entry 0 stays 0. The running value at offset 1024 sits just past the table.
     /// </summary>
-    internal static CCrypt* ceq(CCrypt* self)
+    internal static CCrypt* CryptCtor(CCrypt* self)
     {
         uint i;
         uint num;
@@ -714,7 +714,7 @@ internal unsafe partial class Module1
     /// from 0 and xors a fixed constant after every byte, so results match only code taking the
     /// same steps.
     /// </summary>
-    internal static uint cer(CCrypt* self, byte* data, uint len)
+    internal static uint Crc32(CCrypt* self, byte* data, uint len)
     {
         *(uint*)((byte*)self + 1024) = 0;
         if (0U < len)
@@ -737,7 +737,7 @@ internal unsafe partial class Module1
     /// Continues a caller-held value in *crc without touching offset 1024, so data can be fed in
     /// chunks. The caller chooses the seed.
     /// </summary>
-    internal static void cer(CCrypt* self, byte* data, uint len, uint* crc)
+    internal static void Crc32(CCrypt* self, byte* data, uint len, uint* crc)
     {
         if (0U < len)
         {
@@ -757,7 +757,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Plain sum of unsigned bytes, wrapping at 2^32. Bytes 1, 2 and 250 give 253.
     /// </summary>
-    internal static uint ces(CCrypt* self, byte* data, uint len)
+    internal static uint CheckSum(CCrypt* self, byte* data, uint len)
     {
         *(uint*)((byte*)self + 1024) = 0;
         if (0U < len)
@@ -777,7 +777,7 @@ internal unsafe partial class Module1
     /// Repeating-key xor in place, so running it twice with the same key restores the data. With 5
     /// bytes and a 2-byte key, the key indices go 0, 1, 0, 1, 0.
     /// </summary>
-    internal static void cet(CCrypt* self, sbyte* data, uint len, sbyte* xor, uint xor_len)
+    internal static void XorCrypt(CCrypt* self, sbyte* data, uint len, sbyte* xor, uint xor_len)
     {
         uint num3;
         uint num4;
@@ -803,7 +803,7 @@ internal unsafe partial class Module1
     /// Byte i first loses (i + 5) * i * 5, kept to 8 bits, and is then xored with the cycling key.
     /// Byte 0 loses 0, byte 1 loses 30 and byte 2 loses 70.
     /// </summary>
-    internal static void ceu(CCrypt* self, sbyte* data, uint len, sbyte* xor, uint xor_len)
+    internal static void XorDecryptText(CCrypt* self, sbyte* data, uint len, sbyte* xor, uint xor_len)
     {
         sbyte* current;
         uint keyIndex;
@@ -842,14 +842,14 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cfu(CDialogMngr* self, int time)
+    internal static bool IsValidTime(CDialogMngr* self, int time)
     {
         // The unsigned cast turns negatives into huge values, so only 0 to 1,000,000 pass.
         return (uint)time <= 1000000U;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cfx(CDialogMngr* self, DR_TYPE type, sbyte ch)
+    internal static bool IsCompareOperator(CDialogMngr* self, DR_TYPE type, sbyte ch)
     {
         // Status and message entries take no operator at all.
         if (type == DR_TYPE.STATUS_DR || type == DR_TYPE.MESSAGE_DR)
@@ -861,7 +861,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cfy(CDialogMngr* self, DR_TYPE type, sbyte ch)
+    internal static bool IsAssignOperator(CDialogMngr* self, DR_TYPE type, sbyte ch)
     {
         if (type == DR_TYPE.STATUS_DR || type == DR_TYPE.MESSAGE_DR)
         {
@@ -872,7 +872,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cfz(CDialogMngr* self, DR_TYPE type, sbyte who)
+    internal static bool IsValidWho(CDialogMngr* self, DR_TYPE type, sbyte who)
     {
         if (type == DR_TYPE.STATUS_DR || type == DR_TYPE.MESSAGE_DR)
         {

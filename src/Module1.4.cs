@@ -193,18 +193,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetInt(sbyte* key_name, int def_val)
     {
-        return cxl(0, key_name, def_val);
+        return GetInt(0, key_name, def_val);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool GetStr(sbyte* key_name, sbyte* def_val, sbyte* ret_buf)
     {
-        return cxm(0, key_name, def_val, ret_buf);
+        return GetStr(0, key_name, def_val, ret_buf);
     }
 
     internal static unsafe void AddStr(CFOMsg* c, uint num, ba* str)
     {
-        cxp(c, num, StringCStr(str));
+        AddStr(c, num, StringCStr(str));
     }
 
     /// <summary>

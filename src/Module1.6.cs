@@ -365,7 +365,7 @@ internal unsafe partial class Module1
     /// any with the same number and is linked in without rebalancing; its links point at the head,
     /// as every leaf's do.
     /// </summary>
-    internal static void cxp(CFOMsg* msg, uint num, sbyte* text)
+    internal static void AddStr(CFOMsg* msg, uint num, sbyte* text)
     {
         std.ce* map = (std.ce*)((byte*)msg + 4);
         std.ep._Node* head = *((std.ep._Node**)((byte*)map + 4));
@@ -415,7 +415,7 @@ internal unsafe partial class Module1
     /// The number after key_name's '=', searched from buffer position start, or def_val when the
     /// key is not found.
     /// </summary>
-    internal static int cxl(uint start, sbyte* key_name, int def_val)
+    internal static int GetInt(uint start, sbyte* key_name, int def_val)
     {
         uint iter = start;
         if (!GotoKey(key_name, &iter))
@@ -430,7 +430,7 @@ internal unsafe partial class Module1
     /// not found, def_val is copied instead and the result is false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cxm(uint start, sbyte* key_name, sbyte* def_val, sbyte* ret_buf)
+    internal static bool GetStr(uint start, sbyte* key_name, sbyte* def_val, sbyte* ret_buf)
     {
         uint iter = start;
         if (!GotoKey(key_name, &iter))
@@ -457,7 +457,7 @@ internal unsafe partial class Module1
     /// Grows the output buffer at offset 20 by a fixed step of 4096 bytes: the capacity at 32 rises,
     /// the bytes already there move to the new block, and the old block is released.
     /// </summary>
-    internal static void cdw(CFileMngr* self)
+    internal static void GrowOutBuf(CFileMngr* self)
     {
         uint capacity = *(uint*)((byte*)self + 32);
         uint grown = capacity + 4096U;

@@ -7,10 +7,10 @@ public unsafe class RuleTests
     [Fact]
     public void DialogRules_CheckTimesOperatorsAndTemplateVars()
     {
-        Assert.True(Module1.cfu(null, 1000000));
-        Assert.True(Module1.cfx(null, DR_TYPE.NPC_DR, (sbyte)'>'));
-        Assert.True(Module1.cfy(null, DR_TYPE.NPC_DR, (sbyte)'*'));
-        Assert.True(Module1.cfz(null, DR_TYPE.SELECT_DR, (sbyte)'p'));
+        Assert.True(Module1.IsValidTime(null, 1000000));
+        Assert.True(Module1.IsCompareOperator(null, DR_TYPE.NPC_DR, (sbyte)'>'));
+        Assert.True(Module1.IsAssignOperator(null, DR_TYPE.NPC_DR, (sbyte)'*'));
+        Assert.True(Module1.IsValidWho(null, DR_TYPE.SELECT_DR, (sbyte)'p'));
         TemplateVar var = Var(1, "count", 0, 10, 5);
         Assert.False(Module1.IsInvalidTemplateVar(&var));
         Module1.StringDtor(&var.strVarName);
@@ -19,9 +19,9 @@ public unsafe class RuleTests
     [Fact]
     public void Cfu_TakesOnlyZeroToAMillion()
     {
-        Assert.True(Module1.cfu(null, 0));
-        Assert.False(Module1.cfu(null, 1000001));
-        Assert.False(Module1.cfu(null, -1));
+        Assert.True(Module1.IsValidTime(null, 0));
+        Assert.False(Module1.IsValidTime(null, 1000001));
+        Assert.False(Module1.IsValidTime(null, -1));
     }
 
     [Fact]
@@ -29,26 +29,26 @@ public unsafe class RuleTests
     {
         foreach (DR_TYPE type in new[] { DR_TYPE.STATUS_DR, DR_TYPE.MESSAGE_DR })
         {
-            Assert.False(Module1.cfx(null, type, (sbyte)'='));
-            Assert.False(Module1.cfy(null, type, (sbyte)'+'));
-            Assert.False(Module1.cfz(null, type, (sbyte)'p'));
+            Assert.False(Module1.IsCompareOperator(null, type, (sbyte)'='));
+            Assert.False(Module1.IsAssignOperator(null, type, (sbyte)'+'));
+            Assert.False(Module1.IsValidWho(null, type, (sbyte)'p'));
         }
     }
 
     [Fact]
     public void OperatorsAreCheckedByKind()
     {
-        Assert.False(Module1.cfx(null, DR_TYPE.NPC_DR, (sbyte)'+'));
-        Assert.True(Module1.cfx(null, DR_TYPE.NPC_DR, (sbyte)'='));
-        Assert.False(Module1.cfy(null, DR_TYPE.NPC_DR, (sbyte)'<'));
-        Assert.True(Module1.cfy(null, DR_TYPE.NPC_DR, (sbyte)'='));
+        Assert.False(Module1.IsCompareOperator(null, DR_TYPE.NPC_DR, (sbyte)'+'));
+        Assert.True(Module1.IsCompareOperator(null, DR_TYPE.NPC_DR, (sbyte)'='));
+        Assert.False(Module1.IsAssignOperator(null, DR_TYPE.NPC_DR, (sbyte)'<'));
+        Assert.True(Module1.IsAssignOperator(null, DR_TYPE.NPC_DR, (sbyte)'='));
     }
 
     [Fact]
     public void Cfz_AcceptsOnlyPForNpc()
     {
-        Assert.True(Module1.cfz(null, DR_TYPE.NPC_DR, (sbyte)'p'));
-        Assert.False(Module1.cfz(null, DR_TYPE.NPC_DR, (sbyte)'n'));
+        Assert.True(Module1.IsValidWho(null, DR_TYPE.NPC_DR, (sbyte)'p'));
+        Assert.False(Module1.IsValidWho(null, DR_TYPE.NPC_DR, (sbyte)'n'));
     }
 
     [Theory]
