@@ -5,16 +5,16 @@ namespace DialogEditor;
 internal unsafe partial class Module1
 {
     /// <summary>
-    /// Copies records forward one at a time with blt and returns the end of the written range. An
+    /// Copies records forward one at a time with NpcInfoAssign and returns the end of the written range. An
     /// empty range returns _Dest untouched.
     /// </summary>
-    internal static NpcInfo* caw(NpcInfo* _First, NpcInfo* _Last, NpcInfo* _Dest, std.forward_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static NpcInfo* CopyNpcInfos(NpcInfo* _First, NpcInfo* _Last, NpcInfo* _Dest, std.forward_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         if (_First != _Last)
         {
             do
             {
-                blt(_Dest, _First);
+                NpcInfoAssign(_Dest, _First);
                 _Dest = (NpcInfo*)((byte*)_Dest + 224);
                 _First = (NpcInfo*)((byte*)_First + 224);
             }
@@ -26,7 +26,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Fills _Count ints with *_Val. A count of 0 writes nothing.
     /// </summary>
-    internal static void cax(int* _First, uint _Count, int* _Val)
+    internal static void FillIntN(int* _First, uint _Count, int* _Val)
     {
         int* Current;
         uint _Counta;
@@ -48,7 +48,7 @@ internal unsafe partial class Module1
     /// Walks both ranges backward in 28-byte steps, so a destination that ends after the source may
     /// overlap it. Returns the first written element.
     /// </summary>
-    internal static std.ba* caz(std.ba* _First, std.ba* _Last, std.ba* _Dest, std.forward_iterator_tag __unnamed003, std._Swap_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static std.ba* MoveStringsBackward(std.ba* _First, std.ba* _Last, std.ba* _Dest, std.forward_iterator_tag __unnamed003, std._Swap_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         if (_First != _Last)
         {
@@ -67,7 +67,7 @@ internal unsafe partial class Module1
     /// The count comes from the byte distance shifted right by 2, so 12 bytes give 3 pointers.
     /// memmove_s copes with overlap, and the result is one past the last written slot.
     /// </summary>
-    internal static CFOMsg** cba(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.eg* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static CFOMsg** CopyMsgPtrUninit(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.eg* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         void* destination;
         uint _Count;
@@ -82,7 +82,7 @@ internal unsafe partial class Module1
         return (CFOMsg**)destination;
     }
 
-    internal static CFOMsg** bzu(CFOMsg*** _It, std._Unchanged_checked_iterator_base_type_tag __unnamed001)
+    internal static CFOMsg** CheckedBase(CFOMsg*** _It, std._Unchanged_checked_iterator_base_type_tag __unnamed001)
     {
         return *_It;
     }
@@ -91,7 +91,7 @@ internal unsafe partial class Module1
     /// Backward variant: _Dest is the end of the target, so the block lands at _Dest minus the byte
     /// count and that start is returned. For example, 3 pointers start 12 bytes before _Dest.
     /// </summary>
-    internal static CFOMsg** cbb(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static CFOMsg** CopyMsgPtrBackward(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         int num;
         void* destination;
@@ -110,7 +110,7 @@ internal unsafe partial class Module1
     /// The result is known up front: the record count times 224 bytes before _Dest, so two records
     /// give _Dest minus 448.
     /// </summary>
-    internal static NpcInfo* cbd(NpcInfo* _First, NpcInfo* _Last, NpcInfo* _Dest, std.random_access_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static NpcInfo* CopyNpcInfoBackward(NpcInfo* _First, NpcInfo* _Last, NpcInfo* _Dest, std.random_access_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         NpcInfo* Dest;
         NpcInfo* Src;
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
             do
             {
                 Src = (NpcInfo*)((byte*)Src - 224);
-                blt((NpcInfo*)((byte*)Src + offset), Src);
+                NpcInfoAssign((NpcInfo*)((byte*)Src + offset), Src);
             }
             while (Src != _First);
         }
@@ -133,9 +133,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same counting as cba but for ints: 5 ints move 20 bytes and return _Dest plus 20.
+    /// Same counting as CopyMsgPtrUninit but for ints: 5 ints move 20 bytes and return _Dest plus 20.
     /// </summary>
-    internal static int* cbe(int* _First, int* _Last, int* _Dest, std.ek* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static int* CopyIntUninit(int* _First, int* _Last, int* _Dest, std.ek* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         void* destination;
         uint _Count;
@@ -150,15 +150,15 @@ internal unsafe partial class Module1
         return (int*)destination;
     }
 
-    internal static int* cae(int** _It, std._Unchanged_checked_iterator_base_type_tag __unnamed001)
+    internal static int* CheckedBase(int** _It, std._Unchanged_checked_iterator_base_type_tag __unnamed001)
     {
         return *_It;
     }
 
     /// <summary>
-    /// Same as cbb but for ints: the block ends at _Dest and its start is returned.
+    /// Same as CopyMsgPtrBackward but for ints: the block ends at _Dest and its start is returned.
     /// </summary>
-    internal static int* cbf(int* _First, int* _Last, int* _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static int* CopyIntBackward(int* _First, int* _Last, int* _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         int num;
         void* destination;
@@ -177,7 +177,7 @@ internal unsafe partial class Module1
     /// Copy-constructs into the storage at _Ptr with StringCtor. A null _Ptr skips construction but still
     /// counts as done.
     /// </summary>
-    internal static void cbg(std.ba* _Ptr, std.ba* _Val)
+    internal static void ConstructString(std.ba* _Ptr, std.ba* _Val)
     {
         std.ba* Ptr;
         void* place;
@@ -204,25 +204,25 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cbh(std.ba* _Ptr)
+    internal static void DestroyString(std.ba* _Ptr)
     {
         StringDtor(_Ptr);
     }
 
-    internal static void cbi(CDemandResult* _Ptr)
+    internal static void DestroyDemandResult(CDemandResult* _Ptr)
     {
         StringDtor((std.ba*)((byte*)_Ptr + 8));
     }
 
-    internal static void cbk(CDialog* _Ptr)
+    internal static void DestroyDialog(CDialog* _Ptr)
     {
-        cbt(_Ptr);
+        DialogDtor(_Ptr);
     }
 
     /// <summary>
-    /// Same pattern as cbg for 224-byte records, using blr.
+    /// Same pattern as ConstructString for 224-byte records, using NpcInfoCopyCtor.
     /// </summary>
-    internal static void cbl(NpcInfo* _Ptr, NpcInfo* _Val)
+    internal static void ConstructNpcInfo(NpcInfo* _Ptr, NpcInfo* _Val)
     {
         NpcInfo* Ptr;
         void* place;
@@ -234,7 +234,7 @@ internal unsafe partial class Module1
         {
             if (_Ptr != null)
             {
-                blr(_Ptr, _Val);
+                NpcInfoCopyCtor(_Ptr, _Val);
             }
             constructed = true;
         }
@@ -247,16 +247,16 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cbm(NpcInfo* _Ptr)
+    internal static void DestroyNpcInfo(NpcInfo* _Ptr)
     {
-        bls(_Ptr);
+        NpcInfoDtor(_Ptr);
     }
 
     /// <summary>
     /// Destroys in place. Bit 0 of flags also frees the memory, and other bits are ignored. The
     /// pointer is returned even when freed, so callers must not use it after that.
     /// </summary>
-    internal static void* cbn(std.ba* self, uint flags)
+    internal static void* DeleteString(std.ba* self, uint flags)
     {
         StringDtor(self);
         if ((flags & 1U) != 0U)
@@ -269,7 +269,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Only the member at byte 8 is destroyed before the optional free.
     /// </summary>
-    internal static void* cbo(CDemandResult* self, uint flags)
+    internal static void* DeleteDemandResult(CDemandResult* self, uint flags)
     {
         StringDtor((std.ba*)((byte*)self + 8));
         if ((flags & 1U) != 0U)
@@ -279,9 +279,9 @@ internal unsafe partial class Module1
         return (void*)self;
     }
 
-    internal static void* cbq(CDialog* self, uint flags)
+    internal static void* DeleteDialog(CDialog* self, uint flags)
     {
-        cbt(self);
+        DialogDtor(self);
         if ((flags & 1U) != 0U)
         {
             delete((void*)self);
@@ -289,9 +289,9 @@ internal unsafe partial class Module1
         return (void*)self;
     }
 
-    internal static void* cbr(NpcInfo* self, uint flags)
+    internal static void* DeleteNpcInfo(NpcInfo* self, uint flags)
     {
-        bls(self);
+        NpcInfoDtor(self);
         if ((flags & 1U) != 0U)
         {
             delete((void*)self);
@@ -299,20 +299,20 @@ internal unsafe partial class Module1
         return (void*)self;
     }
 
-    internal static std.ba* cbu(std.cf* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
+    internal static std.ba* GetStringCheckedBase(std.cf* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
     {
         return *(std.ba**)((byte*)_It + 4);
     }
 
-    internal static std.random_access_iterator_tag* cbv(std.random_access_iterator_tag* self, CFOMsg*** value)
+    internal static std.random_access_iterator_tag* IterCategory(std.random_access_iterator_tag* self, CFOMsg*** value)
     {
         return self;
     }
 
     /// <summary>
-    /// Same fill as cax, but for pointers.
+    /// Same fill as FillIntN, but for pointers.
     /// </summary>
-    internal static void cbw(CFOMsg** _First, uint _Count, CFOMsg** _Val, std.random_access_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
+    internal static void FillMsgPtrN(CFOMsg** _First, uint _Count, CFOMsg** _Val, std.random_access_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
     {
         CFOMsg** Current;
         uint _Counta;
@@ -330,12 +330,12 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.random_access_iterator_tag* cbx(std.random_access_iterator_tag* self, int** value)
+    internal static std.random_access_iterator_tag* IterCategory(std.random_access_iterator_tag* self, int** value)
     {
         return self;
     }
 
-    internal static void cby(int* _First, uint _Count, int* _Val, std.random_access_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
+    internal static void FillIntN(int* _First, uint _Count, int* _Val, std.random_access_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
     {
         int* Current;
         uint _Counta;
@@ -353,12 +353,12 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cbz(std.ba* _Left, std.ba* _Right)
+    internal static void SwapStrings(std.ba* _Left, std.ba* _Right)
     {
         StringSwap(_Left, _Right);
     }
 
-    internal static CFOMsg** cca(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.eg* _Al)
+    internal static CFOMsg** CopyMsgPtrUninit(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.eg* _Al)
     {
         void* destination;
         uint _Count;
@@ -373,7 +373,7 @@ internal unsafe partial class Module1
         return (CFOMsg**)destination;
     }
 
-    internal static NpcInfo* ccc(NpcInfo* _First, NpcInfo* _Last, NpcInfo* _Dest, std.forward_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static NpcInfo* CopyNpcInfoBackward(NpcInfo* _First, NpcInfo* _Last, NpcInfo* _Dest, std.forward_iterator_tag __unnamed003, std._Nonscalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         if (_First != _Last)
         {
@@ -381,14 +381,14 @@ internal unsafe partial class Module1
             {
                 _Last = (NpcInfo*)((byte*)_Last - 224);
                 _Dest = (NpcInfo*)((byte*)_Dest - 224);
-                blt(_Dest, _Last);
+                NpcInfoAssign(_Dest, _Last);
             }
             while (_Last != _First);
         }
         return _Dest;
     }
 
-    internal static int* ccd(int* _First, int* _Last, int* _Dest, std.ek* _Al)
+    internal static int* CopyIntUninit(int* _First, int* _Last, int* _Dest, std.ek* _Al)
     {
         void* destination;
         uint _Count;
@@ -403,7 +403,7 @@ internal unsafe partial class Module1
         return (int*)destination;
     }
 
-    internal static std.ba* cce(std.cf* self)
+    internal static std.ba* GetStringPointer(std.cf* self)
     {
         return *(std.ba**)((byte*)self + 4);
     }
@@ -411,7 +411,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Overload without the iterator tag. It does the same fill, stepping _First itself.
     /// </summary>
-    internal static void cbw(CFOMsg** _First, uint _Count, CFOMsg** _Val, std._Range_checked_iterator_tag __unnamed003)
+    internal static void FillMsgPtrN(CFOMsg** _First, uint _Count, CFOMsg** _Val, std._Range_checked_iterator_tag __unnamed003)
     {
         if (0U < _Count)
         {
@@ -425,7 +425,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cby(int* _First, uint _Count, int* _Val, std._Range_checked_iterator_tag __unnamed003)
+    internal static void FillIntN(int* _First, uint _Count, int* _Val, std._Range_checked_iterator_tag __unnamed003)
     {
         if (0U < _Count)
         {
@@ -439,7 +439,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static CFOMsg** ccf(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.eg* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static CFOMsg** CopyMsgPtrUninit(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.eg* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         void* destination;
         uint _Count;
@@ -454,7 +454,7 @@ internal unsafe partial class Module1
         return (CFOMsg**)destination;
     }
 
-    internal static int* cch(int* _First, int* _Last, int* _Dest, std.ek* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static int* CopyIntUninit(int* _First, int* _Last, int* _Dest, std.ek* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         void* destination;
         uint _Count;
@@ -484,7 +484,7 @@ internal unsafe partial class Module1
         return _Where;
     }
 
-    internal static sbyte* ccj(std.logic_error* self)
+    internal static sbyte* LogicErrorWhat(std.logic_error* self)
     {
         return StringCStr((std.ba*)((byte*)self + 12));
     }
@@ -492,7 +492,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Clears only the owner word and leaves the rest of the iterator as it is.
     /// </summary>
-    internal static std._Iterator_base* ccr(std._Iterator_base* self)
+    internal static std._Iterator_base* InitIteratorBase(std._Iterator_base* self)
     {
         *(int*)self = 0;
         return self;
@@ -502,7 +502,7 @@ internal unsafe partial class Module1
     /// True when the byte at offset 4 is nonzero.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ccv(std.cr.sentry* self)
+    internal static bool SentryOk(std.cr.sentry* self)
     {
         return *((byte*)self + 4) != 0;
     }
@@ -606,7 +606,7 @@ internal unsafe partial class Module1
     /// called before the node pointers at offset 4 are compared.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cel(std.fj* self, std.fj* _Right)
+    internal static bool IntIteratorNotEquals(std.fj* self, std.fj* _Right)
     {
         void* owner = *(void**)self;
         if (owner == null || owner != *(void**)_Right)
@@ -617,10 +617,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same owner check as cel, then tests for equality.
+    /// Same owner check as IntIteratorNotEquals, then tests for equality.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cem(std.fj* self, std.fj* _Right)
+    internal static bool IntIteratorEquals(std.fj* self, std.fj* _Right)
     {
         void* owner = *(void**)self;
         if (owner == null || owner != *(void**)_Right)
@@ -634,7 +634,7 @@ internal unsafe partial class Module1
     /// Forward copy of ints through memmove_s that returns _Dest plus the count. A non-positive
     /// count copies nothing.
     /// </summary>
-    internal static int* cen(int* _First, int* _Last, int* _Dest)
+    internal static int* CopyInt(int* _First, int* _Last, int* _Dest)
     {
         int num;
         void* destination;
@@ -649,7 +649,7 @@ internal unsafe partial class Module1
         return (int*)destination;
     }
 
-    internal static int* ceo(int* _First, int* _Last, int* _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static int* CopyInt(int* _First, int* _Last, int* _Dest, std.random_access_iterator_tag __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         int num;
         void* destination;
@@ -836,7 +836,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cfj(std.de* self)
+    internal static void DestroyStringTreeValue(std.de* self)
     {
         StringDtor((std.ba*)self);
     }
@@ -886,7 +886,7 @@ internal unsafe partial class Module1
         return who == 112 || who == 110;
     }
 
-    internal static uint cgc(std.ct* self)
+    internal static uint StringTreeSize(std.ct* self)
     {
         return *(uint*)((byte*)self + 8);
     }
@@ -894,7 +894,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Sets up an empty vector with first, last and end of storage all null.
     /// </summary>
-    internal static std.cv* cgh(std.cv* self)
+    internal static std.cv* DemandResultVectorCtor(std.cv* self)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -902,7 +902,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.cx* cgj(std.cx* self)
+    internal static std.cx* AnswerVectorCtor(std.cx* self)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -910,7 +910,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.bm* cgl(std.bm* self)
+    internal static std.bm* DialogVectorCtor(std.bm* self)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -918,7 +918,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.db* cgn(std.db* self)
+    internal static std.db* MsgPtrVectorCtor(std.db* self)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -929,7 +929,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Builds an iterator owned by self at the node pointer stored at offset 4 of self.
     /// </summary>
-    internal static std.ji.iterator* cgq(std.ji* self, std.ji.iterator* result)
+    internal static std.ji.iterator* DialogPackMapEnd(std.ji* self, std.ji.iterator* result)
     {
         *(void**)((byte*)result + 4) = *(void**)((byte*)self + 4);
         *(std.ji**)result = self;
@@ -937,7 +937,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cgy(std.ji.const_iterator* self, std.ji.const_iterator* _Right)
+    internal static bool DialogPackMapIteratorEquals(std.ji.const_iterator* self, std.ji.const_iterator* _Right)
     {
         void* owner = *(void**)self;
         if (owner == null || owner != *(void**)_Right)
@@ -948,7 +948,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cgz(std.ji.const_iterator* self, std.ji.const_iterator* _Right)
+    internal static bool DialogPackMapIteratorNotEquals(std.ji.const_iterator* self, std.ji.const_iterator* _Right)
     {
         void* owner = *(void**)self;
         if (owner == null || owner != *(void**)_Right)
@@ -958,7 +958,7 @@ internal unsafe partial class Module1
         return *(void**)((byte*)self + 4) != *(void**)((byte*)_Right + 4);
     }
 
-    internal static std.jp* cha(std.jp* self, uint* _Val1, DialogPack** _Val2)
+    internal static std.jp* DialogPackPairCtor(std.jp* self, uint* _Val1, DialogPack** _Val2)
     {
         *(uint*)self = *_Val1;
         *(DialogPack**)((byte*)self + 4) = *_Val2;
@@ -966,12 +966,12 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool chb(std.jm* self, std.ba* _Left, std.ba* _Right)
+    internal static bool Less(std.jm* self, std.ba* _Left, std.ba* _Right)
     {
         return StringLess(_Left, _Right);
     }
 
-    internal static std.ba* chc(std.es._Node* _Pnode)
+    internal static std.ba* StringTreeNodeKey(std.es._Node* _Pnode)
     {
         // The value starts 12 bytes into each node, after the three links.
         return (std.ba*)((byte*)_Pnode + 12);
@@ -981,10 +981,10 @@ internal unsafe partial class Module1
     /// Sets up the head node. Byte 45 set to 1 marks it as the sentinel, and links 0, 4 and 8 point
     /// back at it. The size at offset 8 starts at 0.
     /// </summary>
-    internal static std.ct* chd(std.ct* self, std.jm* _Parg, std.jq* _Al)
+    internal static std.ct* StringTreeCtor(std.ct* self, std.jm* _Parg, std.jq* _Al)
     {
         std.es._Node* Node;
-        Node = cjv(self);
+        Node = StringTreeBuyNode(self);
         *(std.es._Node**)((byte*)self + 4) = Node;
         *((sbyte*)Node + 45) = 1;
         *(std.es._Node**)((byte*)Node + 4) = Node;
@@ -997,9 +997,9 @@ internal unsafe partial class Module1
     /// <summary>
     /// The owner is stored after the null check, so a null self is reported but still stored.
     /// </summary>
-    internal static std.ct.iterator* che(std.ct* self, std.ct.iterator* result, std.ba* _Keyval)
+    internal static std.ct.iterator* StringTreeLowerBound(std.ct* self, std.ct.iterator* result, std.ba* _Keyval)
     {
-        std.es._Node* Node = cjs(self, _Keyval);
+        std.es._Node* Node = StringTreeLowerBoundNode(self, _Keyval);
         *(void**)result = null;
         *(std.es._Node**)((byte*)result + 4) = Node;
         if (self == null)
@@ -1015,7 +1015,7 @@ internal unsafe partial class Module1
     /// the value at 12 before freeing each node. It stops at any node whose byte 45 is nonzero,
     /// such as the head.
     /// </summary>
-    internal static void chg(std.ct* self, std.es._Node* _Rootnode)
+    internal static void StringTreeEraseSubtree(std.ct* self, std.es._Node* _Rootnode)
     {
         std.es._Node* _Left;
         _Left = _Rootnode;
@@ -1023,7 +1023,7 @@ internal unsafe partial class Module1
         {
             do
             {
-                chg(self, *(std.es._Node**)((byte*)_Left + 8));
+                StringTreeEraseSubtree(self, *(std.es._Node**)((byte*)_Left + 8));
                 _Left = *(std.es._Node**)_Left;
                 // Uses _Rootnode, which still holds the node being freed while _Left has already
                 // moved on.
@@ -1036,22 +1036,22 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.es._Node** chi(std.ct* self)
+    internal static std.es._Node** StringTreeRightmost(std.ct* self)
     {
         return (std.es._Node**)(*(byte**)((byte*)self + 4) + 8);
     }
 
-    internal static std.es._Node** chj(std.ct* self)
+    internal static std.es._Node** StringTreeRoot(std.ct* self)
     {
         return (std.es._Node**)(*(byte**)((byte*)self + 4) + 4);
     }
 
-    internal static std.ba* chl(std.de* _Val)
+    internal static std.ba* StringTreeValueKey(std.de* _Val)
     {
         return (std.ba*)_Val;
     }
 
-    internal static std.jq* chm(std.jq* self)
+    internal static std.jq* StringTreeAllocatorCtor(std.jq* self)
     {
         return self;
     }
@@ -1060,7 +1060,7 @@ internal unsafe partial class Module1
     /// Capacity in 44-byte elements, taken from end of storage minus first, so 88 bytes give 2. A
     /// null first gives 0.
     /// </summary>
-    internal static uint chn(std.cv* self)
+    internal static uint DemandResultVectorCapacity(std.cv* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1070,7 +1070,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Size rather than capacity: uses the last pointer at offset 8.
     /// </summary>
-    internal static uint cho(std.cv* self)
+    internal static uint DemandResultVectorSize(std.cv* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1082,7 +1082,7 @@ internal unsafe partial class Module1
     /// capacity returns false without allocating.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool chq(std.cv* self, uint _Capacity)
+    internal static bool DemandResultVectorBuy(std.cv* self, uint _Capacity)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -1095,22 +1095,22 @@ internal unsafe partial class Module1
         // 4294967292.
         if (97612893U < _Capacity)
         {
-            ckc();
+            DemandResultVectorLengthError();
         }
         // First and last both start at the buffer, so the size is 0 and the capacity is _Capacity.
-        CDemandResult* buffer = ckd((std.dy*)self, _Capacity);
+        CDemandResult* buffer = DemandResultAllocatorAllocate((std.dy*)self, _Capacity);
         *(CDemandResult**)((byte*)self + 4) = buffer;
         *(CDemandResult**)((byte*)self + 8) = buffer;
         *(CDemandResult**)((byte*)self + 12) = (CDemandResult*)((byte*)buffer + _Capacity * 44U);
         return true;
     }
 
-    internal static std.eu* chs(std.eu* self, std.dy* _Al)
+    internal static std.eu* DemandResultVectorValCtor(std.eu* self, std.dy* _Al)
     {
         return self;
     }
 
-    internal static std.dy* bpq(std.dy* self)
+    internal static std.dy* DemandResultAllocatorCtor(std.dy* self)
     {
         return self;
     }
@@ -1118,7 +1118,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Capacity in 40-byte elements.
     /// </summary>
-    internal static uint cht(std.cx* self)
+    internal static uint AnswerVectorCapacity(std.cx* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1128,7 +1128,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Size in 40-byte elements.
     /// </summary>
-    internal static uint chu(std.cx* self)
+    internal static uint AnswerVectorSize(std.cx* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1136,7 +1136,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool chw(std.cx* self, uint _Capacity)
+    internal static bool AnswerVectorBuy(std.cx* self, uint _Capacity)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -1148,21 +1148,21 @@ internal unsafe partial class Module1
         // 107374182 * 40 = 4294967280, the largest count that fits in 32 bits.
         if (107374182U < _Capacity)
         {
-            ckg();
+            AnswerVectorLengthError();
         }
-        CAnswer* buffer = ckh((std.ea*)self, _Capacity);
+        CAnswer* buffer = AnswerAllocatorAllocate((std.ea*)self, _Capacity);
         *(CAnswer**)((byte*)self + 4) = buffer;
         *(CAnswer**)((byte*)self + 8) = buffer;
         *(CAnswer**)((byte*)self + 12) = (CAnswer*)((byte*)buffer + _Capacity * 40U);
         return true;
     }
 
-    internal static std.ev* chy(std.ev* self, std.ea* _Al)
+    internal static std.ev* AnswerVectorValCtor(std.ev* self, std.ea* _Al)
     {
         return self;
     }
 
-    internal static std.ea* bps(std.ea* self)
+    internal static std.ea* AnswerAllocatorCtor(std.ea* self)
     {
         return self;
     }
@@ -1170,7 +1170,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Capacity in 56-byte elements.
     /// </summary>
-    internal static uint chz(std.bm* self)
+    internal static uint DialogVectorCapacity(std.bm* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1180,7 +1180,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Size in 56-byte elements.
     /// </summary>
-    internal static uint cia(std.bm* self)
+    internal static uint DialogVectorSize(std.bm* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1188,7 +1188,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cic(std.bm* self, uint _Capacity)
+    internal static bool DialogVectorBuy(std.bm* self, uint _Capacity)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -1200,27 +1200,27 @@ internal unsafe partial class Module1
         // 76695844 * 56 = 4294967264, the largest count that fits in 32 bits.
         if (76695844U < _Capacity)
         {
-            ckk();
+            DialogVectorLengthError();
         }
-        CDialog* buffer = ckl((std.ec*)self, _Capacity);
+        CDialog* buffer = DialogAllocatorAllocate((std.ec*)self, _Capacity);
         *(CDialog**)((byte*)self + 4) = buffer;
         *(CDialog**)((byte*)self + 8) = buffer;
         *(CDialog**)((byte*)self + 12) = (CDialog*)((byte*)buffer + _Capacity * 56U);
         return true;
     }
 
-    internal static std.ew* cie(std.ew* self, std.ec* _Al)
+    internal static std.ew* DialogVectorValCtor(std.ew* self, std.ec* _Al)
     {
         return self;
     }
 
-    internal static std.ec* bpu(std.ec* self)
+    internal static std.ec* DialogAllocatorCtor(std.ec* self)
     {
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cif(std.db* self, uint _Capacity)
+    internal static bool MsgPtrVectorBuy(std.db* self, uint _Capacity)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -1232,21 +1232,21 @@ internal unsafe partial class Module1
         // 1073741823 * 4 = 4294967292, the largest pointer count that fits in 32 bits.
         if (1073741823U < _Capacity)
         {
-            btp();
+            MsgPtrVectorLengthError();
         }
-        CFOMsg** buffer = btr((std.eg*)self, _Capacity);
+        CFOMsg** buffer = MsgPtrAllocatorAllocate((std.eg*)self, _Capacity);
         *(CFOMsg***)((byte*)self + 4) = buffer;
         *(CFOMsg***)((byte*)self + 8) = buffer;
         *(CFOMsg***)((byte*)self + 12) = (CFOMsg**)((byte*)buffer + _Capacity * 4U);
         return true;
     }
 
-    internal static std.ey* cig(std.ey* self, std.eg* _Al)
+    internal static std.ey* MsgPtrVectorValCtor(std.ey* self, std.eg* _Al)
     {
         return self;
     }
 
-    internal static std.eg* bqk(std.eg* self)
+    internal static std.eg* MsgPtrAllocatorCtor(std.eg* self)
     {
         return self;
     }

@@ -46,7 +46,7 @@ unsafe partial class Module1
 
     /// <summary>
     /// Same scheme as CopyDemandResults, for 40-byte elements holding two ints and two members
-    /// copied through coz at offsets 8 and 24.
+    /// copied through DemandResultVectorAssign at offsets 8 and 24.
     /// </summary>
     internal static CAnswer* CopyAnswers(CAnswer* _First, CAnswer* _Last, CAnswer* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
@@ -56,8 +56,8 @@ unsafe partial class Module1
             {
                 *((int*)_Dest) = *((int*)_First);
                 *((int*)((byte*)_Dest + 4)) = *((int*)((byte*)_First + 4));
-                coz((std.cv*)((byte*)_Dest + 8), (std.cv*)((byte*)_First + 8));
-                coz((std.cv*)((byte*)_Dest + 24), (std.cv*)((byte*)_First + 24));
+                DemandResultVectorAssign((std.cv*)((byte*)_Dest + 8), (std.cv*)((byte*)_First + 8));
+                DemandResultVectorAssign((std.cv*)((byte*)_Dest + 24), (std.cv*)((byte*)_First + 24));
                 _Dest = (CAnswer*)((byte*)_Dest + 40);
                 _First = (CAnswer*)((byte*)_First + 40);
             }
@@ -88,7 +88,7 @@ unsafe partial class Module1
 
     internal static void DestroyMapTree(std.kv* tree)
     {
-        csy(tree);
+        MapTreeDtor(tree);
     }
 
     internal static std.kv.iterator* MapBegin(std.kv* tree, std.kv.iterator* result)
@@ -107,12 +107,12 @@ unsafe partial class Module1
 
     internal static void DestroySetTree(std.cs* set)
     {
-        ctg(set);
+        SetTreeDtor(set);
     }
 
     internal static std.kx* MapIteratorValue(std.kv.iterator* iterator)
     {
-        std.kx* value = ctl((std.kv.const_iterator*)iterator);
+        std.kx* value = MapConstIteratorValue((std.kv.const_iterator*)iterator);
         return value;
     }
 
@@ -225,20 +225,20 @@ unsafe partial class Module1
 
     internal static std.ba* SetNodeKey(std.er._Node* _Pnode)
     {
-        std.ba* key = SetValueKey(bsp(_Pnode));
+        std.ba* key = SetValueKey(SetNodeValue(_Pnode));
         return key;
     }
 
     internal static std.cs.iterator* SetLowerBound(std.cs* set, std.cs.iterator* result, std.ba* _Keyval)
     {
-        brt(result, SetLowerBoundNode(set, _Keyval), set);
+        InitSetIterator(result, SetLowerBoundNode(set, _Keyval), set);
         std.cs.iterator* lowerBound = result;
         return lowerBound;
     }
 
     internal static std.er._Node** SetRoot(std.cs* set)
     {
-        std.er._Node** root = bvt(*((std.er._Node**)((byte*)set + 4)));
+        std.er._Node** root = SetNodeParent(*((std.er._Node**)((byte*)set + 4)));
         return root;
     }
 
@@ -323,7 +323,7 @@ unsafe partial class Module1
     /// </summary>
     internal static void MapInit(std.kv* tree)
     {
-        *((std.la._Node**)((byte*)tree + 4)) = cuc(tree);
+        *((std.la._Node**)((byte*)tree + 4)) = MapBuyNode(tree);
         *MapNodeIsNil(*((std.la._Node**)((byte*)tree + 4))) = 1;
         *MapRoot(tree) = *((std.la._Node**)((byte*)tree + 4));
         *MapLeftmost(tree) = *((std.la._Node**)((byte*)tree + 4));
@@ -341,9 +341,9 @@ unsafe partial class Module1
         std.la._Node* candidate = *((std.la._Node**)((byte*)tree + 4));
         while (0 == *MapNodeIsNil(node))
         {
-            // chb is called as a less-than comparison of node key against search key. Keys that
+            // Less is called as a less-than comparison of node key against search key. Keys that
             // compare equal go left and become the candidate, giving the first of any equal run.
-            if (chb((std.jm*)tree, MapNodeKey(node), _Keyval))
+            if (Less((std.jm*)tree, MapNodeKey(node), _Keyval))
             {
                 node = *MapNodeRight(node);
             }
@@ -458,10 +458,10 @@ unsafe partial class Module1
 
     internal static void SetInit(std.cs* set)
     {
-        *((std.er._Node**)((byte*)set + 4)) = cuo(set);
-        *bvs(*((std.er._Node**)((byte*)set + 4))) = 1;
+        *((std.er._Node**)((byte*)set + 4)) = SetBuyNode(set);
+        *SetNodeIsNil(*((std.er._Node**)((byte*)set + 4))) = 1;
         *SetRoot(set) = *((std.er._Node**)((byte*)set + 4));
-        *bpf(set) = *((std.er._Node**)((byte*)set + 4));
+        *SetLeftmost(set) = *((std.er._Node**)((byte*)set + 4));
         *SetRightmost(set) = *((std.er._Node**)((byte*)set + 4));
         *((int*)((byte*)set + 8)) = 0;
     }
@@ -473,16 +473,16 @@ unsafe partial class Module1
     {
         std.er._Node* node = *SetRoot(set);
         std.er._Node* candidate = *((std.er._Node**)((byte*)set + 4));
-        while (0 == *bvs(node))
+        while (0 == *SetNodeIsNil(node))
         {
-            if (chb((std.jm*)set, SetNodeKey(node), _Keyval))
+            if (Less((std.jm*)set, SetNodeKey(node), _Keyval))
             {
-                node = *bvu(node);
+                node = *SetNodeRight(node);
             }
             else
             {
                 candidate = node;
-                node = *bso(node);
+                node = *SetNodeLeft(node);
             }
         }
         std.er._Node* result = candidate;
@@ -494,35 +494,35 @@ unsafe partial class Module1
     /// </summary>
     internal static void SetRotateLeft(std.cs* set, std.er._Node* _Wherenode)
     {
-        std.er._Node* pivot = *bvu(_Wherenode);
-        *bvu(_Wherenode) = *bso(pivot);
-        if (0 == *bvs(*bso(pivot)))
+        std.er._Node* pivot = *SetNodeRight(_Wherenode);
+        *SetNodeRight(_Wherenode) = *SetNodeLeft(pivot);
+        if (0 == *SetNodeIsNil(*SetNodeLeft(pivot)))
         {
-            *bvt(*bso(pivot)) = _Wherenode;
+            *SetNodeParent(*SetNodeLeft(pivot)) = _Wherenode;
         }
-        *bvt(pivot) = *bvt(_Wherenode);
+        *SetNodeParent(pivot) = *SetNodeParent(_Wherenode);
         if (_Wherenode != *SetRoot(set))
         {
-            if (_Wherenode != *bso(*bvt(_Wherenode)))
+            if (_Wherenode != *SetNodeLeft(*SetNodeParent(_Wherenode)))
             {
-                *bvu(*bvt(_Wherenode)) = pivot;
+                *SetNodeRight(*SetNodeParent(_Wherenode)) = pivot;
             }
             else
             {
-                *bso(*bvt(_Wherenode)) = pivot;
+                *SetNodeLeft(*SetNodeParent(_Wherenode)) = pivot;
             }
         }
         else
         {
             *SetRoot(set) = pivot;
         }
-        *bso(pivot) = _Wherenode;
-        *bvt(_Wherenode) = pivot;
+        *SetNodeLeft(pivot) = _Wherenode;
+        *SetNodeParent(_Wherenode) = pivot;
     }
 
     internal static std.er._Node** SetRightmost(std.cs* set)
     {
-        std.er._Node** rightmost = bvu(*((std.er._Node**)((byte*)set + 4)));
+        std.er._Node** rightmost = SetNodeRight(*((std.er._Node**)((byte*)set + 4)));
         return rightmost;
     }
 
@@ -531,30 +531,30 @@ unsafe partial class Module1
     /// </summary>
     internal static void SetRotateRight(std.cs* set, std.er._Node* _Wherenode)
     {
-        std.er._Node* pivot = *bso(_Wherenode);
-        *bso(_Wherenode) = *bvu(pivot);
-        if (0 == *bvs(*bvu(pivot)))
+        std.er._Node* pivot = *SetNodeLeft(_Wherenode);
+        *SetNodeLeft(_Wherenode) = *SetNodeRight(pivot);
+        if (0 == *SetNodeIsNil(*SetNodeRight(pivot)))
         {
-            *bvt(*bvu(pivot)) = _Wherenode;
+            *SetNodeParent(*SetNodeRight(pivot)) = _Wherenode;
         }
-        *bvt(pivot) = *bvt(_Wherenode);
+        *SetNodeParent(pivot) = *SetNodeParent(_Wherenode);
         if (_Wherenode != *SetRoot(set))
         {
-            if (_Wherenode != *bvu(*bvt(_Wherenode)))
+            if (_Wherenode != *SetNodeRight(*SetNodeParent(_Wherenode)))
             {
-                *bso(*bvt(_Wherenode)) = pivot;
+                *SetNodeLeft(*SetNodeParent(_Wherenode)) = pivot;
             }
             else
             {
-                *bvu(*bvt(_Wherenode)) = pivot;
+                *SetNodeRight(*SetNodeParent(_Wherenode)) = pivot;
             }
         }
         else
         {
             *SetRoot(set) = pivot;
         }
-        *bvu(pivot) = _Wherenode;
-        *bvt(_Wherenode) = pivot;
+        *SetNodeRight(pivot) = _Wherenode;
+        *SetNodeParent(_Wherenode) = pivot;
     }
 
     internal static std.li* InitSetAllocator(std.li* allocator, std.li* other)
@@ -639,7 +639,7 @@ unsafe partial class Module1
 
     internal static std.lv* InitIteratorBase(std.lv* iterator)
     {
-        ccr((std._Iterator_base*)iterator);
+        InitIteratorBase((std._Iterator_base*)iterator);
         return iterator;
     }
 
@@ -688,7 +688,7 @@ unsafe partial class Module1
 
     internal static std.la._Node* MapAllocatorAllocate(std.lq* allocator, uint _Count)
     {
-        std.la._Node* node = cvz(_Count, 0);
+        std.la._Node* node = AllocateMapNode(_Count, 0);
         return node;
     }
 
@@ -697,7 +697,7 @@ unsafe partial class Module1
         SetEraseSubtree(set, *SetRoot(set));
         *SetRoot(set) = *((std.er._Node**)((byte*)set + 4));
         *((int*)((byte*)set + 8)) = 0;
-        *bpf(set) = *((std.er._Node**)((byte*)set + 4));
+        *SetLeftmost(set) = *((std.er._Node**)((byte*)set + 4));
         *SetRightmost(set) = *((std.er._Node**)((byte*)set + 4));
     }
 
@@ -719,7 +719,7 @@ unsafe partial class Module1
 
     internal static std.er._Node* SetAllocatorAllocate(std.lt* allocator, uint _Count)
     {
-        std.er._Node* node = cwb(_Count, 0);
+        std.er._Node* node = AllocateSetNode(_Count, 0);
         return node;
     }
 
@@ -778,31 +778,31 @@ unsafe partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if (0 != *bvs(*((std.er._Node**)((byte*)iterator + 4))))
+        if (0 != *SetNodeIsNil(*((std.er._Node**)((byte*)iterator + 4))))
         {
-            *((std.er._Node**)((byte*)iterator + 4)) = *bvu(*((std.er._Node**)((byte*)iterator + 4)));
-            if (0 != *bvs(*((std.er._Node**)((byte*)iterator + 4))))
+            *((std.er._Node**)((byte*)iterator + 4)) = *SetNodeRight(*((std.er._Node**)((byte*)iterator + 4)));
+            if (0 != *SetNodeIsNil(*((std.er._Node**)((byte*)iterator + 4))))
             {
                 _invalid_parameter_noinfo();
             }
         }
-        else if (0 == *bvs(*bso(*((std.er._Node**)((byte*)iterator + 4)))))
+        else if (0 == *SetNodeIsNil(*SetNodeLeft(*((std.er._Node**)((byte*)iterator + 4)))))
         {
-            *((std.er._Node**)((byte*)iterator + 4)) = SetMaxNode(*bso(*((std.er._Node**)((byte*)iterator + 4))));
+            *((std.er._Node**)((byte*)iterator + 4)) = SetMaxNode(*SetNodeLeft(*((std.er._Node**)((byte*)iterator + 4))));
         }
         else
         {
             std.er._Node* parent;
             while (true)
             {
-                parent = *bvt(*((std.er._Node**)((byte*)iterator + 4)));
-                if (0 != *bvs(parent) || *((std.er._Node**)((byte*)iterator + 4)) != *bso(parent))
+                parent = *SetNodeParent(*((std.er._Node**)((byte*)iterator + 4)));
+                if (0 != *SetNodeIsNil(parent) || *((std.er._Node**)((byte*)iterator + 4)) != *SetNodeLeft(parent))
                 {
                     break;
                 }
                 *((std.er._Node**)((byte*)iterator + 4)) = parent;
             }
-            if (0 != *bvs(*((std.er._Node**)((byte*)iterator + 4))))
+            if (0 != *SetNodeIsNil(*((std.er._Node**)((byte*)iterator + 4))))
             {
                 _invalid_parameter_noinfo();
             }
@@ -865,10 +865,10 @@ unsafe partial class Module1
     internal static void SetEraseSubtree(std.cs* set, std.er._Node* _Rootnode)
     {
         std.er._Node* node = _Rootnode;
-        while (0 == *bvs(node))
+        while (0 == *SetNodeIsNil(node))
         {
-            SetEraseSubtree(set, *bvu(node));
-            node = *bso(node);
+            SetEraseSubtree(set, *SetNodeRight(node));
+            node = *SetNodeLeft(node);
             SetAllocatorDestroy((std.lt*)((byte*)set + 1), _Rootnode);
             SetAllocatorDeallocate((std.lt*)((byte*)set + 1), _Rootnode, 1u);
             _Rootnode = node;
@@ -877,9 +877,9 @@ unsafe partial class Module1
 
     internal static std.er._Node* SetMaxNode(std.er._Node* _Pnode)
     {
-        while (0 == *bvs(*bvu(_Pnode)))
+        while (0 == *SetNodeIsNil(*SetNodeRight(_Pnode)))
         {
-            _Pnode = *bvu(_Pnode);
+            _Pnode = *SetNodeRight(_Pnode);
         }
         std.er._Node* result = _Pnode;
         return result;

@@ -249,7 +249,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.ce.iterator* LowerBound(std.ce* c, std.ce.iterator* d, uint* _Keyval)
     {
-        ep._Node* node = cyz(c, _Keyval);
+        ep._Node* node = MsgMapLowerBoundNode(c, _Keyval);
         *(int*)d = 0;
         *(int*)((nint)d + 4) = (int)node;
         if (c == null)
@@ -441,12 +441,12 @@ internal partial class Module1
             return false;
         }
         // 1073741823 is the largest count whose byte size fits in 32 bits: 1073741823 × 4 =
-        // 4294967292. Larger requests go to czx before any allocation.
+        // 4294967292. Larger requests go to UintVectorLengthError before any allocation.
         if (1073741823 < _Capacity)
         {
-            czx();
+            UintVectorLengthError();
         }
-        uint* first = czt((std.mj*)c, _Capacity);
+        uint* first = UintAllocatorAllocate((std.mj*)c, _Capacity);
         *(int*)((nint)c + 4) = (int)first;
         *(int*)((nint)c + 8) = (int)first;
         *(int*)((nint)c + 12) = (int)(_Capacity * 4 + (nint)first);
@@ -536,9 +536,9 @@ internal partial class Module1
         // This is the same 32-bit byte-size limit as in UintVectorBuy.
         if (1073741823 < _Capacity)
         {
-            dab();
+            StrVectorLengthError();
         }
-        sbyte** first = dad((std.mo*)c, _Capacity);
+        sbyte** first = StrAllocatorAllocate((std.mo*)c, _Capacity);
         *(int*)((nint)c + 4) = (int)first;
         *(int*)((nint)c + 8) = (int)first;
         *(int*)((nint)c + 12) = (int)(_Capacity * 4 + (nint)first);
@@ -602,7 +602,7 @@ internal partial class Module1
 
     internal static unsafe std.ce.const_iterator* LowerBound(std.ce* c, std.ce.const_iterator* d, uint* _Keyval)
     {
-        ep._Node* node = cyz(c, _Keyval);
+        ep._Node* node = MsgMapLowerBoundNode(c, _Keyval);
         *(int*)d = 0;
         *(int*)((nint)d + 4) = (int)node;
         if (c == null)
@@ -615,7 +615,7 @@ internal partial class Module1
 
     internal static unsafe std.ce.const_iterator* UpperBound(std.ce* c, std.ce.const_iterator* d, uint* _Keyval)
     {
-        ep._Node* node = bpc(c, _Keyval);
+        ep._Node* node = MsgMapUpperBoundNode(c, _Keyval);
         *(int*)d = 0;
         *(int*)((nint)d + 4) = (int)node;
         if (c == null)
@@ -795,13 +795,13 @@ internal partial class Module1
     internal static unsafe void MapDistance(std.ce.iterator _First, std.ce.iterator _Last, uint* _Off)
     {
         bidirectional_iterator_tag tag = new bidirectional_iterator_tag();
-        dbn(_First, _Last, _Off, tag);
+        MapDistance(_First, _Last, _Off, tag);
     }
 
     internal static unsafe void MapDistance(std.ce.const_iterator _First, std.ce.const_iterator _Last, uint* _Off)
     {
         bidirectional_iterator_tag tag = new bidirectional_iterator_tag();
-        dbp(_First, _Last, _Off, tag);
+        MapDistance(_First, _Last, _Off, tag);
     }
 
     internal static unsafe void DestroyUintRange(uint* _First, uint* _Last, std.mj* _Al)

@@ -27,108 +27,108 @@ internal unsafe partial class Module1
     internal static uint StartLogTime;
 
     /// <summary>
-    /// Storage for _Count 28-byte strings. The size cannot wrap, because bqa calls btk first for a
+    /// Storage for _Count 28-byte strings. The size cannot wrap, because StringVectorBuy calls StringVectorLengthError first for a
     /// count past its limit.
     /// </summary>
-    internal static std.ba* brw(std.ee* c, uint _Count) =>
+    internal static std.ba* StringAllocatorAllocate(std.ee* c, uint _Count) =>
         (std.ba*)@new(_Count * 28U);
 
-    internal static void btk() =>
+    internal static void StringVectorLengthError() =>
         throw new InvalidOperationException("vector<string> too long");
 
-    internal static NpcInfo* btx(std.ei* c, uint _Count) =>
+    internal static NpcInfo* NpcInfoAllocatorAllocate(std.ei* c, uint _Count) =>
         (NpcInfo*)@new(_Count * 224U);
 
-    internal static void btv() =>
+    internal static void NpcInfoVectorLengthError() =>
         throw new InvalidOperationException("vector<NpcInfo> too long");
 
-    internal static int* bue(std.ek* c, uint _Count) =>
+    internal static int* IntAllocatorAllocate(std.ek* c, uint _Count) =>
         (int*)@new(_Count * 4U);
 
-    internal static void buc() =>
+    internal static void IntVectorLengthError() =>
         throw new InvalidOperationException("vector<int> too long");
 
-    internal static CFOMsg** btr(std.eg* c, uint _Count) =>
+    internal static CFOMsg** MsgPtrAllocatorAllocate(std.eg* c, uint _Count) =>
         (CFOMsg**)@new(_Count * 4U);
 
-    internal static void btp() =>
+    internal static void MsgPtrVectorLengthError() =>
         throw new InvalidOperationException("vector<CFOMsg*> too long");
 
-    internal static CDemandResult* ckd(std.dy* c, uint _Count) =>
+    internal static CDemandResult* DemandResultAllocatorAllocate(std.dy* c, uint _Count) =>
         (CDemandResult*)@new(_Count * 44U);
 
-    internal static void ckc() =>
+    internal static void DemandResultVectorLengthError() =>
         throw new InvalidOperationException("vector<CDemandResult> too long");
 
-    internal static CAnswer* ckh(std.ea* c, uint _Count) =>
+    internal static CAnswer* AnswerAllocatorAllocate(std.ea* c, uint _Count) =>
         (CAnswer*)@new(_Count * 40U);
 
-    internal static void ckg() =>
+    internal static void AnswerVectorLengthError() =>
         throw new InvalidOperationException("vector<CAnswer> too long");
 
-    internal static CDialog* ckl(std.ec* c, uint _Count) =>
+    internal static CDialog* DialogAllocatorAllocate(std.ec* c, uint _Count) =>
         (CDialog*)@new(_Count * 56U);
 
-    internal static void ckk() =>
+    internal static void DialogVectorLengthError() =>
         throw new InvalidOperationException("vector<CDialog> too long");
 
-    internal static uint* czt(std.mj* c, uint _Count) =>
+    internal static uint* UintAllocatorAllocate(std.mj* c, uint _Count) =>
         (uint*)@new(_Count * 4U);
 
-    internal static void czx() =>
+    internal static void UintVectorLengthError() =>
         throw new InvalidOperationException("vector<unsigned int> too long");
 
-    internal static sbyte** dad(std.mo* c, uint _Count) =>
+    internal static sbyte** StrAllocatorAllocate(std.mo* c, uint _Count) =>
         (sbyte**)@new(_Count * 4U);
 
-    internal static void dab() =>
+    internal static void StrVectorLengthError() =>
         throw new InvalidOperationException("vector<char*> too long");
 
     /// <summary>
     /// Storage for _Count 48-byte map nodes. The second argument only names the node type.
     /// </summary>
-    internal static std.la._Node* cvz(uint _Count, int __unnamed001) =>
+    internal static std.la._Node* AllocateMapNode(uint _Count, int __unnamed001) =>
         (std.la._Node*)@new(_Count * 48U);
 
-    internal static std.er._Node* cwb(uint _Count, int __unnamed001) =>
+    internal static std.er._Node* AllocateSetNode(uint _Count, int __unnamed001) =>
         (std.er._Node*)@new(_Count * 48U);
 
     /// <summary>
     /// An NpcInfo is a plain 224-byte record, so a copy is a copy of its bytes.
     /// </summary>
-    internal static NpcInfo* blr(NpcInfo* self, NpcInfo* _Right)
+    internal static NpcInfo* NpcInfoCopyCtor(NpcInfo* self, NpcInfo* _Right)
     {
         memmove_s((void*)self, 224U, (void*)_Right, 224U);
         return self;
     }
 
-    internal static NpcInfo* blt(NpcInfo* self, NpcInfo* _Right) =>
-        blr(self, _Right);
+    internal static NpcInfo* NpcInfoAssign(NpcInfo* self, NpcInfo* _Right) =>
+        NpcInfoCopyCtor(self, _Right);
 
     /// <summary>
     /// A plain record holds nothing to release.
     /// </summary>
-    internal static void bls(NpcInfo* self)
+    internal static void NpcInfoDtor(NpcInfo* self)
     {
     }
 
     /// <summary>
-    /// CDialog's destructor: its answers, the std.cx at offset 40, are released with bpr.
+    /// CDialog's destructor: its answers, the std.cx at offset 40, are released with AnswerVectorTidy.
     /// </summary>
-    internal static void cbt(CDialog* self)
+    internal static void DialogDtor(CDialog* self)
     {
-        bpr((std.cx*)((byte*)self + 40));
+        AnswerVectorTidy((std.cx*)((byte*)self + 40));
     }
 
     /// <summary>
     /// Destroys each 40-byte CAnswer in [_First, _Last): its two vectors at 8 and 24.
     /// </summary>
-    internal static void bxw(CAnswer* _First, CAnswer* _Last, std.ea* _Al)
+    internal static void DestroyAnswerRange(CAnswer* _First, CAnswer* _Last, std.ea* _Al)
     {
         while (_First != _Last)
         {
-            bpp((std.cv*)((byte*)_First + 8));
-            bpp((std.cv*)((byte*)_First + 24));
+            DemandResultVectorTidy((std.cv*)((byte*)_First + 8));
+            DemandResultVectorTidy((std.cv*)((byte*)_First + 24));
             _First = (CAnswer*)((byte*)_First + 40);
         }
     }
@@ -136,27 +136,27 @@ internal unsafe partial class Module1
     /// <summary>
     /// Assigns the vector _Right to self. Elements that self already holds are assigned with
     /// CopyDemandResults, the rest are copy-constructed behind them, and surplus ones destroyed.
-    /// New storage is bought with chq only when the capacity is too small.
+    /// New storage is bought with DemandResultVectorBuy only when the capacity is too small.
     /// </summary>
-    internal static std.cv* coz(std.cv* self, std.cv* _Right)
+    internal static std.cv* DemandResultVectorAssign(std.cv* self, std.cv* _Right)
     {
         if (self != _Right)
         {
             CDemandResult* first = *(CDemandResult**)((byte*)_Right + 4);
             CDemandResult* last = *(CDemandResult**)((byte*)_Right + 8);
-            uint count = cho(_Right);
-            uint size = cho(self);
+            uint count = DemandResultVectorSize(_Right);
+            uint size = DemandResultVectorSize(self);
             if (count <= size)
             {
                 CDemandResult* end = CopyDemandResults(first, last, *(CDemandResult**)((byte*)self + 4), default, default, default);
-                btb(self, end, *(CDemandResult**)((byte*)self + 8));
+                DemandResultVectorDestroy(self, end, *(CDemandResult**)((byte*)self + 8));
                 *(CDemandResult**)((byte*)self + 8) = end;
                 return self;
             }
-            if (chn(self) < count)
+            if (DemandResultVectorCapacity(self) < count)
             {
-                bpp(self);
-                chq(self, count);
+                DemandResultVectorTidy(self);
+                DemandResultVectorBuy(self, count);
                 size = 0U;
             }
             CDemandResult* middle = (CDemandResult*)((byte*)first + size * 44U);
@@ -179,7 +179,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// A new head node for MapInit: its three links null, coloured black and not yet nil.
     /// </summary>
-    internal static std.la._Node* cuc(std.kv* tree)
+    internal static std.la._Node* MapBuyNode(std.kv* tree)
     {
         std.la._Node* node = MapAllocatorAllocate((std.lq*)((byte*)tree + 1), 1U);
         std.la._Node* none = null;
@@ -192,24 +192,24 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The set's twin of cuc, for SetInit.
+    /// The set's twin of MapBuyNode, for SetInit.
     /// </summary>
-    internal static std.er._Node* cuo(std.cs* set)
+    internal static std.er._Node* SetBuyNode(std.cs* set)
     {
         std.er._Node* node = SetAllocatorAllocate((std.lt*)((byte*)set + 1), 1U);
         std.er._Node* none = null;
-        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), bso(node), &none);
-        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), bvt(node), &none);
-        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), bvu(node), &none);
+        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), SetNodeLeft(node), &none);
+        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), SetNodeParent(node), &none);
+        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), SetNodeRight(node), &none);
         *SetNodeColor(node) = 1;
-        *bvs(node) = 0;
+        *SetNodeIsNil(node) = 0;
         return node;
     }
 
     /// <summary>
-    /// A new head node for chd, from @new: links null, black, not yet nil.
+    /// A new head node for StringTreeCtor, from @new: links null, black, not yet nil.
     /// </summary>
-    internal static std.es._Node* cjv(std.ct* self)
+    internal static std.es._Node* StringTreeBuyNode(std.ct* self)
     {
         std.es._Node* node = (std.es._Node*)@new(48U);
         *(int*)node = 0;
@@ -223,7 +223,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The map's destructor: every node is erased, then the head node is released.
     /// </summary>
-    internal static void csy(std.kv* tree)
+    internal static void MapTreeDtor(std.kv* tree)
     {
         std.la._Node* head = *((std.la._Node**)((byte*)tree + 4));
         MapEraseAll(tree);
@@ -234,15 +234,15 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The set's twin of csy.
+    /// The set's twin of MapTreeDtor.
     /// </summary>
-    internal static void ctg(std.cs* set)
+    internal static void SetTreeDtor(std.cs* set)
     {
         std.er._Node* head = *((std.er._Node**)((byte*)set + 4));
         SetEraseAll(set);
-        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), bso(head));
-        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), bvt(head));
-        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), bvu(head));
+        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), SetNodeLeft(head));
+        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), SetNodeParent(head));
+        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), SetNodeRight(head));
         SetAllocatorDeallocate((std.lt*)((byte*)set + 1), head, 1U);
     }
 
@@ -250,7 +250,7 @@ internal unsafe partial class Module1
     /// Dereference. An iterator with no owner, or at the head (end), triggers the
     /// invalid-parameter handler.
     /// </summary>
-    internal static std.kx* ctl(std.kv.const_iterator* iterator)
+    internal static std.kx* MapConstIteratorValue(std.kv.const_iterator* iterator)
     {
         if (*((int*)iterator) == 0 || 0 != *MapNodeIsNil(MapConstIteratorNode(iterator)))
         {
@@ -263,48 +263,48 @@ internal unsafe partial class Module1
     /// Set node accessors with the map node's layout: nil byte at 45, parent link at 4, right link
     /// at 8.
     /// </summary>
-    internal static sbyte* bvs(std.er._Node* _Pnode) =>
+    internal static sbyte* SetNodeIsNil(std.er._Node* _Pnode) =>
         (((sbyte*)_Pnode) + 0x2d);
 
-    internal static std.er._Node** bvt(std.er._Node* _Pnode) =>
+    internal static std.er._Node** SetNodeParent(std.er._Node* _Pnode) =>
         (((std.er._Node**)_Pnode) + 1);
 
-    internal static std.er._Node** bvu(std.er._Node* _Pnode) =>
+    internal static std.er._Node** SetNodeRight(std.er._Node* _Pnode) =>
         (((std.er._Node**)_Pnode) + 2);
 
-    internal static std.er._Node** bpf(std.cs* set) =>
-        bso(*((std.er._Node**)((byte*)set + 4)));
+    internal static std.er._Node** SetLeftmost(std.cs* set) =>
+        SetNodeLeft(*((std.er._Node**)((byte*)set + 4)));
 
     /// <summary>
     /// The set, the string tree and the message map step their const_iterators to the in-order
     /// successor exactly as the map does: their nodes share its links and nil byte.
     /// </summary>
-    internal static void bum(std.cs.const_iterator* c) =>
+    internal static void SetConstIteratorIncrementNode(std.cs.const_iterator* c) =>
         MapConstIteratorIncrementNode((std.kv.const_iterator*)c);
 
-    internal static void buh(std.ct.const_iterator* c) =>
+    internal static void StringTreeConstIteratorIncrementNode(std.ct.const_iterator* c) =>
         MapConstIteratorIncrementNode((std.kv.const_iterator*)c);
 
-    internal static void bsz(std.ce.const_iterator* c) =>
+    internal static void MsgMapConstIteratorIncrementNode(std.ce.const_iterator* c) =>
         MapConstIteratorIncrementNode((std.kv.const_iterator*)c);
 
     /// <summary>
     /// The first node whose number is not less than *_Keyval, or the head when there is none.
     /// </summary>
-    internal static std.ep._Node* cyz(std.ce* c, uint* _Keyval)
+    internal static std.ep._Node* MsgMapLowerBoundNode(std.ce* c, uint* _Keyval)
     {
-        std.ep._Node* node = *bsb(*((std.ep._Node**)((byte*)c + 4)));
+        std.ep._Node* node = *MsgMapNodeParent(*((std.ep._Node**)((byte*)c + 4)));
         std.ep._Node* candidate = *((std.ep._Node**)((byte*)c + 4));
-        while (0 == *bry(node))
+        while (0 == *MsgMapNodeIsNil(node))
         {
-            if (brx((std.cm*)c, brz(node), _Keyval))
+            if (Less((std.cm*)c, MsgMapNodeKey(node), _Keyval))
             {
-                node = *bsc(node);
+                node = *MsgMapNodeRight(node);
             }
             else
             {
                 candidate = node;
-                node = *bsa(node);
+                node = *MsgMapNodeLeft(node);
             }
         }
         return candidate;
@@ -313,20 +313,20 @@ internal unsafe partial class Module1
     /// <summary>
     /// The first node whose number is greater than *_Keyval, or the head when there is none.
     /// </summary>
-    internal static std.ep._Node* bpc(std.ce* c, uint* _Keyval)
+    internal static std.ep._Node* MsgMapUpperBoundNode(std.ce* c, uint* _Keyval)
     {
-        std.ep._Node* node = *bsb(*((std.ep._Node**)((byte*)c + 4)));
+        std.ep._Node* node = *MsgMapNodeParent(*((std.ep._Node**)((byte*)c + 4)));
         std.ep._Node* candidate = *((std.ep._Node**)((byte*)c + 4));
-        while (0 == *bry(node))
+        while (0 == *MsgMapNodeIsNil(node))
         {
-            if (brx((std.cm*)c, _Keyval, brz(node)))
+            if (Less((std.cm*)c, _Keyval, MsgMapNodeKey(node)))
             {
                 candidate = node;
-                node = *bsa(node);
+                node = *MsgMapNodeLeft(node);
             }
             else
             {
-                node = *bsc(node);
+                node = *MsgMapNodeRight(node);
             }
         }
         return candidate;
@@ -334,28 +334,28 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Lower bound of the string tree. Its nodes keep the key where the map's do, and both compare
-    /// with chb, so the map's walk serves.
+    /// with Less, so the map's walk serves.
     /// </summary>
-    internal static std.es._Node* cjs(std.ct* self, std.ba* _Keyval) =>
+    internal static std.es._Node* StringTreeLowerBoundNode(std.ct* self, std.ba* _Keyval) =>
         (std.es._Node*)MapLowerBoundNode((std.kv*)self, _Keyval);
 
     /// <summary>
     /// Adds to *_Off the number of ++ steps from _First to _Last.
     /// </summary>
-    internal static void dbn(std.ce.iterator _First, std.ce.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
+    internal static void MapDistance(std.ce.iterator _First, std.ce.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
     {
-        while (!bpo((std.ce.const_iterator*)&_First, (std.ce.const_iterator*)&_Last))
+        while (!MsgMapIteratorEquals((std.ce.const_iterator*)&_First, (std.ce.const_iterator*)&_Last))
         {
-            bsx(&_First);
+            MsgMapIteratorIncrement(&_First);
             *_Off = *_Off + 1U;
         }
     }
 
-    internal static void dbp(std.ce.const_iterator _First, std.ce.const_iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
+    internal static void MapDistance(std.ce.const_iterator _First, std.ce.const_iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
     {
-        while (!bpo(&_First, &_Last))
+        while (!MsgMapIteratorEquals(&_First, &_Last))
         {
-            bpn(&_First);
+            MsgMapConstIteratorIncrement(&_First);
             *_Off = *_Off + 1U;
         }
     }
@@ -370,45 +370,45 @@ internal unsafe partial class Module1
         std.ce* map = (std.ce*)((byte*)msg + 4);
         std.ep._Node* head = *((std.ep._Node**)((byte*)map + 4));
         std.ep._Node* parent = head;
-        std.ep._Node* node = *bsb(head);
+        std.ep._Node* node = *MsgMapNodeParent(head);
         bool left = true;
-        while (0 == *bry(node))
+        while (0 == *MsgMapNodeIsNil(node))
         {
             parent = node;
-            left = brx((std.cm*)map, &num, brz(node));
-            node = left ? *bsa(node) : *bsc(node);
+            left = Less((std.cm*)map, &num, MsgMapNodeKey(node));
+            node = left ? *MsgMapNodeLeft(node) : *MsgMapNodeRight(node);
         }
         node = (std.ep._Node*)@new(48U);
-        *bsa(node) = head;
-        *bsb(node) = parent;
-        *bsc(node) = head;
-        *brz(node) = num;
+        *MsgMapNodeLeft(node) = head;
+        *MsgMapNodeParent(node) = parent;
+        *MsgMapNodeRight(node) = head;
+        *MsgMapNodeKey(node) = num;
         dlc((std.ba*)((byte*)node + 16), text);
         *((sbyte*)node + 44) = 0;
-        *bry(node) = 0;
+        *MsgMapNodeIsNil(node) = 0;
         if (parent == head)
         {
-            *bsb(head) = node;
-            *bsa(head) = node;
-            *bsc(head) = node;
+            *MsgMapNodeParent(head) = node;
+            *MsgMapNodeLeft(head) = node;
+            *MsgMapNodeRight(head) = node;
         }
         else if (left)
         {
-            *bsa(parent) = node;
-            if (parent == *bsa(head))
+            *MsgMapNodeLeft(parent) = node;
+            if (parent == *MsgMapNodeLeft(head))
             {
-                *bsa(head) = node;
+                *MsgMapNodeLeft(head) = node;
             }
         }
         else
         {
-            *bsc(parent) = node;
-            if (parent == *bsc(head))
+            *MsgMapNodeRight(parent) = node;
+            if (parent == *MsgMapNodeRight(head))
             {
-                *bsc(head) = node;
+                *MsgMapNodeRight(head) = node;
             }
         }
-        *(uint*)((byte*)map + 8) = bse(map) + 1U;
+        *(uint*)((byte*)map + 8) = MsgMapSize(map) + 1U;
     }
 
     /// <summary>

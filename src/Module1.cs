@@ -1,7 +1,7 @@
 namespace DialogEditor;
 
 internal partial class Module1 {
-    internal static unsafe std.ce.iterator* bpl(std.ce.iterator* c, std.ep._Node* _Pnode, std.ce* _Plist)
+    internal static unsafe std.ce.iterator* InitMsgMapIterator(std.ce.iterator* c, std.ep._Node* _Pnode, std.ce* _Plist)
     {
         *(int*) c = 0;
         *(int*) ((int) c + 4) = (int) _Pnode;
@@ -15,13 +15,13 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.ce.const_iterator* bpn(std.ce.const_iterator* c)
+    internal static unsafe std.ce.const_iterator* MsgMapConstIteratorIncrement(std.ce.const_iterator* c)
     {
-        bsz(c);
+        MsgMapConstIteratorIncrementNode(c);
         return c;
     }
 
-    internal static unsafe bool bpo(std.ce.const_iterator* c, std.ce.const_iterator* _Right)
+    internal static unsafe bool MsgMapIteratorEquals(std.ce.const_iterator* c, std.ce.const_iterator* _Right)
     {
         uint num = (uint) *(int*) c;
         // Iterators compare only when both belong to the same non-null container (the word at
@@ -34,7 +34,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) == *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe void bpp(std.cv* c)
+    internal static unsafe void DemandResultVectorTidy(std.cv* c)
     {
         CDemandResult* resultPtr;
         CDemandResult* resultPtr2;
@@ -64,16 +64,16 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe std.dy* bpq(std.dy* c, std.dy* d) => 
+    internal static unsafe std.dy* DemandResultAllocatorCtor(std.dy* c, std.dy* d) => 
         c;
 
-    internal static unsafe void bpr(std.cx* c)
+    internal static unsafe void AnswerVectorTidy(std.cx* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         if (num != 0)
         {
-            // Element cleanup over [first, last) is done by bxw before the block is freed.
-            bxw((CAnswer*) num, (CAnswer*) *((int*) (((int) c) + 8)), (std.ea*) c);
+            // Element cleanup over [first, last) is done by DestroyAnswerRange before the block is freed.
+            DestroyAnswerRange((CAnswer*) num, (CAnswer*) *((int*) (((int) c) + 8)), (std.ea*) c);
             delete(*((void**) (((int) c) + 4)));
         }
         *((int*) (((int) c) + 4)) = 0;
@@ -81,10 +81,10 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe std.ea* bps(std.ea* c, std.ea* d) => 
+    internal static unsafe std.ea* AnswerAllocatorCtor(std.ea* c, std.ea* d) => 
         c;
 
-    internal static unsafe void bpt(std.bm* c)
+    internal static unsafe void DialogVectorTidy(std.bm* c)
     {
         CDialog* dialogPtr;
         CDialog* dialogPtr2;
@@ -97,9 +97,9 @@ internal partial class Module1 {
             {
                 do
                 {
-                    // CDialog elements are 56 (0x38) bytes apart, and cbt is applied to each one
+                    // CDialog elements are 56 (0x38) bytes apart, and DialogDtor is applied to each one
                     // up to the last pointer.
-                    cbt(dialogPtr);
+                    DialogDtor(dialogPtr);
                     dialogPtr = (CDialog*) (((int) dialogPtr) + 0x38);
                 }
                 while (dialogPtr != dialogPtr2);
@@ -111,10 +111,10 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe std.ec* bpu(std.ec* c, std.ec* d) => 
+    internal static unsafe std.ec* DialogAllocatorCtor(std.ec* c, std.ec* d) => 
         c;
 
-    internal static unsafe uint bpv(std.da* c)
+    internal static unsafe uint StringVectorCapacity(std.da* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         // Measures from the first element (offset 4) to the capacity end (offset 12), not to the
@@ -123,7 +123,7 @@ internal partial class Module1 {
         return (uint) ((num != 0) ? ((*((int*) (((int) c) + 12)) - ((int) num)) / 0x1c) : 0);
     }
 
-    internal static unsafe std.cf* bpw(std.da* c, std.cf* d)
+    internal static unsafe std.cf* StringVectorBegin(std.da* c, std.cf* d)
     {
         std.ba* baPtr = (std.ba*) *((int*) (((int) c) + 4));
         *(int*) d = 0;
@@ -138,7 +138,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe std.cf* bpx(std.da* c, std.cf* d)
+    internal static unsafe std.cf* StringVectorEnd(std.da* c, std.cf* d)
     {
         std.ba* baPtr = (std.ba*) *((int*) (((int) c) + 8));
         *(int*) d = 0;
@@ -153,7 +153,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe std.cg* bpx(std.da* c, std.cg* d)
+    internal static unsafe std.cg* StringVectorEnd(std.da* c, std.cg* d)
     {
         std.ba* baPtr = (std.ba*) *((int*) (((int) c) + 8));
         *(int*) d = 0;
@@ -166,7 +166,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe bool bqa(std.da* c, uint _Capacity)
+    internal static unsafe bool StringVectorBuy(std.da* c, uint _Capacity)
     {
         *((int*) (((int) c) + 4)) = 0;
         *((int*) (((int) c) + 8)) = 0;
@@ -182,16 +182,16 @@ internal partial class Module1 {
         // below therefore cannot wrap.
         if (0x9249249 < _Capacity)
         {
-            btk();
+            StringVectorLengthError();
         }
-        std.ba* baPtr = brw((std.ee*) c, _Capacity);
+        std.ba* baPtr = StringAllocatorAllocate((std.ee*) c, _Capacity);
         *((std.ba**) (((int) c) + 4)) = baPtr;
         *((std.ba**) (((int) c) + 8)) = baPtr;
         *((std.ba**) (((int) c) + 12)) = (std.ba*) ((((int) _Capacity) * 0x1c) + ((int) baPtr));
         return true;
     }
 
-    internal static unsafe void bqb(std.da* c, std.ba* _First, std.ba* _Last)
+    internal static unsafe void StringVectorDestroy(std.da* c, std.ba* _First, std.ba* _Last)
     {
         std.ba* baPtr = _First;
         if (_First != _Last)
@@ -207,7 +207,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void bqc(std.da* c)
+    internal static unsafe void StringVectorTidy(std.da* c)
     {
         std.ba* baPtr;
         std.ba* baPtr2;
@@ -234,10 +234,10 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe std.ex* bqe(std.ex* c, std.ee* _Al) => 
+    internal static unsafe std.ex* StringVectorValCtor(std.ex* c, std.ee* _Al) => 
         c;
 
-    internal static unsafe uint bqf(std.db* c)
+    internal static unsafe uint MsgPtrVectorCapacity(std.db* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         // Counts 4-byte slots from the first element up to the capacity end (offset 12), and
@@ -245,7 +245,7 @@ internal partial class Module1 {
         return (uint) ((num != 0) ? ((*((int*) (((int) c) + 12)) - ((int) num)) >> 2) : 0);
     }
 
-    internal static unsafe std.ci* bqg(std.db* c, std.ci* d)
+    internal static unsafe std.ci* MsgPtrVectorEnd(std.db* c, std.ci* d)
     {
         CFOMsg** msgArray = (CFOMsg**) *((int*) (((int) c) + 8));
         *(int*) d = 0;
@@ -258,7 +258,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe void bqi(std.db* c)
+    internal static unsafe void MsgPtrVectorTidy(std.db* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         if (num != 0)
@@ -272,7 +272,7 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe CFOMsg** bqj(std.db* c, CFOMsg** _Ptr, uint _Count, CFOMsg** _Val)
+    internal static unsafe CFOMsg** MsgPtrVectorFill(std.db* c, CFOMsg** _Ptr, uint _Count, CFOMsg** _Val)
     {
         CFOMsg** msgPtr;
         uint remaining;
@@ -295,17 +295,17 @@ internal partial class Module1 {
         return (CFOMsg**) (((int) (_Count * 4)) + ((int) _Ptr));
     }
 
-    internal static unsafe std.eg* bqk(std.eg* c, std.eg* d) => 
+    internal static unsafe std.eg* MsgPtrAllocatorCtor(std.eg* c, std.eg* d) => 
         c;
 
-    internal static unsafe uint bql(std.dc* c)
+    internal static unsafe uint NpcInfoVectorCapacity(std.dc* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         // Counts 224-byte NpcInfo slots up to the capacity end. For example, 448 bytes gives 2.
         return (uint) ((num != 0) ? ((*((int*) (((int) c) + 12)) - ((int) num)) / 0xe0) : 0);
     }
 
-    internal static unsafe std.cj* bqm(std.dc* c, std.cj* d)
+    internal static unsafe std.cj* NpcInfoVectorBegin(std.dc* c, std.cj* d)
     {
         NpcInfo* infoPtr = (NpcInfo*) *((int*) (((int) c) + 4));
         *(int*) d = 0;
@@ -318,7 +318,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe std.cj* bqn(std.dc* c, std.cj* d)
+    internal static unsafe std.cj* NpcInfoVectorEnd(std.dc* c, std.cj* d)
     {
         NpcInfo* infoPtr = (NpcInfo*) *((int*) (((int) c) + 8));
         *(int*) d = 0;
@@ -331,7 +331,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe bool bqq(std.dc* c, uint _Capacity)
+    internal static unsafe bool NpcInfoVectorBuy(std.dc* c, uint _Capacity)
     {
         *((int*) (((int) c) + 4)) = 0;
         *((int*) (((int) c) + 8)) = 0;
@@ -340,20 +340,20 @@ internal partial class Module1 {
         {
             return false;
         }
-        // Same limit as in bqa, for 224-byte (0xe0) NpcInfo records: 19,173,961 × 224 =
+        // Same limit as in StringVectorBuy, for 224-byte (0xe0) NpcInfo records: 19,173,961 × 224 =
         // 4,294,967,264, which still fits in 32 bits.
         if (0x1249249 < _Capacity)
         {
-            btv();
+            NpcInfoVectorLengthError();
         }
-        NpcInfo* infoPtr = btx((std.ei*) c, _Capacity);
+        NpcInfo* infoPtr = NpcInfoAllocatorAllocate((std.ei*) c, _Capacity);
         *((NpcInfo**) (((int) c) + 4)) = infoPtr;
         *((NpcInfo**) (((int) c) + 8)) = infoPtr;
         *((NpcInfo**) (((int) c) + 12)) = (NpcInfo*) ((((int) _Capacity) * 0xe0) + ((int) infoPtr));
         return true;
     }
 
-    internal static unsafe void bqr(std.dc* c)
+    internal static unsafe void NpcInfoVectorTidy(std.dc* c)
     {
         NpcInfo* infoPtr;
         NpcInfo* infoPtr2;
@@ -366,8 +366,8 @@ internal partial class Module1 {
             {
                 do
                 {
-                    // bls runs on each 224-byte NpcInfo record before the block is freed.
-                    bls(infoPtr);
+                    // NpcInfoDtor runs on each 224-byte NpcInfo record before the block is freed.
+                    NpcInfoDtor(infoPtr);
                     infoPtr = (NpcInfo*) (((int) infoPtr) + 0xe0);
                 }
                 while (infoPtr != infoPtr2);
@@ -379,16 +379,16 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe std.ez* bqt(std.ez* c, std.ei* _Al) => 
+    internal static unsafe std.ez* NpcInfoVectorValCtor(std.ez* c, std.ei* _Al) => 
         c;
 
-    internal static unsafe std.ei* bqu(std.ei* c) => 
+    internal static unsafe std.ei* NpcInfoAllocatorCtor(std.ei* c) => 
         c;
 
-    internal static unsafe std.ei* bqu(std.ei* c, std.ei* d) => 
+    internal static unsafe std.ei* NpcInfoAllocatorCtor(std.ei* c, std.ei* d) => 
         c;
 
-    internal static unsafe uint bqv(std.dd* c)
+    internal static unsafe uint IntVectorCapacity(std.dd* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         // Counts 4-byte int slots up to the capacity end, and returns 0 when the vector has no
@@ -396,7 +396,7 @@ internal partial class Module1 {
         return (uint) ((num != 0) ? ((*((int*) (((int) c) + 12)) - ((int) num)) >> 2) : 0);
     }
 
-    internal static unsafe std.ck* bqw(std.dd* c, std.ck* d)
+    internal static unsafe std.ck* IntVectorEnd(std.dd* c, std.ck* d)
     {
         int* numPtr = (int*) *((int*) (((int) c) + 8));
         *(int*) d = 0;
@@ -409,7 +409,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe bool bqy(std.dd* c, uint _Capacity)
+    internal static unsafe bool IntVectorBuy(std.dd* c, uint _Capacity)
     {
         *((int*) (((int) c) + 4)) = 0;
         *((int*) (((int) c) + 8)) = 0;
@@ -422,16 +422,16 @@ internal partial class Module1 {
         // the capacity end below cannot wrap.
         if (0x3fffffff < _Capacity)
         {
-            buc();
+            IntVectorLengthError();
         }
-        int* numPtr = bue((std.ek*) c, _Capacity);
+        int* numPtr = IntAllocatorAllocate((std.ek*) c, _Capacity);
         *((int**) (((int) c) + 4)) = numPtr;
         *((int**) (((int) c) + 8)) = numPtr;
         *((int**) (((int) c) + 12)) = (int*) ((((int) _Capacity) * 4) + ((int) numPtr));
         return true;
     }
 
-    internal static unsafe void bqz(std.dd* c)
+    internal static unsafe void IntVectorTidy(std.dd* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         if (num != 0)
@@ -443,13 +443,13 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe int* bra(std.dd* c, int* _Ptr, uint _Count, int* _Val)
+    internal static unsafe int* IntVectorFill(std.dd* c, int* _Ptr, uint _Count, int* _Val)
     {
         int* numPtr;
         uint remaining;
         remaining = _Count;
         numPtr = _Ptr;
-        // Same guard as in bqj. A zero count must write nothing, and the return value is then _Ptr
+        // Same guard as in MsgPtrVectorFill. A zero count must write nothing, and the return value is then _Ptr
         // unchanged.
         if (0 < _Count)
         {
@@ -464,16 +464,16 @@ internal partial class Module1 {
         return (int*) (((int) (_Count * 4)) + ((int) _Ptr));
     }
 
-    internal static unsafe std.fa* brb(std.fa* c, std.ek* _Al) => 
+    internal static unsafe std.fa* IntVectorValCtor(std.fa* c, std.ek* _Al) => 
         c;
 
-    internal static unsafe std.ek* brc(std.ek* c) => 
+    internal static unsafe std.ek* IntAllocatorCtor(std.ek* c) => 
         c;
 
-    internal static unsafe std.ek* brc(std.ek* c, std.ek* d) => 
+    internal static unsafe std.ek* IntAllocatorCtor(std.ek* c, std.ek* d) => 
         c;
 
-    internal static unsafe std.ct.iterator* brd(std.ct.iterator* c, std.es._Node* _Pnode, std.ct* _Plist)
+    internal static unsafe std.ct.iterator* InitStringTreeIterator(std.ct.iterator* c, std.es._Node* _Pnode, std.ct* _Plist)
     {
         *(int*) c = 0;
         *(int*) ((int) c + 4) = (int) _Pnode;
@@ -485,13 +485,13 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.ct.const_iterator* brf(std.ct.const_iterator* c)
+    internal static unsafe std.ct.const_iterator* StringTreeConstIteratorIncrement(std.ct.const_iterator* c)
     {
-        buh(c);
+        StringTreeConstIteratorIncrementNode(c);
         return c;
     }
 
-    internal static unsafe bool brg(std.ct.const_iterator* c, std.ct.const_iterator* _Right)
+    internal static unsafe bool StringTreeIteratorEquals(std.ct.const_iterator* c, std.ct.const_iterator* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -501,7 +501,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) == *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe std.cz* brh(std.cz* c, CDialog* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.cz* DialogIteratorCtor(std.cz* c, CDialog* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         // A checked iterator may point anywhere from the first element to the last pointer
@@ -516,7 +516,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe bool brk(std.df* c, std.df* _Right)
+    internal static unsafe bool DialogIteratorEquals(std.df* c, std.df* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -526,7 +526,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) == *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe std.cy* brl(std.cy* c, CAnswer* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.cy* AnswerIteratorCtor(std.cy* c, CAnswer* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -538,7 +538,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe bool bro(std.dg* c, std.dg* _Right)
+    internal static unsafe bool AnswerIteratorEquals(std.dg* c, std.dg* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -548,7 +548,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) == *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe std.cw* brp(std.cw* c, CDemandResult* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.cw* DemandResultIteratorCtor(std.cw* c, CDemandResult* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -560,7 +560,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe bool brs(std.dh* c, std.dh* _Right)
+    internal static unsafe bool DemandResultIteratorEquals(std.dh* c, std.dh* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -570,7 +570,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) == *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe std.cs.iterator* brt(std.cs.iterator* c, std.er._Node* _Pnode, std.cs* _Plist)
+    internal static unsafe std.cs.iterator* InitSetIterator(std.cs.iterator* c, std.er._Node* _Pnode, std.cs* _Plist)
     {
         *(int*) c = 0;
         *(int*) ((int) c + 4) = (int) _Pnode;
@@ -582,63 +582,63 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.cs.const_iterator* brv(std.cs.const_iterator* c)
+    internal static unsafe std.cs.const_iterator* SetConstIteratorIncrement(std.cs.const_iterator* c)
     {
-        bum(c);
+        SetConstIteratorIncrementNode(c);
         return c;
     }
 
     /// <summary>
     /// Entries are ordered by the first uint of each value, compared as unsigned.
     /// </summary>
-    internal static unsafe bool brx(std.cm* c, uint* _Left, uint* _Right) => 
+    internal static unsafe bool Less(std.cm* c, uint* _Left, uint* _Right) => 
         _Left[0] < _Right[0];
 
     /// <summary>
     /// Node layout used by the accessors below: link pointers at byte offsets 0, 4 and 8, the value
     /// from offset 12, and a byte at offset 45 (0x2d).
     /// </summary>
-    internal static unsafe sbyte* bry(std.ep._Node* _Pnode) => 
+    internal static unsafe sbyte* MsgMapNodeIsNil(std.ep._Node* _Pnode) => 
         (((sbyte*) _Pnode) + 0x2d);
 
     /// <summary>
     /// This points at offset 12, the start of the stored value, whose first uint is the key that
-    /// brx compares.
+    /// Less compares.
     /// </summary>
-    internal static unsafe uint* brz(std.ep._Node* _Pnode) => 
+    internal static unsafe uint* MsgMapNodeKey(std.ep._Node* _Pnode) => 
         (((uint*) _Pnode) + 3);
 
-    internal static unsafe std.ep._Node** bsa(std.ep._Node* _Pnode) => 
+    internal static unsafe std.ep._Node** MsgMapNodeLeft(std.ep._Node* _Pnode) => 
         ((std.ep._Node**) _Pnode);
 
-    internal static unsafe std.ep._Node** bsb(std.ep._Node* _Pnode) => 
+    internal static unsafe std.ep._Node** MsgMapNodeParent(std.ep._Node* _Pnode) => 
         (((std.ep._Node**) _Pnode) + 1);
 
-    internal static unsafe std.ep._Node** bsc(std.ep._Node* _Pnode) => 
+    internal static unsafe std.ep._Node** MsgMapNodeRight(std.ep._Node* _Pnode) => 
         (((std.ep._Node**) _Pnode) + 2);
 
-    internal static unsafe std.cq* bsd(std.ep._Node* _Pnode) => 
+    internal static unsafe std.cq* MsgMapNodeValue(std.ep._Node* _Pnode) => 
         ((std.cq*) (((int) _Pnode) + 12));
 
-    internal static unsafe uint bse(std.ce* c) => 
+    internal static unsafe uint MsgMapSize(std.ce* c) => 
         (uint) *((int*) (((int) c) + 8));
 
-    internal static unsafe std.fd* bsj(std.fd* c, std.cm* _Parg, std.dj* _Al)
+    internal static unsafe std.fd* InitMsgMapTreeValues(std.fd* c, std.cm* _Parg, std.dj* _Al)
     {
         std.cm num = _Parg[0];
         return c;
     }
 
-    internal static unsafe uint* bsk(std.cq* _Val) => 
+    internal static unsafe uint* MsgMapValueKey(std.cq* _Val) => 
         ((uint*) _Val);
 
-    internal static unsafe void bsl(std.ff* c, std.ep._Node* _Ptr, uint _Count)
+    internal static unsafe void MsgMapAllocatorDeallocate(std.ff* c, std.ep._Node* _Ptr, uint _Count)
     {
         // The count is not used. The whole block is released in one call.
         delete(_Ptr);
     }
 
-    internal static unsafe void bsm(std.ff* c, std.ep._Node* _Ptr)
+    internal static unsafe void MsgMapAllocatorDestroy(std.ff* c, std.ep._Node* _Ptr)
     {
         // Only the part at offset 4 of the value, which is node offset 16, needs StringDtor before the
         // node memory is freed.
@@ -646,20 +646,20 @@ internal partial class Module1 {
         StringDtor((std.ba*) (((int) cq) + 4));
     }
 
-    internal static unsafe void bsn(std.fg* c, std.ep._Node** _Ptr)
+    internal static unsafe void MsgMapPointerAllocatorDestroy(std.fg* c, std.ep._Node** _Ptr)
     {
     }
 
-    internal static unsafe std.er._Node** bso(std.er._Node* _Pnode) => 
+    internal static unsafe std.er._Node** SetNodeLeft(std.er._Node* _Pnode) => 
         ((std.er._Node**) _Pnode);
 
-    internal static unsafe std.di* bsp(std.er._Node* _Pnode) => 
+    internal static unsafe std.di* SetNodeValue(std.er._Node* _Pnode) => 
         ((std.di*) (((int) _Pnode) + 12));
 
-    internal static unsafe std.es._Node** bsq(std.es._Node* _Pnode) => 
+    internal static unsafe std.es._Node** StringTreeNodeLeft(std.es._Node* _Pnode) => 
         ((std.es._Node**) _Pnode);
 
-    internal static unsafe std.de* bsr(std.es._Node* _Pnode) => 
+    internal static unsafe std.de* StringTreeNodeValue(std.es._Node* _Pnode) => 
         ((std.de*) (((int) _Pnode) + 12));
 
     internal static unsafe void bss(std.ds* c, ushort* _Ptr, uint _Count)
@@ -674,13 +674,13 @@ internal partial class Module1 {
     {
     }
 
-    internal static unsafe std.ce.iterator* bsx(std.ce.iterator* c)
+    internal static unsafe std.ce.iterator* MsgMapIteratorIncrement(std.ce.iterator* c)
     {
-        bpn((std.ce.const_iterator*) c);
+        MsgMapConstIteratorIncrement((std.ce.const_iterator*) c);
         return c;
     }
 
-    internal static unsafe std.ce.const_iterator* bsy(std.ce.const_iterator* c, std.ep._Node* _Pnode, std.ce* _Plist)
+    internal static unsafe std.ce.const_iterator* InitMsgMapConstIterator(std.ce.const_iterator* c, std.ep._Node* _Pnode, std.ce* _Plist)
     {
         *(int*) c = 0;
         *(int*) ((int) c + 4) = (int) _Pnode;
@@ -695,12 +695,12 @@ internal partial class Module1 {
     /// <summary>
     /// The node pointer is kept at offset 4 of the iterator, and the owning list at offset 0.
     /// </summary>
-    internal static unsafe std.ep._Node* bta(std.ce.const_iterator* c) => 
+    internal static unsafe std.ep._Node* MsgMapConstIteratorNode(std.ce.const_iterator* c) => 
         *((std.ep._Node**) (((int) c) + 4));
 
-    internal static unsafe void btb(std.cv* c, CDemandResult* _First, CDemandResult* _Last)
+    internal static unsafe void DemandResultVectorDestroy(std.cv* c, CDemandResult* _First, CDemandResult* _Last)
     {
-        // This range cleanup matches bpp. _Last must be reachable from _First in 44-byte steps, or
+        // This range cleanup matches DemandResultVectorTidy. _Last must be reachable from _First in 44-byte steps, or
         // the loop runs past it.
         CDemandResult* resultPtr = _First;
         if (_First != _Last)
@@ -714,22 +714,22 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void btc(std.dy* c, CDemandResult* _Ptr, uint _Count)
+    internal static unsafe void DemandResultAllocatorDeallocate(std.dy* c, CDemandResult* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void btd(std.cx* c, CAnswer* _First, CAnswer* _Last)
+    internal static unsafe void AnswerVectorDestroy(std.cx* c, CAnswer* _First, CAnswer* _Last)
     {
-        bxw(_First, _Last, (std.ea*) c);
+        DestroyAnswerRange(_First, _Last, (std.ea*) c);
     }
 
-    internal static unsafe void bte(std.ea* c, CAnswer* _Ptr, uint _Count)
+    internal static unsafe void AnswerAllocatorDeallocate(std.ea* c, CAnswer* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void btf(std.bm* c, CDialog* _First, CDialog* _Last)
+    internal static unsafe void DialogVectorDestroy(std.bm* c, CDialog* _First, CDialog* _Last)
     {
         // _Last must be reachable from _First in 56-byte steps.
         CDialog* dialogPtr = _First;
@@ -737,19 +737,19 @@ internal partial class Module1 {
         {
             do
             {
-                cbt(dialogPtr);
+                DialogDtor(dialogPtr);
                 dialogPtr = (CDialog*) (((int) dialogPtr) + 0x38);
             }
             while (dialogPtr != _Last);
         }
     }
 
-    internal static unsafe void btg(std.ec* c, CDialog* _Ptr, uint _Count)
+    internal static unsafe void DialogAllocatorDeallocate(std.ec* c, CDialog* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.cg* bpw(std.da* c, std.cg* d)
+    internal static unsafe std.cg* StringVectorBegin(std.da* c, std.cg* d)
     {
         std.ba* baPtr = (std.ba*) *((int*) (((int) c) + 4));
         *(int*) d = 0;
@@ -763,12 +763,12 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// This returns the same element limit that bqa checks for 28-byte elements.
+    /// This returns the same element limit that StringVectorBuy checks for 28-byte elements.
     /// </summary>
-    internal static unsafe uint bth(std.da* c) => 
+    internal static unsafe uint StringVectorMaxSize(std.da* c) => 
         0x9249249;
 
-    internal static unsafe std.ci* btl(std.db* c, std.ci* d)
+    internal static unsafe std.ci* MsgPtrVectorBegin(std.db* c, std.ci* d)
     {
         CFOMsg** msgArray = (CFOMsg**) *((int*) (((int) c) + 4));
         *(int*) d = 0;
@@ -781,25 +781,25 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe uint btm(std.db* c) => 
+    internal static unsafe uint MsgPtrVectorMaxSize(std.db* c) => 
         0x3fffffff;
 
-    internal static unsafe void btn(std.db* c, CFOMsg** _First, CFOMsg** _Last)
+    internal static unsafe void MsgPtrVectorDestroy(std.db* c, CFOMsg** _First, CFOMsg** _Last)
     {
     }
 
-    internal static unsafe void btq(std.eg* c, CFOMsg** _Ptr, uint _Count)
+    internal static unsafe void MsgPtrAllocatorDeallocate(std.eg* c, CFOMsg** _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
     /// <summary>
-    /// This returns the same element limit that bqq checks for NpcInfo records.
+    /// This returns the same element limit that NpcInfoVectorBuy checks for NpcInfo records.
     /// </summary>
-    internal static unsafe uint bts(std.dc* c) => 
+    internal static unsafe uint NpcInfoVectorMaxSize(std.dc* c) => 
         0x1249249;
 
-    internal static unsafe void btt(std.dc* c, NpcInfo* _First, NpcInfo* _Last)
+    internal static unsafe void NpcInfoVectorDestroy(std.dc* c, NpcInfo* _First, NpcInfo* _Last)
     {
         // _Last must be reachable from _First in 224-byte steps.
         NpcInfo* infoPtr = _First;
@@ -807,19 +807,19 @@ internal partial class Module1 {
         {
             do
             {
-                bls(infoPtr);
+                NpcInfoDtor(infoPtr);
                 infoPtr = (NpcInfo*) (((int) infoPtr) + 0xe0);
             }
             while (infoPtr != _Last);
         }
     }
 
-    internal static unsafe void btw(std.ei* c, NpcInfo* _Ptr, uint _Count)
+    internal static unsafe void NpcInfoAllocatorDeallocate(std.ei* c, NpcInfo* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.ck* bty(std.dd* c, std.ck* d)
+    internal static unsafe std.ck* IntVectorBegin(std.dd* c, std.ck* d)
     {
         int* numPtr = (int*) *((int*) (((int) c) + 4));
         *(int*) d = 0;
@@ -833,21 +833,21 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// This returns the same limit that bqy checks for 4-byte ints.
+    /// This returns the same limit that IntVectorBuy checks for 4-byte ints.
     /// </summary>
-    internal static unsafe uint btz(std.dd* c) => 
+    internal static unsafe uint IntVectorMaxSize(std.dd* c) => 
         0x3fffffff;
 
-    internal static unsafe void bua(std.dd* c, int* _First, int* _Last)
+    internal static unsafe void IntVectorDestroy(std.dd* c, int* _First, int* _Last)
     {
     }
 
-    internal static unsafe void bud(std.ek* c, int* _Ptr, uint _Count)
+    internal static unsafe void IntAllocatorDeallocate(std.ek* c, int* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.ct.const_iterator* bug(std.ct.const_iterator* c, std.es._Node* _Pnode, std.ct* _Plist)
+    internal static unsafe std.ct.const_iterator* InitStringTreeConstIterator(std.ct.const_iterator* c, std.es._Node* _Pnode, std.ct* _Plist)
     {
         *(int*) c = 0;
         *(int*) ((int) c + 4) = (int) _Pnode;
@@ -859,7 +859,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.df* bui(std.df* c, CDialog* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.df* DialogConstIteratorCtor(std.df* c, CDialog* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -871,7 +871,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.dg* buj(std.dg* c, CAnswer* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.dg* AnswerConstIteratorCtor(std.dg* c, CAnswer* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -883,7 +883,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.dh* buk(std.dh* c, CDemandResult* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.dh* DemandResultConstIteratorCtor(std.dh* c, CDemandResult* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -895,7 +895,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.cs.const_iterator* bul(std.cs.const_iterator* c, std.er._Node* _Pnode, std.cs* _Plist)
+    internal static unsafe std.cs.const_iterator* InitSetConstIterator(std.cs.const_iterator* c, std.er._Node* _Pnode, std.cs* _Plist)
     {
         *(int*) c = 0;
         *(int*) ((int) c + 4) = (int) _Pnode;
@@ -907,7 +907,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.cf* buo(std.cf* c, std.ba* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.cf* StringConstIteratorCtor(std.cf* c, std.ba* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -919,7 +919,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.cg* bup(std.cg* c, std.ba* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.cg* StringIteratorCtor(std.cg* c, std.ba* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -931,7 +931,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe int bur(std.cg* c, std.cf* _Right)
+    internal static unsafe int StringIteratorDiff(std.cg* c, std.cf* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -943,7 +943,7 @@ internal partial class Module1 {
         return ((*(int*) ((int) c + 4) - *(int*) ((int) _Right + 4)) / 0x1c);
     }
 
-    internal static unsafe std.ci* bus(std.ci* c, CFOMsg** _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.ci* MsgPtrIteratorCtor(std.ci* c, CFOMsg** _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -955,7 +955,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe int buu(std.ci* c, std.fh* _Right)
+    internal static unsafe int MsgPtrIteratorDiff(std.ci* c, std.fh* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -967,7 +967,7 @@ internal partial class Module1 {
         return ((*(int*) ((int) c + 4) - *(int*) ((int) _Right + 4)) >> 2);
     }
 
-    internal static unsafe std.cj* buv(std.cj* c, NpcInfo* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.cj* NpcInfoIteratorCtor(std.cj* c, NpcInfo* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -979,7 +979,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe int bux(std.cj* c, std.fi* _Right)
+    internal static unsafe int NpcInfoIteratorDiff(std.cj* c, std.fi* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -991,7 +991,7 @@ internal partial class Module1 {
         return ((*(int*) ((int) c + 4) - *(int*) ((int) _Right + 4)) / 0xe0);
     }
 
-    internal static unsafe bool buy(std.fi* c, std.fi* _Right)
+    internal static unsafe bool NpcInfoIteratorNotEquals(std.fi* c, std.fi* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -1003,7 +1003,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) != *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe std.ck* buz(std.ck* c, int* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.ck* IntIteratorCtor(std.ck* c, int* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -1015,7 +1015,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe int bvb(std.ck* c, std.fj* _Right)
+    internal static unsafe int IntIteratorDiff(std.ck* c, std.fj* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -1025,19 +1025,19 @@ internal partial class Module1 {
         return ((*(int*) ((int) c + 4) - *(int*) ((int) _Right + 4)) >> 2);
     }
 
-    internal static unsafe std.fk* bvd(std.fk* c)
+    internal static unsafe std.fk* InitIteratorBase(std.fk* c)
     {
         *(int*) c = 0;
         return c;
     }
 
-    internal static unsafe std.fl* bve(std.fl* c)
+    internal static unsafe std.fl* InitIteratorBase(std.fl* c)
     {
         *(int*) c = 0;
         return c;
     }
 
-    internal static unsafe std.fm* bvf(std.fm* c)
+    internal static unsafe std.fm* InitIteratorBase(std.fm* c)
     {
         *(int*) c = 0;
         return c;

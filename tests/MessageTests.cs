@@ -44,11 +44,11 @@ public unsafe class MessageTests
     private static List<string> Walk(std.ce* map, std.ce.iterator first, std.ce.iterator last)
     {
         var seen = new List<string>();
-        while (!Module1.bpo((std.ce.const_iterator*)&first, (std.ce.const_iterator*)&last))
+        while (!Module1.MsgMapIteratorEquals((std.ce.const_iterator*)&first, (std.ce.const_iterator*)&last))
         {
-            byte* node = (byte*)Module1.bta((std.ce.const_iterator*)&first);
+            byte* node = (byte*)Module1.MsgMapConstIteratorNode((std.ce.const_iterator*)&first);
             seen.Add(*(uint*)(node + 12) + ":" + Get(Module1.StringCStr((std.ba*)(node + 16))));
-            Module1.bsx(&first);
+            Module1.MsgMapIteratorIncrement(&first);
         }
         return seen;
     }
@@ -62,8 +62,8 @@ public unsafe class MessageTests
         Assert.Equal(4U, Module1.GetSize(msg));
         std.ce.iterator begin, end;
         byte* head = *(byte**)((byte*)map + 4);
-        Module1.bpl(&begin, *(std.ep._Node**)head, map);
-        Module1.bpl(&end, (std.ep._Node*)head, map);
+        Module1.InitMsgMapIterator(&begin, *(std.ep._Node**)head, map);
+        Module1.InitMsgMapIterator(&end, (std.ep._Node*)head, map);
         Assert.Equal(new[] { "1:one", "3:three", "5:five", "5:five again", "9:nine" }, Walk(map, begin, end));
     }
 
@@ -85,12 +85,12 @@ public unsafe class MessageTests
         key = 4;
         Module1.LowerBound(map, &lower, &key);
         Module1.UpperBound(map, &upper, &key);
-        Assert.Equal(5U, *(uint*)((byte*)Module1.bta((std.ce.const_iterator*)&lower) + 12));
-        Assert.True(Module1.bpo((std.ce.const_iterator*)&lower, &upper));
+        Assert.Equal(5U, *(uint*)((byte*)Module1.MsgMapConstIteratorNode((std.ce.const_iterator*)&lower) + 12));
+        Assert.True(Module1.MsgMapIteratorEquals((std.ce.const_iterator*)&lower, &upper));
         key = 10;
         Module1.LowerBound(map, (std.ce.const_iterator*)&lower, &key);
-        Module1.bsy((std.ce.const_iterator*)&end, *(std.ep._Node**)((byte*)map + 4), map);
-        Assert.True(Module1.bpo((std.ce.const_iterator*)&lower, (std.ce.const_iterator*)&end));
+        Module1.InitMsgMapConstIterator((std.ce.const_iterator*)&end, *(std.ep._Node**)((byte*)map + 4), map);
+        Assert.True(Module1.MsgMapIteratorEquals((std.ce.const_iterator*)&lower, (std.ce.const_iterator*)&end));
     }
 
     [Fact]

@@ -143,15 +143,15 @@ public unsafe class TreeTests
         Assert.Equal("a", Key(*Module1.SetRoot(&set)));
         Module1.SetIteratorDecrement(&it);
         Assert.Equal("a", Key(Module1.SetConstIteratorNode((std.cs.const_iterator*)&it)));
-        Module1.brv((std.cs.const_iterator*)&it);
-        Module1.brv((std.cs.const_iterator*)&it);
+        Module1.SetConstIteratorIncrement((std.cs.const_iterator*)&it);
+        Module1.SetConstIteratorIncrement((std.cs.const_iterator*)&it);
         Assert.Equal("c", Key(Module1.SetConstIteratorNode((std.cs.const_iterator*)&it)));
-        Module1.brv((std.cs.const_iterator*)&it);
+        Module1.SetConstIteratorIncrement((std.cs.const_iterator*)&it);
         Assert.True(Module1.SetConstIteratorNode((std.cs.const_iterator*)&it) == *(std.er._Node**)((byte*)&set + 4));
         Module1.SetLowerBound(&set, &it, Str(text, "d"));
         Assert.True(Module1.SetConstIteratorNode((std.cs.const_iterator*)&it) == *(std.er._Node**)((byte*)&set + 4));
         Module1.SetEraseAll(&set);
-        Assert.True(*Module1.SetRoot(&set) == *(std.er._Node**)((byte*)&set + 4) && *Module1.bpf(&set) == *Module1.SetRoot(&set));
+        Assert.True(*Module1.SetRoot(&set) == *(std.er._Node**)((byte*)&set + 4) && *Module1.SetLeftmost(&set) == *Module1.SetRoot(&set));
         Module1.DestroySet((std.cn*)&set);
     }
 
@@ -160,29 +160,29 @@ public unsafe class TreeTests
     {
         sbyte* text = stackalloc sbyte[8];
         std.ct tree;
-        Module1.chd(&tree, null, null);
-        Assert.Equal(0U, Module1.cgc(&tree));
+        Module1.StringTreeCtor(&tree, null, null);
+        Assert.Equal(0U, Module1.StringTreeSize(&tree));
         byte* head = *(byte**)((byte*)&tree + 4);
-        Assert.True(*Module1.chj(&tree) == head && *Module1.chi(&tree) == head && head[45] == 1);
+        Assert.True(*Module1.StringTreeRoot(&tree) == head && *Module1.StringTreeRightmost(&tree) == head && head[45] == 1);
         Abc(&tree);
-        Assert.Equal(3U, Module1.cgc(&tree));
+        Assert.Equal(3U, Module1.StringTreeSize(&tree));
         std.ct.iterator it;
         std.ct.const_iterator c, end;
-        Module1.che(&tree, &it, Str(text, "b"));
+        Module1.StringTreeLowerBound(&tree, &it, Str(text, "b"));
         Assert.Equal("b", Key(*(byte**)((byte*)&it + 4)));
-        Module1.bug(&c, *(std.es._Node**)head, &tree);
-        Module1.bug(&end, (std.es._Node*)head, &tree);
+        Module1.InitStringTreeConstIterator(&c, *(std.es._Node**)head, &tree);
+        Module1.InitStringTreeConstIterator(&end, (std.es._Node*)head, &tree);
         var keys = new List<string>();
-        for (; !Module1.brg(&c, &end); Module1.brf(&c))
+        for (; !Module1.StringTreeIteratorEquals(&c, &end); Module1.StringTreeConstIteratorIncrement(&c))
         {
             keys.Add(Key(*(byte**)((byte*)&c + 4)));
         }
         Assert.Equal(new[] { "a", "b", "c" }, keys);
-        Module1.brd(&it, (std.es._Node*)head, &tree);
-        Assert.True(Module1.brg((std.ct.const_iterator*)&it, &end));
-        Module1.che(&tree, &it, Str(text, "bb"));
+        Module1.InitStringTreeIterator(&it, (std.es._Node*)head, &tree);
+        Assert.True(Module1.StringTreeIteratorEquals((std.ct.const_iterator*)&it, &end));
+        Module1.StringTreeLowerBound(&tree, &it, Str(text, "bb"));
         Assert.Equal("c", Key(*(byte**)((byte*)&it + 4)));
-        Module1.chg(&tree, *Module1.chj(&tree));
+        Module1.StringTreeEraseSubtree(&tree, *Module1.StringTreeRoot(&tree));
     }
 
     [Fact]
@@ -192,17 +192,17 @@ public unsafe class TreeTests
         byte* head = stackalloc byte[48];
         *(byte**)((byte*)&map + 4) = head;
         std.ji.iterator first, second;
-        Module1.cgq(&map, &first);
-        Module1.cgq(&map, &second);
+        Module1.DialogPackMapEnd(&map, &first);
+        Module1.DialogPackMapEnd(&map, &second);
         Assert.True(*(byte**)((byte*)&first + 4) == head);
-        Assert.True(Module1.cgy((std.ji.const_iterator*)&first, (std.ji.const_iterator*)&second));
-        Assert.False(Module1.cgz((std.ji.const_iterator*)&first, (std.ji.const_iterator*)&second));
+        Assert.True(Module1.DialogPackMapIteratorEquals((std.ji.const_iterator*)&first, (std.ji.const_iterator*)&second));
+        Assert.False(Module1.DialogPackMapIteratorNotEquals((std.ji.const_iterator*)&first, (std.ji.const_iterator*)&second));
         *(byte**)((byte*)&second + 4) = head + 1;
-        Assert.True(Module1.cgz((std.ji.const_iterator*)&first, (std.ji.const_iterator*)&second));
+        Assert.True(Module1.DialogPackMapIteratorNotEquals((std.ji.const_iterator*)&first, (std.ji.const_iterator*)&second));
         std.jp pair;
         uint id = 7;
         DialogPack* pack = (DialogPack*)head;
-        Module1.cha(&pair, &id, &pack);
+        Module1.DialogPackPairCtor(&pair, &id, &pack);
         Assert.True(*(uint*)&pair == 7 && *(DialogPack**)((byte*)&pair + 4) == pack);
     }
 }

@@ -23,32 +23,32 @@ public unsafe class VectorTests
     public void Vectors_BuyIterateFillAndTidy()
     {
         std.da strings;
-        Assert.True(Module1.bqa(&strings, 3));
+        Assert.True(Module1.StringVectorBuy(&strings, 3));
         std.ba* first = First<std.ba>(&strings);
         std.ba hi = String("hi");
-        Module1.cbg(first, &hi);
-        Module1.cbg(first + 1, &hi);
+        Module1.ConstructString(first, &hi);
+        Module1.ConstructString(first + 1, &hi);
         SetLast(&strings, first + 2);
         std.cf begin;
         std.cg end;
-        Module1.bpw(&strings, &begin);
-        Module1.bpx(&strings, &end);
-        Assert.Equal(2, Module1.bur(&end, &begin));
-        Assert.Equal("hi", Text(Module1.cce(&begin)));
-        Module1.bqc(&strings);
-        Assert.Equal(0U, Module1.bpv(&strings));
+        Module1.StringVectorBegin(&strings, &begin);
+        Module1.StringVectorEnd(&strings, &end);
+        Assert.Equal(2, Module1.StringIteratorDiff(&end, &begin));
+        Assert.Equal("hi", Text(Module1.GetStringPointer(&begin)));
+        Module1.StringVectorTidy(&strings);
+        Assert.Equal(0U, Module1.StringVectorCapacity(&strings));
 
         std.dd ints;
-        Assert.True(Module1.bqy(&ints, 4));
+        Assert.True(Module1.IntVectorBuy(&ints, 4));
         int seven = 7;
-        SetLast(&ints, Module1.bra(&ints, First<int>(&ints), 3, &seven));
+        SetLast(&ints, Module1.IntVectorFill(&ints, First<int>(&ints), 3, &seven));
         std.ck intBegin, intEnd;
-        Module1.bty(&ints, &intBegin);
-        Module1.bqw(&ints, &intEnd);
-        Assert.Equal(3, Module1.bvb(&intEnd, (std.fj*)&intBegin));
+        Module1.IntVectorBegin(&ints, &intBegin);
+        Module1.IntVectorEnd(&ints, &intEnd);
+        Assert.Equal(3, Module1.IntIteratorDiff(&intEnd, (std.fj*)&intBegin));
         Assert.Equal(7, First<int>(&ints)[2]);
-        Module1.bqz(&ints);
-        Assert.Equal(0U, Module1.bqv(&ints));
+        Module1.IntVectorTidy(&ints);
+        Assert.Equal(0U, Module1.IntVectorCapacity(&ints));
     }
 
     [Fact]
@@ -63,20 +63,20 @@ public unsafe class VectorTests
         std.bm dialogs;
         std.mh uints;
         std.mi chars;
-        Assert.True(Module1.bqa(&strings, 3) && Module1.cif(&messages, 3) && Module1.bqq(&npcs, 3) && Module1.bqy(&ints, 3)
-            && Module1.chq(&demands, 3) && Module1.chw(&answers, 3) && Module1.cic(&dialogs, 3)
+        Assert.True(Module1.StringVectorBuy(&strings, 3) && Module1.MsgPtrVectorBuy(&messages, 3) && Module1.NpcInfoVectorBuy(&npcs, 3) && Module1.IntVectorBuy(&ints, 3)
+            && Module1.DemandResultVectorBuy(&demands, 3) && Module1.AnswerVectorBuy(&answers, 3) && Module1.DialogVectorBuy(&dialogs, 3)
             && Module1.UintVectorBuy(&uints, 3) && Module1.StrVectorBuy(&chars, 3));
-        Assert.Equal(new uint[] { 3, 3, 3, 3, 3, 3, 3, 3, 3 }, new[] { Module1.bpv(&strings), Module1.bqf(&messages), Module1.bql(&npcs),
-            Module1.bqv(&ints), Module1.chn(&demands), Module1.cht(&answers), Module1.chz(&dialogs),
+        Assert.Equal(new uint[] { 3, 3, 3, 3, 3, 3, 3, 3, 3 }, new[] { Module1.StringVectorCapacity(&strings), Module1.MsgPtrVectorCapacity(&messages), Module1.NpcInfoVectorCapacity(&npcs),
+            Module1.IntVectorCapacity(&ints), Module1.DemandResultVectorCapacity(&demands), Module1.AnswerVectorCapacity(&answers), Module1.DialogVectorCapacity(&dialogs),
             Module1.UintVectorCapacity(&uints), Module1.StrVectorCapacity(&chars) });
-        Assert.Equal(new uint[] { 0, 0, 0, 0, 0 }, new[] { Module1.cho(&demands), Module1.chu(&answers), Module1.cia(&dialogs),
+        Assert.Equal(new uint[] { 0, 0, 0, 0, 0 }, new[] { Module1.DemandResultVectorSize(&demands), Module1.AnswerVectorSize(&answers), Module1.DialogVectorSize(&dialogs),
             Module1.UintVectorSize(&uints), Module1.StrVectorSize(&chars) });
         Assert.True(Module1.UintVectorEmpty(&uints) && Module1.StrVectorEmpty(&chars));
-        Assert.False(Module1.bqa(&strings, 0) || Module1.cif(&messages, 0) || Module1.bqq(&npcs, 0) || Module1.bqy(&ints, 0)
-            || Module1.chq(&demands, 0) || Module1.chw(&answers, 0) || Module1.cic(&dialogs, 0)
+        Assert.False(Module1.StringVectorBuy(&strings, 0) || Module1.MsgPtrVectorBuy(&messages, 0) || Module1.NpcInfoVectorBuy(&npcs, 0) || Module1.IntVectorBuy(&ints, 0)
+            || Module1.DemandResultVectorBuy(&demands, 0) || Module1.AnswerVectorBuy(&answers, 0) || Module1.DialogVectorBuy(&dialogs, 0)
             || Module1.UintVectorBuy(&uints, 0) || Module1.StrVectorBuy(&chars, 0));
-        Assert.Equal(new uint[] { 0, 0, 0, 0, 0, 0, 0, 0, 0 }, new[] { Module1.bpv(&strings), Module1.bqf(&messages), Module1.bql(&npcs),
-            Module1.bqv(&ints), Module1.chn(&demands), Module1.cht(&answers), Module1.chz(&dialogs),
+        Assert.Equal(new uint[] { 0, 0, 0, 0, 0, 0, 0, 0, 0 }, new[] { Module1.StringVectorCapacity(&strings), Module1.MsgPtrVectorCapacity(&messages), Module1.NpcInfoVectorCapacity(&npcs),
+            Module1.IntVectorCapacity(&ints), Module1.DemandResultVectorCapacity(&demands), Module1.AnswerVectorCapacity(&answers), Module1.DialogVectorCapacity(&dialogs),
             Module1.UintVectorCapacity(&uints), Module1.StrVectorCapacity(&chars) });
     }
 
@@ -86,15 +86,15 @@ public unsafe class VectorTests
         byte* v = stackalloc byte[16];
         var buys = new Action[]
         {
-            () => Module1.bqa((std.da*)v, 0x924924A), () => Module1.cif((std.db*)v, 0x40000000), () => Module1.bqq((std.dc*)v, 0x124924A),
-            () => Module1.bqy((std.dd*)v, 0x40000000), () => Module1.chq((std.cv*)v, 97612894), () => Module1.chw((std.cx*)v, 107374183),
-            () => Module1.cic((std.bm*)v, 76695845), () => Module1.UintVectorBuy((std.mh*)v, 0x40000000),
+            () => Module1.StringVectorBuy((std.da*)v, 0x924924A), () => Module1.MsgPtrVectorBuy((std.db*)v, 0x40000000), () => Module1.NpcInfoVectorBuy((std.dc*)v, 0x124924A),
+            () => Module1.IntVectorBuy((std.dd*)v, 0x40000000), () => Module1.DemandResultVectorBuy((std.cv*)v, 97612894), () => Module1.AnswerVectorBuy((std.cx*)v, 107374183),
+            () => Module1.DialogVectorBuy((std.bm*)v, 76695845), () => Module1.UintVectorBuy((std.mh*)v, 0x40000000),
             () => Module1.StrVectorBuy((std.mi*)v, 0x40000000),
         };
-        foreach (Action buy in buys)
+        foreach (Action NpcInfoIteratorNotEquals in buys)
         {
             *(int*)(v + 4) = 1;
-            Assert.Throws<InvalidOperationException>(buy);
+            Assert.Throws<InvalidOperationException>(NpcInfoIteratorNotEquals);
             Assert.Equal(0, *(int*)(v + 4));
         }
     }
@@ -103,22 +103,22 @@ public unsafe class VectorTests
     public void Iterators_CountElements()
     {
         std.dc npcs;
-        Module1.bqq(&npcs, 3);
+        Module1.NpcInfoVectorBuy(&npcs, 3);
         SetLast(&npcs, First<NpcInfo>(&npcs) + 2);
         std.cj npcBegin, npcEnd;
-        Module1.bqm(&npcs, &npcBegin);
-        Module1.bqn(&npcs, &npcEnd);
-        Assert.Equal(2, Module1.bux(&npcEnd, (std.fi*)&npcBegin));
-        Assert.True(Module1.buy((std.fi*)&npcEnd, (std.fi*)&npcBegin));
-        Assert.False(Module1.buy((std.fi*)&npcEnd, (std.fi*)&npcEnd));
+        Module1.NpcInfoVectorBegin(&npcs, &npcBegin);
+        Module1.NpcInfoVectorEnd(&npcs, &npcEnd);
+        Assert.Equal(2, Module1.NpcInfoIteratorDiff(&npcEnd, (std.fi*)&npcBegin));
+        Assert.True(Module1.NpcInfoIteratorNotEquals((std.fi*)&npcEnd, (std.fi*)&npcBegin));
+        Assert.False(Module1.NpcInfoIteratorNotEquals((std.fi*)&npcEnd, (std.fi*)&npcEnd));
 
         std.db messages;
-        Module1.cif(&messages, 2);
+        Module1.MsgPtrVectorBuy(&messages, 2);
         SetLast(&messages, First<IntPtr>(&messages) + 1);
         std.ci msgBegin, msgEnd;
-        Module1.btl(&messages, &msgBegin);
-        Module1.bqg(&messages, &msgEnd);
-        Assert.Equal(1, Module1.buu(&msgEnd, (std.fh*)&msgBegin));
+        Module1.MsgPtrVectorBegin(&messages, &msgBegin);
+        Module1.MsgPtrVectorEnd(&messages, &msgEnd);
+        Assert.Equal(1, Module1.MsgPtrIteratorDiff(&msgEnd, (std.fh*)&msgBegin));
 
         std.mh uints;
         Module1.UintVectorBuy(&uints, 4);
@@ -143,10 +143,10 @@ public unsafe class VectorTests
     {
         int* slots = stackalloc int[5];
         int nine = 9;
-        Assert.True(Module1.bra(null, slots, 3, &nine) == slots + 3);
+        Assert.True(Module1.IntVectorFill(null, slots, 3, &nine) == slots + 3);
         Assert.Equal(new[] { 9, 9, 9 }, new[] { slots[0], slots[1], slots[2] });
         slots[3] = 0;
-        Assert.True(Module1.bqj(null, (CFOMsg**)slots, 0, (CFOMsg**)&slots) == (CFOMsg**)slots);
+        Assert.True(Module1.MsgPtrVectorFill(null, (CFOMsg**)slots, 0, (CFOMsg**)&slots) == (CFOMsg**)slots);
         Assert.Equal(9, slots[0]);
         uint one = 1;
         Assert.True(Module1.UintVectorFill(null, (uint*)slots + 1, 2, &one) == (uint*)slots + 3);
@@ -160,9 +160,9 @@ public unsafe class VectorTests
     public void Copies_HandleOverlapAndReturnTheirEnds()
     {
         int* p = stackalloc int[] { 1, 2, 3, 4, 5 };
-        Assert.True(Module1.cba((CFOMsg**)p + 1, (CFOMsg**)p + 4, (CFOMsg**)p, null, default, default) == (CFOMsg**)p + 3);
+        Assert.True(Module1.CopyMsgPtrUninit((CFOMsg**)p + 1, (CFOMsg**)p + 4, (CFOMsg**)p, null, default(std._Undefined_move_tag), default) == (CFOMsg**)p + 3);
         Assert.Equal(new[] { 2, 3, 4, 4, 5 }, new[] { p[0], p[1], p[2], p[3], p[4] });
-        Assert.True(Module1.cbf(p, p + 3, p + 4, default, default, default) == p + 1);
+        Assert.True(Module1.CopyIntBackward(p, p + 3, p + 4, default, default, default) == p + 1);
         Assert.Equal(new[] { 2, 2, 3, 4, 5 }, new[] { p[0], p[1], p[2], p[3], p[4] });
         Assert.True(Module1.CopyUintBackward((uint*)p + 1, (uint*)p + 3, (uint*)p + 5) == (uint*)p + 3);
         Assert.Equal(new[] { 2, 2, 3, 2, 3 }, new[] { p[0], p[1], p[2], p[3], p[4] });
@@ -172,16 +172,16 @@ public unsafe class VectorTests
         {
             *(int*)(npcs + i) = 'A' + i;
         }
-        Assert.True(Module1.cbd(npcs, npcs + 2, npcs + 3, default, default, default) == npcs + 1);
+        Assert.True(Module1.CopyNpcInfoBackward(npcs, npcs + 2, npcs + 3, default(std.random_access_iterator_tag), default, default) == npcs + 1);
         Assert.Equal(new[] { 'A', 'A', 'B' }, new[] { (char)*(int*)npcs, (char)*(int*)(npcs + 1), (char)*(int*)(npcs + 2) });
-        Assert.True(Module1.caw(npcs + 1, npcs + 3, npcs, default, default, default) == npcs + 2);
+        Assert.True(Module1.CopyNpcInfos(npcs + 1, npcs + 3, npcs, default, default, default) == npcs + 2);
         Assert.Equal(new[] { 'A', 'B', 'B' }, new[] { (char)*(int*)npcs, (char)*(int*)(npcs + 1), (char)*(int*)(npcs + 2) });
 
         std.ba* strings = stackalloc std.ba[3];
         strings[0] = String("a");
         strings[1] = String("b");
         strings[2] = String("c");
-        Assert.True(Module1.caz(strings, strings + 2, strings + 3, default, default, default) == strings + 1);
+        Assert.True(Module1.MoveStringsBackward(strings, strings + 2, strings + 3, default, default, default) == strings + 1);
         Assert.Equal(new[] { "c", "a", "b" }, new[] { Text(strings), Text(strings + 1), Text(strings + 2) });
     }
 
@@ -190,7 +190,7 @@ public unsafe class VectorTests
     /// </summary>
     private static void Demands(std.cv* vector, uint capacity, params string[] texts)
     {
-        Module1.chq(vector, capacity);
+        Module1.DemandResultVectorBuy(vector, capacity);
         CDemandResult* item = First<CDemandResult>(vector);
         foreach (string text in texts)
         {
@@ -207,7 +207,7 @@ public unsafe class VectorTests
 
     private static string[] Texts(std.cv* vector)
     {
-        var texts = new string[Module1.cho(vector)];
+        var texts = new string[Module1.DemandResultVectorSize(vector)];
         for (int i = 0; i < texts.Length; i++)
         {
             byte* item = (byte*)(First<CDemandResult>(vector) + i);
@@ -222,38 +222,38 @@ public unsafe class VectorTests
     {
         std.cv demands, copy;
         Demands(&demands, 2, "x", "yy");
-        Module1.cgh(&copy);
-        Module1.coz(&copy, &demands);
-        Module1.bpp(&demands);
+        Module1.DemandResultVectorCtor(&copy);
+        Module1.DemandResultVectorAssign(&copy, &demands);
+        Module1.DemandResultVectorTidy(&demands);
         Assert.Equal(new[] { "x", "yy" }, Texts(&copy));
 
         std.cx answers, answersCopy;
-        Module1.chw(&answers, 1);
-        Module1.chw(&answersCopy, 1);
+        Module1.AnswerVectorBuy(&answers, 1);
+        Module1.AnswerVectorBuy(&answersCopy, 1);
         byte* answer = (byte*)First<CAnswer>(&answers), target = (byte*)First<CAnswer>(&answersCopy);
         *(int*)answer = 1;
         *(int*)(answer + 4) = 2;
         *(std.cv*)(answer + 8) = copy;
         Demands((std.cv*)(answer + 24), 1, "z");
         SetLast(&answers, answer + 40);
-        Module1.cgh((std.cv*)(target + 8));
-        Module1.cgh((std.cv*)(target + 24));
+        Module1.DemandResultVectorCtor((std.cv*)(target + 8));
+        Module1.DemandResultVectorCtor((std.cv*)(target + 24));
         Assert.True(Module1.CopyAnswers((CAnswer*)answer, (CAnswer*)(answer + 40), (CAnswer*)target, default, default, default) == (CAnswer*)(target + 40));
         SetLast(&answersCopy, target + 40);
-        Module1.bpr(&answers);
-        Assert.Equal(0U, Module1.chu(&answers));
+        Module1.AnswerVectorTidy(&answers);
+        Assert.Equal(0U, Module1.AnswerVectorSize(&answers));
         Assert.Equal(3, *(int*)target + *(int*)(target + 4));
         Assert.Equal(new[] { "x", "yy" }, Texts((std.cv*)(target + 8)));
         Assert.Equal(new[] { "z" }, Texts((std.cv*)(target + 24)));
 
         std.bm dialogs;
-        Module1.cic(&dialogs, 1);
+        Module1.DialogVectorBuy(&dialogs, 1);
         byte* dialog = (byte*)First<CDialog>(&dialogs);
         *(std.cx*)(dialog + 40) = answersCopy;
         SetLast(&dialogs, dialog + 56);
-        Assert.Equal(1U, Module1.cia(&dialogs));
-        Module1.bpt(&dialogs);
-        Assert.Equal(0U, Module1.chz(&dialogs));
+        Assert.Equal(1U, Module1.DialogVectorSize(&dialogs));
+        Module1.DialogVectorTidy(&dialogs);
+        Assert.Equal(0U, Module1.DialogVectorCapacity(&dialogs));
     }
 
     [Fact]
@@ -262,23 +262,23 @@ public unsafe class VectorTests
         std.cv source, target;
         Demands(&source, 3, "a", "bb", "ccc");
         Demands(&target, 1, "old");
-        Module1.coz(&target, &source);
+        Module1.DemandResultVectorAssign(&target, &source);
         Assert.Equal(new[] { "a", "bb", "ccc" }, Texts(&target));
 
         Demands(&target, 4, "old");
         CDemandResult* storage = First<CDemandResult>(&target);
-        Module1.coz(&target, &source);
+        Module1.DemandResultVectorAssign(&target, &source);
         Assert.Equal(new[] { "a", "bb", "ccc" }, Texts(&target));
         Assert.True(First<CDemandResult>(&target) == storage);
 
         Demands(&source, 1, "d");
-        Module1.coz(&target, &source);
+        Module1.DemandResultVectorAssign(&target, &source);
         Assert.Equal(new[] { "d" }, Texts(&target));
         Assert.True(First<CDemandResult>(&target) == storage);
 
-        Module1.coz(&target, &target);
+        Module1.DemandResultVectorAssign(&target, &target);
         Assert.Equal(new[] { "d" }, Texts(&target));
-        Module1.bpp(&source);
+        Module1.DemandResultVectorTidy(&source);
         Assert.Equal(new[] { "d" }, Texts(&target));
     }
 
@@ -289,29 +289,29 @@ public unsafe class VectorTests
         std.da strings;
         std.dc npcs;
         Demands(&demands, 2, "a", "b");
-        Module1.bqa(&strings, 1);
+        Module1.StringVectorBuy(&strings, 1);
         *First<std.ba>(&strings) = String("s");
         SetLast(&strings, First<std.ba>(&strings) + 1);
-        Module1.bqq(&npcs, 2);
+        Module1.NpcInfoVectorBuy(&npcs, 2);
         SetLast(&npcs, First<NpcInfo>(&npcs) + 2);
         std.cx answers;
         std.bm dialogs;
-        Module1.chw(&answers, 1);
+        Module1.AnswerVectorBuy(&answers, 1);
         Demands((std.cv*)((byte*)First<CAnswer>(&answers) + 8), 1, "x");
         Demands((std.cv*)((byte*)First<CAnswer>(&answers) + 24), 1, "y");
         SetLast(&answers, First<CAnswer>(&answers) + 1);
-        Module1.cic(&dialogs, 1);
-        Module1.cgj((std.cx*)((byte*)First<CDialog>(&dialogs) + 40));
+        Module1.DialogVectorBuy(&dialogs, 1);
+        Module1.AnswerVectorCtor((std.cx*)((byte*)First<CDialog>(&dialogs) + 40));
         SetLast(&dialogs, First<CDialog>(&dialogs) + 1);
         for (int round = 0; round < 2; round++)
         {
-            Module1.bpp(&demands);
-            Module1.bqc(&strings);
-            Module1.bqr(&npcs);
-            Module1.bpr(&answers);
-            Module1.bpt(&dialogs);
-            Assert.Equal(new uint[] { 0, 0, 0, 0, 0 }, new[] { Module1.chn(&demands), Module1.bpv(&strings), Module1.bql(&npcs),
-                Module1.cht(&answers), Module1.chz(&dialogs) });
+            Module1.DemandResultVectorTidy(&demands);
+            Module1.StringVectorTidy(&strings);
+            Module1.NpcInfoVectorTidy(&npcs);
+            Module1.AnswerVectorTidy(&answers);
+            Module1.DialogVectorTidy(&dialogs);
+            Assert.Equal(new uint[] { 0, 0, 0, 0, 0 }, new[] { Module1.DemandResultVectorCapacity(&demands), Module1.StringVectorCapacity(&strings), Module1.NpcInfoVectorCapacity(&npcs),
+                Module1.AnswerVectorCapacity(&answers), Module1.DialogVectorCapacity(&dialogs) });
             Assert.True(*(long*)((byte*)&demands + 4) == 0 && *(int*)((byte*)&demands + 12) == 0);
         }
     }
