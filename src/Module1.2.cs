@@ -48,14 +48,14 @@ internal unsafe partial class Module1
     /// Walks both ranges backward in 28-byte steps, so a destination that ends after the source may
     /// overlap it. Returns the first written element.
     /// </summary>
-    internal static std.ba* MoveStringsBackward(std.ba* _First, std.ba* _Last, std.ba* _Dest, std.forward_iterator_tag __unnamed003, std._Swap_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static std.basic_string* MoveStringsBackward(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.forward_iterator_tag __unnamed003, std._Swap_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         if (_First != _Last)
         {
             do
             {
-                _Last = (std.ba*)((byte*)_Last - 28);
-                _Dest = (std.ba*)((byte*)_Dest - 28);
+                _Last = (std.basic_string*)((byte*)_Last - 28);
+                _Dest = (std.basic_string*)((byte*)_Dest - 28);
                 StringSwap(_Dest, _Last);
             }
             while (_Last != _First);
@@ -67,7 +67,7 @@ internal unsafe partial class Module1
     /// The count comes from the byte distance shifted right by 2, so 12 bytes give 3 pointers.
     /// memmove_s copes with overlap, and the result is one past the last written slot.
     /// </summary>
-    internal static CFOMsg** CopyMsgPtrUninit(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.eg* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static CFOMsg** CopyMsgPtrUninit(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.MsgPtrAllocator* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         void* destination;
         uint _Count;
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Same counting as CopyMsgPtrUninit but for ints: 5 ints move 20 bytes and return _Dest plus 20.
     /// </summary>
-    internal static int* CopyIntUninit(int* _First, int* _Last, int* _Dest, std.ek* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static int* CopyIntUninit(int* _First, int* _Last, int* _Dest, std.IntAllocator* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         void* destination;
         uint _Count;
@@ -177,9 +177,9 @@ internal unsafe partial class Module1
     /// Copy-constructs into the storage at _Ptr with StringCtor. A null _Ptr skips construction but still
     /// counts as done.
     /// </summary>
-    internal static void ConstructString(std.ba* _Ptr, std.ba* _Val)
+    internal static void ConstructString(std.basic_string* _Ptr, std.basic_string* _Val)
     {
-        std.ba* Ptr;
+        std.basic_string* Ptr;
         void* place;
         Ptr = _Ptr;
         place = (void*)_Ptr;
@@ -204,14 +204,14 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void DestroyString(std.ba* _Ptr)
+    internal static void DestroyString(std.basic_string* _Ptr)
     {
         StringDtor(_Ptr);
     }
 
     internal static void DestroyDemandResult(CDemandResult* _Ptr)
     {
-        StringDtor((std.ba*)((byte*)_Ptr + 8));
+        StringDtor((std.basic_string*)((byte*)_Ptr + 8));
     }
 
     internal static void DestroyDialog(CDialog* _Ptr)
@@ -256,7 +256,7 @@ internal unsafe partial class Module1
     /// Destroys in place. Bit 0 of flags also frees the memory, and other bits are ignored. The
     /// pointer is returned even when freed, so callers must not use it after that.
     /// </summary>
-    internal static void* DeleteString(std.ba* self, uint flags)
+    internal static void* DeleteString(std.basic_string* self, uint flags)
     {
         StringDtor(self);
         if ((flags & 1U) != 0U)
@@ -271,7 +271,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void* DeleteDemandResult(CDemandResult* self, uint flags)
     {
-        StringDtor((std.ba*)((byte*)self + 8));
+        StringDtor((std.basic_string*)((byte*)self + 8));
         if ((flags & 1U) != 0U)
         {
             delete((void*)self);
@@ -299,9 +299,9 @@ internal unsafe partial class Module1
         return (void*)self;
     }
 
-    internal static std.ba* GetStringCheckedBase(std.cf* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
+    internal static std.basic_string* GetStringCheckedBase(std.StringVectorConstIterator* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
     {
-        return *(std.ba**)((byte*)_It + 4);
+        return *(std.basic_string**)((byte*)_It + 4);
     }
 
     internal static std.random_access_iterator_tag* IterCategory(std.random_access_iterator_tag* self, CFOMsg*** value)
@@ -353,12 +353,12 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void SwapStrings(std.ba* _Left, std.ba* _Right)
+    internal static void SwapStrings(std.basic_string* _Left, std.basic_string* _Right)
     {
         StringSwap(_Left, _Right);
     }
 
-    internal static CFOMsg** CopyMsgPtrUninit(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.eg* _Al)
+    internal static CFOMsg** CopyMsgPtrUninit(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.MsgPtrAllocator* _Al)
     {
         void* destination;
         uint _Count;
@@ -388,7 +388,7 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static int* CopyIntUninit(int* _First, int* _Last, int* _Dest, std.ek* _Al)
+    internal static int* CopyIntUninit(int* _First, int* _Last, int* _Dest, std.IntAllocator* _Al)
     {
         void* destination;
         uint _Count;
@@ -403,9 +403,9 @@ internal unsafe partial class Module1
         return (int*)destination;
     }
 
-    internal static std.ba* GetStringPointer(std.cf* self)
+    internal static std.basic_string* GetStringPointer(std.StringVectorConstIterator* self)
     {
-        return *(std.ba**)((byte*)self + 4);
+        return *(std.basic_string**)((byte*)self + 4);
     }
 
     /// <summary>
@@ -439,7 +439,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static CFOMsg** CopyMsgPtrUninit(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.eg* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static CFOMsg** CopyMsgPtrUninit(CFOMsg** _First, CFOMsg** _Last, CFOMsg** _Dest, std.MsgPtrAllocator* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         void* destination;
         uint _Count;
@@ -454,7 +454,7 @@ internal unsafe partial class Module1
         return (CFOMsg**)destination;
     }
 
-    internal static int* CopyIntUninit(int* _First, int* _Last, int* _Dest, std.ek* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static int* CopyIntUninit(int* _First, int* _Last, int* _Dest, std.IntAllocator* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         void* destination;
         uint _Count;
@@ -486,7 +486,7 @@ internal unsafe partial class Module1
 
     internal static sbyte* LogicErrorWhat(std.logic_error* self)
     {
-        return StringCStr((std.ba*)((byte*)self + 12));
+        return StringCStr((std.basic_string*)((byte*)self + 12));
     }
 
     /// <summary>
@@ -606,7 +606,7 @@ internal unsafe partial class Module1
     /// called before the node pointers at offset 4 are compared.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IntIteratorNotEquals(std.fj* self, std.fj* _Right)
+    internal static bool IntIteratorNotEquals(std.IntVectorConstIterator* self, std.IntVectorConstIterator* _Right)
     {
         void* owner = *(void**)self;
         if (owner == null || owner != *(void**)_Right)
@@ -620,7 +620,7 @@ internal unsafe partial class Module1
     /// Same owner check as IntIteratorNotEquals, then tests for equality.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IntIteratorEquals(std.fj* self, std.fj* _Right)
+    internal static bool IntIteratorEquals(std.IntVectorConstIterator* self, std.IntVectorConstIterator* _Right)
     {
         void* owner = *(void**)self;
         if (owner == null || owner != *(void**)_Right)
@@ -836,9 +836,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void DestroyStringTreeValue(std.de* self)
+    internal static void DestroyStringTreeValue(std.StringTreeValue* self)
     {
-        StringDtor((std.ba*)self);
+        StringDtor((std.basic_string*)self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -886,7 +886,7 @@ internal unsafe partial class Module1
         return who == 112 || who == 110;
     }
 
-    internal static uint StringTreeSize(std.ct* self)
+    internal static uint StringTreeSize(std.StringTree* self)
     {
         return *(uint*)((byte*)self + 8);
     }
@@ -894,7 +894,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Sets up an empty vector with first, last and end of storage all null.
     /// </summary>
-    internal static std.cv* DemandResultVectorCtor(std.cv* self)
+    internal static std.DemandResultVector* DemandResultVectorCtor(std.DemandResultVector* self)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -902,7 +902,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.cx* AnswerVectorCtor(std.cx* self)
+    internal static std.AnswerVector* AnswerVectorCtor(std.AnswerVector* self)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -910,7 +910,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.bm* DialogVectorCtor(std.bm* self)
+    internal static std.DialogVector* DialogVectorCtor(std.DialogVector* self)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -918,7 +918,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static std.db* MsgPtrVectorCtor(std.db* self)
+    internal static std.MsgPtrVector* MsgPtrVectorCtor(std.MsgPtrVector* self)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -929,15 +929,15 @@ internal unsafe partial class Module1
     /// <summary>
     /// Builds an iterator owned by self at the node pointer stored at offset 4 of self.
     /// </summary>
-    internal static std.ji.iterator* DialogPackMapEnd(std.ji* self, std.ji.iterator* result)
+    internal static std.DialogPackMapTree.iterator* DialogPackMapEnd(std.DialogPackMapTree* self, std.DialogPackMapTree.iterator* result)
     {
         *(void**)((byte*)result + 4) = *(void**)((byte*)self + 4);
-        *(std.ji**)result = self;
+        *(std.DialogPackMapTree**)result = self;
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool DialogPackMapIteratorEquals(std.ji.const_iterator* self, std.ji.const_iterator* _Right)
+    internal static bool DialogPackMapIteratorEquals(std.DialogPackMapTree.const_iterator* self, std.DialogPackMapTree.const_iterator* _Right)
     {
         void* owner = *(void**)self;
         if (owner == null || owner != *(void**)_Right)
@@ -948,7 +948,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool DialogPackMapIteratorNotEquals(std.ji.const_iterator* self, std.ji.const_iterator* _Right)
+    internal static bool DialogPackMapIteratorNotEquals(std.DialogPackMapTree.const_iterator* self, std.DialogPackMapTree.const_iterator* _Right)
     {
         void* owner = *(void**)self;
         if (owner == null || owner != *(void**)_Right)
@@ -958,7 +958,7 @@ internal unsafe partial class Module1
         return *(void**)((byte*)self + 4) != *(void**)((byte*)_Right + 4);
     }
 
-    internal static std.jp* DialogPackPairCtor(std.jp* self, uint* _Val1, DialogPack** _Val2)
+    internal static std.DialogPackPair* DialogPackPairCtor(std.DialogPackPair* self, uint* _Val1, DialogPack** _Val2)
     {
         *(uint*)self = *_Val1;
         *(DialogPack**)((byte*)self + 4) = *_Val2;
@@ -966,30 +966,30 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool Less(std.jm* self, std.ba* _Left, std.ba* _Right)
+    internal static bool Less(std.StringLess* self, std.basic_string* _Left, std.basic_string* _Right)
     {
         return StringLess(_Left, _Right);
     }
 
-    internal static std.ba* StringTreeNodeKey(std.es._Node* _Pnode)
+    internal static std.basic_string* StringTreeNodeKey(std.StringTreeNodes._Node* _Pnode)
     {
         // The value starts 12 bytes into each node, after the three links.
-        return (std.ba*)((byte*)_Pnode + 12);
+        return (std.basic_string*)((byte*)_Pnode + 12);
     }
 
     /// <summary>
     /// Sets up the head node. Byte 45 set to 1 marks it as the sentinel, and links 0, 4 and 8 point
     /// back at it. The size at offset 8 starts at 0.
     /// </summary>
-    internal static std.ct* StringTreeCtor(std.ct* self, std.jm* _Parg, std.jq* _Al)
+    internal static std.StringTree* StringTreeCtor(std.StringTree* self, std.StringLess* _Parg, std.StringTreeAllocator* _Al)
     {
-        std.es._Node* Node;
+        std.StringTreeNodes._Node* Node;
         Node = StringTreeBuyNode(self);
-        *(std.es._Node**)((byte*)self + 4) = Node;
+        *(std.StringTreeNodes._Node**)((byte*)self + 4) = Node;
         *((sbyte*)Node + 45) = 1;
-        *(std.es._Node**)((byte*)Node + 4) = Node;
-        *(std.es._Node**)Node = Node;
-        *(std.es._Node**)((byte*)Node + 8) = Node;
+        *(std.StringTreeNodes._Node**)((byte*)Node + 4) = Node;
+        *(std.StringTreeNodes._Node**)Node = Node;
+        *(std.StringTreeNodes._Node**)((byte*)Node + 8) = Node;
         *(uint*)((byte*)self + 8) = 0;
         return self;
     }
@@ -997,16 +997,16 @@ internal unsafe partial class Module1
     /// <summary>
     /// The owner is stored after the null check, so a null self is reported but still stored.
     /// </summary>
-    internal static std.ct.iterator* StringTreeLowerBound(std.ct* self, std.ct.iterator* result, std.ba* _Keyval)
+    internal static std.StringTree.iterator* StringTreeLowerBound(std.StringTree* self, std.StringTree.iterator* result, std.basic_string* _Keyval)
     {
-        std.es._Node* Node = StringTreeLowerBoundNode(self, _Keyval);
+        std.StringTreeNodes._Node* Node = StringTreeLowerBoundNode(self, _Keyval);
         *(void**)result = null;
-        *(std.es._Node**)((byte*)result + 4) = Node;
+        *(std.StringTreeNodes._Node**)((byte*)result + 4) = Node;
         if (self == null)
         {
             _invalid_parameter_noinfo();
         }
-        *(std.ct**)result = self;
+        *(std.StringTree**)result = self;
         return result;
     }
 
@@ -1015,20 +1015,20 @@ internal unsafe partial class Module1
     /// the value at 12 before freeing each node. It stops at any node whose byte 45 is nonzero,
     /// such as the head.
     /// </summary>
-    internal static void StringTreeEraseSubtree(std.ct* self, std.es._Node* _Rootnode)
+    internal static void StringTreeEraseSubtree(std.StringTree* self, std.StringTreeNodes._Node* _Rootnode)
     {
-        std.es._Node* _Left;
+        std.StringTreeNodes._Node* _Left;
         _Left = _Rootnode;
         if (*((sbyte*)_Rootnode + 45) == 0)
         {
             do
             {
-                StringTreeEraseSubtree(self, *(std.es._Node**)((byte*)_Left + 8));
-                _Left = *(std.es._Node**)_Left;
+                StringTreeEraseSubtree(self, *(std.StringTreeNodes._Node**)((byte*)_Left + 8));
+                _Left = *(std.StringTreeNodes._Node**)_Left;
                 // Uses _Rootnode, which still holds the node being freed while _Left has already
                 // moved on.
-                std.de* value = (std.de*)((byte*)_Rootnode + 12);
-                StringDtor((std.ba*)value);
+                std.StringTreeValue* value = (std.StringTreeValue*)((byte*)_Rootnode + 12);
+                StringDtor((std.basic_string*)value);
                 delete((void*)_Rootnode);
                 _Rootnode = _Left;
             }
@@ -1036,22 +1036,22 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.es._Node** StringTreeRightmost(std.ct* self)
+    internal static std.StringTreeNodes._Node** StringTreeRightmost(std.StringTree* self)
     {
-        return (std.es._Node**)(*(byte**)((byte*)self + 4) + 8);
+        return (std.StringTreeNodes._Node**)(*(byte**)((byte*)self + 4) + 8);
     }
 
-    internal static std.es._Node** StringTreeRoot(std.ct* self)
+    internal static std.StringTreeNodes._Node** StringTreeRoot(std.StringTree* self)
     {
-        return (std.es._Node**)(*(byte**)((byte*)self + 4) + 4);
+        return (std.StringTreeNodes._Node**)(*(byte**)((byte*)self + 4) + 4);
     }
 
-    internal static std.ba* StringTreeValueKey(std.de* _Val)
+    internal static std.basic_string* StringTreeValueKey(std.StringTreeValue* _Val)
     {
-        return (std.ba*)_Val;
+        return (std.basic_string*)_Val;
     }
 
-    internal static std.jq* StringTreeAllocatorCtor(std.jq* self)
+    internal static std.StringTreeAllocator* StringTreeAllocatorCtor(std.StringTreeAllocator* self)
     {
         return self;
     }
@@ -1060,7 +1060,7 @@ internal unsafe partial class Module1
     /// Capacity in 44-byte elements, taken from end of storage minus first, so 88 bytes give 2. A
     /// null first gives 0.
     /// </summary>
-    internal static uint DemandResultVectorCapacity(std.cv* self)
+    internal static uint DemandResultVectorCapacity(std.DemandResultVector* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1070,7 +1070,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Size rather than capacity: uses the last pointer at offset 8.
     /// </summary>
-    internal static uint DemandResultVectorSize(std.cv* self)
+    internal static uint DemandResultVectorSize(std.DemandResultVector* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1082,7 +1082,7 @@ internal unsafe partial class Module1
     /// capacity returns false without allocating.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool DemandResultVectorBuy(std.cv* self, uint _Capacity)
+    internal static bool DemandResultVectorBuy(std.DemandResultVector* self, uint _Capacity)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -1098,19 +1098,19 @@ internal unsafe partial class Module1
             DemandResultVectorLengthError();
         }
         // First and last both start at the buffer, so the size is 0 and the capacity is _Capacity.
-        CDemandResult* buffer = DemandResultAllocatorAllocate((std.dy*)self, _Capacity);
+        CDemandResult* buffer = DemandResultAllocatorAllocate((std.DemandResultAllocator*)self, _Capacity);
         *(CDemandResult**)((byte*)self + 4) = buffer;
         *(CDemandResult**)((byte*)self + 8) = buffer;
         *(CDemandResult**)((byte*)self + 12) = (CDemandResult*)((byte*)buffer + _Capacity * 44U);
         return true;
     }
 
-    internal static std.eu* DemandResultVectorValCtor(std.eu* self, std.dy* _Al)
+    internal static std.DemandResultVectorVal* DemandResultVectorValCtor(std.DemandResultVectorVal* self, std.DemandResultAllocator* _Al)
     {
         return self;
     }
 
-    internal static std.dy* DemandResultAllocatorCtor(std.dy* self)
+    internal static std.DemandResultAllocator* DemandResultAllocatorCtor(std.DemandResultAllocator* self)
     {
         return self;
     }
@@ -1118,7 +1118,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Capacity in 40-byte elements.
     /// </summary>
-    internal static uint AnswerVectorCapacity(std.cx* self)
+    internal static uint AnswerVectorCapacity(std.AnswerVector* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1128,7 +1128,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Size in 40-byte elements.
     /// </summary>
-    internal static uint AnswerVectorSize(std.cx* self)
+    internal static uint AnswerVectorSize(std.AnswerVector* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1136,7 +1136,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool AnswerVectorBuy(std.cx* self, uint _Capacity)
+    internal static bool AnswerVectorBuy(std.AnswerVector* self, uint _Capacity)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -1150,19 +1150,19 @@ internal unsafe partial class Module1
         {
             AnswerVectorLengthError();
         }
-        CAnswer* buffer = AnswerAllocatorAllocate((std.ea*)self, _Capacity);
+        CAnswer* buffer = AnswerAllocatorAllocate((std.AnswerAllocator*)self, _Capacity);
         *(CAnswer**)((byte*)self + 4) = buffer;
         *(CAnswer**)((byte*)self + 8) = buffer;
         *(CAnswer**)((byte*)self + 12) = (CAnswer*)((byte*)buffer + _Capacity * 40U);
         return true;
     }
 
-    internal static std.ev* AnswerVectorValCtor(std.ev* self, std.ea* _Al)
+    internal static std.AnswerVectorVal* AnswerVectorValCtor(std.AnswerVectorVal* self, std.AnswerAllocator* _Al)
     {
         return self;
     }
 
-    internal static std.ea* AnswerAllocatorCtor(std.ea* self)
+    internal static std.AnswerAllocator* AnswerAllocatorCtor(std.AnswerAllocator* self)
     {
         return self;
     }
@@ -1170,7 +1170,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Capacity in 56-byte elements.
     /// </summary>
-    internal static uint DialogVectorCapacity(std.bm* self)
+    internal static uint DialogVectorCapacity(std.DialogVector* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1180,7 +1180,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Size in 56-byte elements.
     /// </summary>
-    internal static uint DialogVectorSize(std.bm* self)
+    internal static uint DialogVectorSize(std.DialogVector* self)
     {
         uint first;
         first = *(uint*)((byte*)self + 4);
@@ -1188,7 +1188,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool DialogVectorBuy(std.bm* self, uint _Capacity)
+    internal static bool DialogVectorBuy(std.DialogVector* self, uint _Capacity)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -1202,25 +1202,25 @@ internal unsafe partial class Module1
         {
             DialogVectorLengthError();
         }
-        CDialog* buffer = DialogAllocatorAllocate((std.ec*)self, _Capacity);
+        CDialog* buffer = DialogAllocatorAllocate((std.DialogAllocator*)self, _Capacity);
         *(CDialog**)((byte*)self + 4) = buffer;
         *(CDialog**)((byte*)self + 8) = buffer;
         *(CDialog**)((byte*)self + 12) = (CDialog*)((byte*)buffer + _Capacity * 56U);
         return true;
     }
 
-    internal static std.ew* DialogVectorValCtor(std.ew* self, std.ec* _Al)
+    internal static std.DialogVectorVal* DialogVectorValCtor(std.DialogVectorVal* self, std.DialogAllocator* _Al)
     {
         return self;
     }
 
-    internal static std.ec* DialogAllocatorCtor(std.ec* self)
+    internal static std.DialogAllocator* DialogAllocatorCtor(std.DialogAllocator* self)
     {
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool MsgPtrVectorBuy(std.db* self, uint _Capacity)
+    internal static bool MsgPtrVectorBuy(std.MsgPtrVector* self, uint _Capacity)
     {
         *(uint*)((byte*)self + 4) = 0;
         *(uint*)((byte*)self + 8) = 0;
@@ -1234,19 +1234,19 @@ internal unsafe partial class Module1
         {
             MsgPtrVectorLengthError();
         }
-        CFOMsg** buffer = MsgPtrAllocatorAllocate((std.eg*)self, _Capacity);
+        CFOMsg** buffer = MsgPtrAllocatorAllocate((std.MsgPtrAllocator*)self, _Capacity);
         *(CFOMsg***)((byte*)self + 4) = buffer;
         *(CFOMsg***)((byte*)self + 8) = buffer;
         *(CFOMsg***)((byte*)self + 12) = (CFOMsg**)((byte*)buffer + _Capacity * 4U);
         return true;
     }
 
-    internal static std.ey* MsgPtrVectorValCtor(std.ey* self, std.eg* _Al)
+    internal static std.MsgPtrVectorVal* MsgPtrVectorValCtor(std.MsgPtrVectorVal* self, std.MsgPtrAllocator* _Al)
     {
         return self;
     }
 
-    internal static std.eg* MsgPtrAllocatorCtor(std.eg* self)
+    internal static std.MsgPtrAllocator* MsgPtrAllocatorCtor(std.MsgPtrAllocator* self)
     {
         return self;
     }

@@ -4,17 +4,17 @@ namespace DialogEditor;
 
 unsafe partial class Module1
 {
-    internal static CAnswer* GetAnswerCheckedBase(std.dg* _It, std._Different_checked_iterator_base_type_tag tag)
+    internal static CAnswer* GetAnswerCheckedBase(std.AnswerVectorConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
     {
         return *((CAnswer**)((byte*)_It + 4));
     }
 
-    internal static CDemandResult* GetDemandResultPointer(std.dh* iterator)
+    internal static CDemandResult* GetDemandResultPointer(std.DemandResultVectorConstIterator* iterator)
     {
         return *((CDemandResult**)((byte*)iterator + 4));
     }
 
-    internal static CAnswer* GetAnswerPointer(std.dg* iterator)
+    internal static CAnswer* GetAnswerPointer(std.AnswerVectorConstIterator* iterator)
     {
         return *((CAnswer**)((byte*)iterator + 4));
     }
@@ -33,7 +33,7 @@ unsafe partial class Module1
                 *((int*)_Dest) = *((int*)_First);
                 *((sbyte*)((byte*)_Dest + 4)) = *((sbyte*)((byte*)_First + 4));
                 *((ushort*)((byte*)_Dest + 6)) = *((ushort*)((byte*)_First + 6));
-                StringAssign((std.ba*)((byte*)_Dest + 8), (std.ba*)((byte*)_First + 8));
+                StringAssign((std.basic_string*)((byte*)_Dest + 8), (std.basic_string*)((byte*)_First + 8));
                 *((sbyte*)((byte*)_Dest + 36)) = *((sbyte*)((byte*)_First + 36));
                 *((int*)((byte*)_Dest + 40)) = *((int*)((byte*)_First + 40));
                 _Dest = (CDemandResult*)((byte*)_Dest + 44);
@@ -56,8 +56,8 @@ unsafe partial class Module1
             {
                 *((int*)_Dest) = *((int*)_First);
                 *((int*)((byte*)_Dest + 4)) = *((int*)((byte*)_First + 4));
-                DemandResultVectorAssign((std.cv*)((byte*)_Dest + 8), (std.cv*)((byte*)_First + 8));
-                DemandResultVectorAssign((std.cv*)((byte*)_Dest + 24), (std.cv*)((byte*)_First + 24));
+                DemandResultVectorAssign((std.DemandResultVector*)((byte*)_Dest + 8), (std.DemandResultVector*)((byte*)_First + 8));
+                DemandResultVectorAssign((std.DemandResultVector*)((byte*)_Dest + 24), (std.DemandResultVector*)((byte*)_First + 24));
                 _Dest = (CAnswer*)((byte*)_Dest + 40);
                 _First = (CAnswer*)((byte*)_First + 40);
             }
@@ -78,12 +78,12 @@ unsafe partial class Module1
 
     internal static void DestroyMapValue(std.kx* value)
     {
-        StringDtor((std.ba*)value);
+        StringDtor((std.basic_string*)value);
     }
 
     internal static void DestroySetValue(std.di* value)
     {
-        StringDtor((std.ba*)value);
+        StringDtor((std.basic_string*)value);
     }
 
     internal static void DestroyMapTree(std.kv* tree)
@@ -171,9 +171,9 @@ unsafe partial class Module1
         return isNil;
     }
 
-    internal static std.ba* MapNodeKey(std.la._Node* _Pnode)
+    internal static std.basic_string* MapNodeKey(std.la._Node* _Pnode)
     {
-        std.ba* key = MapValueKey(MapNodeValue(_Pnode));
+        std.basic_string* key = MapValueKey(MapNodeValue(_Pnode));
         return key;
     }
 
@@ -189,7 +189,7 @@ unsafe partial class Module1
         return right;
     }
 
-    internal static std.kv.iterator* MapLowerBound(std.kv* tree, std.kv.iterator* result, std.ba* _Keyval)
+    internal static std.kv.iterator* MapLowerBound(std.kv* tree, std.kv.iterator* result, std.basic_string* _Keyval)
     {
         InitMapIterator(result, MapLowerBoundNode(tree, _Keyval), tree);
         std.kv.iterator* lowerBound = result;
@@ -212,9 +212,9 @@ unsafe partial class Module1
         return root;
     }
 
-    internal static std.ba* MapValueKey(std.kx* _Val)
+    internal static std.basic_string* MapValueKey(std.kx* _Val)
     {
-        std.ba* key = (std.ba*)_Val;
+        std.basic_string* key = (std.basic_string*)_Val;
         return key;
     }
 
@@ -223,13 +223,13 @@ unsafe partial class Module1
         return allocator;
     }
 
-    internal static std.ba* SetNodeKey(std.er._Node* _Pnode)
+    internal static std.basic_string* SetNodeKey(std.er._Node* _Pnode)
     {
-        std.ba* key = SetValueKey(SetNodeValue(_Pnode));
+        std.basic_string* key = SetValueKey(SetNodeValue(_Pnode));
         return key;
     }
 
-    internal static std.cs.iterator* SetLowerBound(std.cs* set, std.cs.iterator* result, std.ba* _Keyval)
+    internal static std.cs.iterator* SetLowerBound(std.cs* set, std.cs.iterator* result, std.basic_string* _Keyval)
     {
         InitSetIterator(result, SetLowerBoundNode(set, _Keyval), set);
         std.cs.iterator* lowerBound = result;
@@ -242,9 +242,9 @@ unsafe partial class Module1
         return root;
     }
 
-    internal static std.ba* SetValueKey(std.di* _Val)
+    internal static std.basic_string* SetValueKey(std.di* _Val)
     {
-        std.ba* key = (std.ba*)_Val;
+        std.basic_string* key = (std.basic_string*)_Val;
         return key;
     }
 
@@ -335,7 +335,7 @@ unsafe partial class Module1
     /// Returns the first node whose key is not less than _Keyval, or the head when every key is
     /// smaller. This is also what end() returns, so "not found" compares equal to end.
     /// </summary>
-    internal static std.la._Node* MapLowerBoundNode(std.kv* tree, std.ba* _Keyval)
+    internal static std.la._Node* MapLowerBoundNode(std.kv* tree, std.basic_string* _Keyval)
     {
         std.la._Node* node = *MapRoot(tree);
         std.la._Node* candidate = *((std.la._Node**)((byte*)tree + 4));
@@ -343,7 +343,7 @@ unsafe partial class Module1
         {
             // Less is called as a less-than comparison of node key against search key. Keys that
             // compare equal go left and become the candidate, giving the first of any equal run.
-            if (Less((std.jm*)tree, MapNodeKey(node), _Keyval))
+            if (Less((std.StringLess*)tree, MapNodeKey(node), _Keyval))
             {
                 node = *MapNodeRight(node);
             }
@@ -469,13 +469,13 @@ unsafe partial class Module1
     /// <summary>
     /// Same search as MapLowerBoundNode, for the set nodes.
     /// </summary>
-    internal static std.er._Node* SetLowerBoundNode(std.cs* set, std.ba* _Keyval)
+    internal static std.er._Node* SetLowerBoundNode(std.cs* set, std.basic_string* _Keyval)
     {
         std.er._Node* node = *SetRoot(set);
         std.er._Node* candidate = *((std.er._Node**)((byte*)set + 4));
         while (0 == *SetNodeIsNil(node))
         {
-            if (Less((std.jm*)set, SetNodeKey(node), _Keyval))
+            if (Less((std.StringLess*)set, SetNodeKey(node), _Keyval))
             {
                 node = *SetNodeRight(node);
             }
@@ -842,7 +842,7 @@ unsafe partial class Module1
         return result;
     }
 
-    internal static std.la* InitMapTreeValues(std.la* values, std.jm* _Parg, std.lb* _Al)
+    internal static std.la* InitMapTreeValues(std.la* values, std.StringLess* _Parg, std.lb* _Al)
     {
         InitMapTraits((std.lh*)values, *_Parg);
         InitMapNodeAllocator((std.lq*)((byte*)values + 1), _Al);
@@ -885,7 +885,7 @@ unsafe partial class Module1
         return result;
     }
 
-    internal static std.er* InitSetTreeValues(std.er* values, std.jm* _Parg, std.li* _Al)
+    internal static std.er* InitSetTreeValues(std.er* values, std.StringLess* _Parg, std.li* _Al)
     {
         InitSetTraits((std.lo*)values, *_Parg);
         InitSetNodeAllocator((std.lt*)((byte*)values + 1), _Al);
@@ -902,12 +902,12 @@ unsafe partial class Module1
         ConstructSetNodePointer(_Ptr, _Val);
     }
 
-    internal static std.lh* InitMapTraits(std.lh* traits, std.jm _Parg)
+    internal static std.lh* InitMapTraits(std.lh* traits, std.StringLess _Parg)
     {
         return traits;
     }
 
-    internal static std.lo* InitSetTraits(std.lo* traits, std.jm _Parg)
+    internal static std.lo* InitSetTraits(std.lo* traits, std.StringLess _Parg)
     {
         return traits;
     }

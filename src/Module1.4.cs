@@ -202,7 +202,7 @@ internal partial class Module1
         return GetStr(0, key_name, def_val, ret_buf);
     }
 
-    internal static unsafe void AddStr(CFOMsg* c, uint num, ba* str)
+    internal static unsafe void AddStr(CFOMsg* c, uint num, basic_string* str)
     {
         AddStr(c, num, StringCStr(str));
     }
@@ -225,9 +225,9 @@ internal partial class Module1
         return (uint)(*(int*)c);
     }
 
-    internal static unsafe co* GetMap(CFOMsg* c)
+    internal static unsafe MsgMap* GetMap(CFOMsg* c)
     {
-        return (co*)((nint)c + 4);
+        return (MsgMap*)((nint)c + 4);
     }
 
     /// <summary>
@@ -240,16 +240,16 @@ internal partial class Module1
 
     internal static unsafe sbyte* GetLangPath(CLangPack* c)
     {
-        return StringCStr((std.ba*)((nint)c + 4));
+        return StringCStr((std.basic_string*)((nint)c + 4));
     }
 
     /// <summary>
     /// The iterator is two 32-bit fields: the container at offset 0 and the node at offset 4. The
     /// container slot stays zero until the null check has run.
     /// </summary>
-    internal static unsafe std.ce.iterator* LowerBound(std.ce* c, std.ce.iterator* d, uint* _Keyval)
+    internal static unsafe std.MsgMapTree.iterator* LowerBound(std.MsgMapTree* c, std.MsgMapTree.iterator* d, uint* _Keyval)
     {
-        ep._Node* node = MsgMapLowerBoundNode(c, _Keyval);
+        MsgMapNodes._Node* node = MsgMapLowerBoundNode(c, _Keyval);
         *(int*)d = 0;
         *(int*)((nint)d + 4) = (int)node;
         if (c == null)
@@ -600,9 +600,9 @@ internal partial class Module1
         delete(_Ptr);
     }
 
-    internal static unsafe std.ce.const_iterator* LowerBound(std.ce* c, std.ce.const_iterator* d, uint* _Keyval)
+    internal static unsafe std.MsgMapTree.const_iterator* LowerBound(std.MsgMapTree* c, std.MsgMapTree.const_iterator* d, uint* _Keyval)
     {
-        ep._Node* node = MsgMapLowerBoundNode(c, _Keyval);
+        MsgMapNodes._Node* node = MsgMapLowerBoundNode(c, _Keyval);
         *(int*)d = 0;
         *(int*)((nint)d + 4) = (int)node;
         if (c == null)
@@ -613,9 +613,9 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe std.ce.const_iterator* UpperBound(std.ce* c, std.ce.const_iterator* d, uint* _Keyval)
+    internal static unsafe std.MsgMapTree.const_iterator* UpperBound(std.MsgMapTree* c, std.MsgMapTree.const_iterator* d, uint* _Keyval)
     {
-        ep._Node* node = MsgMapUpperBoundNode(c, _Keyval);
+        MsgMapNodes._Node* node = MsgMapUpperBoundNode(c, _Keyval);
         *(int*)d = 0;
         *(int*)((nint)d + 4) = (int)node;
         if (c == null)
@@ -792,13 +792,13 @@ internal partial class Module1
     /// The bidirectional tag selects a distance routine that steps node by node, because map
     /// iterators cannot jump.
     /// </summary>
-    internal static unsafe void MapDistance(std.ce.iterator _First, std.ce.iterator _Last, uint* _Off)
+    internal static unsafe void MapDistance(std.MsgMapTree.iterator _First, std.MsgMapTree.iterator _Last, uint* _Off)
     {
         bidirectional_iterator_tag tag = new bidirectional_iterator_tag();
         MapDistance(_First, _Last, _Off, tag);
     }
 
-    internal static unsafe void MapDistance(std.ce.const_iterator _First, std.ce.const_iterator _Last, uint* _Off)
+    internal static unsafe void MapDistance(std.MsgMapTree.const_iterator _First, std.MsgMapTree.const_iterator _Last, uint* _Off)
     {
         bidirectional_iterator_tag tag = new bidirectional_iterator_tag();
         MapDistance(_First, _Last, _Off, tag);
@@ -930,12 +930,12 @@ internal partial class Module1
         return start;
     }
 
-    internal static unsafe bidirectional_iterator_tag* IterCategory(bidirectional_iterator_tag* c, std.ce.iterator* d)
+    internal static unsafe bidirectional_iterator_tag* IterCategory(bidirectional_iterator_tag* c, std.MsgMapTree.iterator* d)
     {
         return c;
     }
 
-    internal static unsafe bidirectional_iterator_tag* IterCategory(bidirectional_iterator_tag* c, std.ce.const_iterator* d)
+    internal static unsafe bidirectional_iterator_tag* IterCategory(bidirectional_iterator_tag* c, std.MsgMapTree.const_iterator* d)
     {
         return c;
     }

@@ -27,46 +27,46 @@ internal unsafe partial class Module1
     internal static uint StartLogTime;
 
     /// <summary>
-    /// Storage for _Count 28-byte strings. The size cannot wrap, because StringVectorBuy calls StringVectorLengthError first for a
-    /// count past its limit.
+    /// Storage for _Count 28-byte strings. The size cannot wrap, because StringVectorBuy calls
+    /// StringVectorLengthError first for a count past its limit.
     /// </summary>
-    internal static std.ba* StringAllocatorAllocate(std.ee* c, uint _Count) =>
-        (std.ba*)@new(_Count * 28U);
+    internal static std.basic_string* StringAllocatorAllocate(std.StringAllocator* c, uint _Count) =>
+        (std.basic_string*)@new(_Count * 28U);
 
     internal static void StringVectorLengthError() =>
         throw new InvalidOperationException("vector<string> too long");
 
-    internal static NpcInfo* NpcInfoAllocatorAllocate(std.ei* c, uint _Count) =>
+    internal static NpcInfo* NpcInfoAllocatorAllocate(std.NpcInfoAllocator* c, uint _Count) =>
         (NpcInfo*)@new(_Count * 224U);
 
     internal static void NpcInfoVectorLengthError() =>
         throw new InvalidOperationException("vector<NpcInfo> too long");
 
-    internal static int* IntAllocatorAllocate(std.ek* c, uint _Count) =>
+    internal static int* IntAllocatorAllocate(std.IntAllocator* c, uint _Count) =>
         (int*)@new(_Count * 4U);
 
     internal static void IntVectorLengthError() =>
         throw new InvalidOperationException("vector<int> too long");
 
-    internal static CFOMsg** MsgPtrAllocatorAllocate(std.eg* c, uint _Count) =>
+    internal static CFOMsg** MsgPtrAllocatorAllocate(std.MsgPtrAllocator* c, uint _Count) =>
         (CFOMsg**)@new(_Count * 4U);
 
     internal static void MsgPtrVectorLengthError() =>
         throw new InvalidOperationException("vector<CFOMsg*> too long");
 
-    internal static CDemandResult* DemandResultAllocatorAllocate(std.dy* c, uint _Count) =>
+    internal static CDemandResult* DemandResultAllocatorAllocate(std.DemandResultAllocator* c, uint _Count) =>
         (CDemandResult*)@new(_Count * 44U);
 
     internal static void DemandResultVectorLengthError() =>
         throw new InvalidOperationException("vector<CDemandResult> too long");
 
-    internal static CAnswer* AnswerAllocatorAllocate(std.ea* c, uint _Count) =>
+    internal static CAnswer* AnswerAllocatorAllocate(std.AnswerAllocator* c, uint _Count) =>
         (CAnswer*)@new(_Count * 40U);
 
     internal static void AnswerVectorLengthError() =>
         throw new InvalidOperationException("vector<CAnswer> too long");
 
-    internal static CDialog* DialogAllocatorAllocate(std.ec* c, uint _Count) =>
+    internal static CDialog* DialogAllocatorAllocate(std.DialogAllocator* c, uint _Count) =>
         (CDialog*)@new(_Count * 56U);
 
     internal static void DialogVectorLengthError() =>
@@ -113,22 +113,23 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// CDialog's destructor: its answers, the std.cx at offset 40, are released with AnswerVectorTidy.
+    /// CDialog's destructor: its answers, the std.AnswerVector at offset 40, are released with
+    /// AnswerVectorTidy.
     /// </summary>
     internal static void DialogDtor(CDialog* self)
     {
-        AnswerVectorTidy((std.cx*)((byte*)self + 40));
+        AnswerVectorTidy((std.AnswerVector*)((byte*)self + 40));
     }
 
     /// <summary>
     /// Destroys each 40-byte CAnswer in [_First, _Last): its two vectors at 8 and 24.
     /// </summary>
-    internal static void DestroyAnswerRange(CAnswer* _First, CAnswer* _Last, std.ea* _Al)
+    internal static void DestroyAnswerRange(CAnswer* _First, CAnswer* _Last, std.AnswerAllocator* _Al)
     {
         while (_First != _Last)
         {
-            DemandResultVectorTidy((std.cv*)((byte*)_First + 8));
-            DemandResultVectorTidy((std.cv*)((byte*)_First + 24));
+            DemandResultVectorTidy((std.DemandResultVector*)((byte*)_First + 8));
+            DemandResultVectorTidy((std.DemandResultVector*)((byte*)_First + 24));
             _First = (CAnswer*)((byte*)_First + 40);
         }
     }
@@ -138,7 +139,7 @@ internal unsafe partial class Module1
     /// CopyDemandResults, the rest are copy-constructed behind them, and surplus ones destroyed.
     /// New storage is bought with DemandResultVectorBuy only when the capacity is too small.
     /// </summary>
-    internal static std.cv* DemandResultVectorAssign(std.cv* self, std.cv* _Right)
+    internal static std.DemandResultVector* DemandResultVectorAssign(std.DemandResultVector* self, std.DemandResultVector* _Right)
     {
         if (self != _Right)
         {
@@ -166,7 +167,7 @@ internal unsafe partial class Module1
                 *(int*)dest = *(int*)middle;
                 *((sbyte*)dest + 4) = *((sbyte*)middle + 4);
                 *(ushort*)((byte*)dest + 6) = *(ushort*)((byte*)middle + 6);
-                StringCtor((std.ba*)((byte*)dest + 8), (std.ba*)((byte*)middle + 8));
+                StringCtor((std.basic_string*)((byte*)dest + 8), (std.basic_string*)((byte*)middle + 8));
                 *((sbyte*)dest + 36) = *((sbyte*)middle + 36);
                 *(int*)((byte*)dest + 40) = *(int*)((byte*)middle + 40);
                 dest = (CDemandResult*)((byte*)dest + 44);
@@ -209,9 +210,9 @@ internal unsafe partial class Module1
     /// <summary>
     /// A new head node for StringTreeCtor, from @new: links null, black, not yet nil.
     /// </summary>
-    internal static std.es._Node* StringTreeBuyNode(std.ct* self)
+    internal static std.StringTreeNodes._Node* StringTreeBuyNode(std.StringTree* self)
     {
-        std.es._Node* node = (std.es._Node*)@new(48U);
+        std.StringTreeNodes._Node* node = (std.StringTreeNodes._Node*)@new(48U);
         *(int*)node = 0;
         *(int*)((byte*)node + 4) = 0;
         *(int*)((byte*)node + 8) = 0;
@@ -282,22 +283,22 @@ internal unsafe partial class Module1
     internal static void SetConstIteratorIncrementNode(std.cs.const_iterator* c) =>
         MapConstIteratorIncrementNode((std.kv.const_iterator*)c);
 
-    internal static void StringTreeConstIteratorIncrementNode(std.ct.const_iterator* c) =>
+    internal static void StringTreeConstIteratorIncrementNode(std.StringTree.const_iterator* c) =>
         MapConstIteratorIncrementNode((std.kv.const_iterator*)c);
 
-    internal static void MsgMapConstIteratorIncrementNode(std.ce.const_iterator* c) =>
+    internal static void MsgMapConstIteratorIncrementNode(std.MsgMapTree.const_iterator* c) =>
         MapConstIteratorIncrementNode((std.kv.const_iterator*)c);
 
     /// <summary>
     /// The first node whose number is not less than *_Keyval, or the head when there is none.
     /// </summary>
-    internal static std.ep._Node* MsgMapLowerBoundNode(std.ce* c, uint* _Keyval)
+    internal static std.MsgMapNodes._Node* MsgMapLowerBoundNode(std.MsgMapTree* c, uint* _Keyval)
     {
-        std.ep._Node* node = *MsgMapNodeParent(*((std.ep._Node**)((byte*)c + 4)));
-        std.ep._Node* candidate = *((std.ep._Node**)((byte*)c + 4));
+        std.MsgMapNodes._Node* node = *MsgMapNodeParent(*((std.MsgMapNodes._Node**)((byte*)c + 4)));
+        std.MsgMapNodes._Node* candidate = *((std.MsgMapNodes._Node**)((byte*)c + 4));
         while (0 == *MsgMapNodeIsNil(node))
         {
-            if (Less((std.cm*)c, MsgMapNodeKey(node), _Keyval))
+            if (Less((std.UintLess*)c, MsgMapNodeKey(node), _Keyval))
             {
                 node = *MsgMapNodeRight(node);
             }
@@ -313,13 +314,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// The first node whose number is greater than *_Keyval, or the head when there is none.
     /// </summary>
-    internal static std.ep._Node* MsgMapUpperBoundNode(std.ce* c, uint* _Keyval)
+    internal static std.MsgMapNodes._Node* MsgMapUpperBoundNode(std.MsgMapTree* c, uint* _Keyval)
     {
-        std.ep._Node* node = *MsgMapNodeParent(*((std.ep._Node**)((byte*)c + 4)));
-        std.ep._Node* candidate = *((std.ep._Node**)((byte*)c + 4));
+        std.MsgMapNodes._Node* node = *MsgMapNodeParent(*((std.MsgMapNodes._Node**)((byte*)c + 4)));
+        std.MsgMapNodes._Node* candidate = *((std.MsgMapNodes._Node**)((byte*)c + 4));
         while (0 == *MsgMapNodeIsNil(node))
         {
-            if (Less((std.cm*)c, _Keyval, MsgMapNodeKey(node)))
+            if (Less((std.UintLess*)c, _Keyval, MsgMapNodeKey(node)))
             {
                 candidate = node;
                 node = *MsgMapNodeLeft(node);
@@ -336,22 +337,22 @@ internal unsafe partial class Module1
     /// Lower bound of the string tree. Its nodes keep the key where the map's do, and both compare
     /// with Less, so the map's walk serves.
     /// </summary>
-    internal static std.es._Node* StringTreeLowerBoundNode(std.ct* self, std.ba* _Keyval) =>
-        (std.es._Node*)MapLowerBoundNode((std.kv*)self, _Keyval);
+    internal static std.StringTreeNodes._Node* StringTreeLowerBoundNode(std.StringTree* self, std.basic_string* _Keyval) =>
+        (std.StringTreeNodes._Node*)MapLowerBoundNode((std.kv*)self, _Keyval);
 
     /// <summary>
     /// Adds to *_Off the number of ++ steps from _First to _Last.
     /// </summary>
-    internal static void MapDistance(std.ce.iterator _First, std.ce.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
+    internal static void MapDistance(std.MsgMapTree.iterator _First, std.MsgMapTree.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
     {
-        while (!MsgMapIteratorEquals((std.ce.const_iterator*)&_First, (std.ce.const_iterator*)&_Last))
+        while (!MsgMapIteratorEquals((std.MsgMapTree.const_iterator*)&_First, (std.MsgMapTree.const_iterator*)&_Last))
         {
             MsgMapIteratorIncrement(&_First);
             *_Off = *_Off + 1U;
         }
     }
 
-    internal static void MapDistance(std.ce.const_iterator _First, std.ce.const_iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
+    internal static void MapDistance(std.MsgMapTree.const_iterator _First, std.MsgMapTree.const_iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
     {
         while (!MsgMapIteratorEquals(&_First, &_Last))
         {
@@ -367,23 +368,23 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void AddStr(CFOMsg* msg, uint num, sbyte* text)
     {
-        std.ce* map = (std.ce*)((byte*)msg + 4);
-        std.ep._Node* head = *((std.ep._Node**)((byte*)map + 4));
-        std.ep._Node* parent = head;
-        std.ep._Node* node = *MsgMapNodeParent(head);
+        std.MsgMapTree* map = (std.MsgMapTree*)((byte*)msg + 4);
+        std.MsgMapNodes._Node* head = *((std.MsgMapNodes._Node**)((byte*)map + 4));
+        std.MsgMapNodes._Node* parent = head;
+        std.MsgMapNodes._Node* node = *MsgMapNodeParent(head);
         bool left = true;
         while (0 == *MsgMapNodeIsNil(node))
         {
             parent = node;
-            left = Less((std.cm*)map, &num, MsgMapNodeKey(node));
+            left = Less((std.UintLess*)map, &num, MsgMapNodeKey(node));
             node = left ? *MsgMapNodeLeft(node) : *MsgMapNodeRight(node);
         }
-        node = (std.ep._Node*)@new(48U);
+        node = (std.MsgMapNodes._Node*)@new(48U);
         *MsgMapNodeLeft(node) = head;
         *MsgMapNodeParent(node) = parent;
         *MsgMapNodeRight(node) = head;
         *MsgMapNodeKey(node) = num;
-        dlc((std.ba*)((byte*)node + 16), text);
+        dlc((std.basic_string*)((byte*)node + 16), text);
         *((sbyte*)node + 44) = 0;
         *MsgMapNodeIsNil(node) = 0;
         if (parent == head)

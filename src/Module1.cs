@@ -1,7 +1,7 @@
 namespace DialogEditor;
 
 internal partial class Module1 {
-    internal static unsafe std.ce.iterator* InitMsgMapIterator(std.ce.iterator* c, std.ep._Node* _Pnode, std.ce* _Plist)
+    internal static unsafe std.MsgMapTree.iterator* InitMsgMapIterator(std.MsgMapTree.iterator* c, std.MsgMapNodes._Node* _Pnode, std.MsgMapTree* _Plist)
     {
         *(int*) c = 0;
         *(int*) ((int) c + 4) = (int) _Pnode;
@@ -15,13 +15,13 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.ce.const_iterator* MsgMapConstIteratorIncrement(std.ce.const_iterator* c)
+    internal static unsafe std.MsgMapTree.const_iterator* MsgMapConstIteratorIncrement(std.MsgMapTree.const_iterator* c)
     {
         MsgMapConstIteratorIncrementNode(c);
         return c;
     }
 
-    internal static unsafe bool MsgMapIteratorEquals(std.ce.const_iterator* c, std.ce.const_iterator* _Right)
+    internal static unsafe bool MsgMapIteratorEquals(std.MsgMapTree.const_iterator* c, std.MsgMapTree.const_iterator* _Right)
     {
         uint num = (uint) *(int*) c;
         // Iterators compare only when both belong to the same non-null container (the word at
@@ -34,7 +34,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) == *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe void DemandResultVectorTidy(std.cv* c)
+    internal static unsafe void DemandResultVectorTidy(std.DemandResultVector* c)
     {
         CDemandResult* resultPtr;
         CDemandResult* resultPtr2;
@@ -50,7 +50,7 @@ internal partial class Module1 {
             {
                 do
                 {
-                    StringDtor((std.ba*) (((int) resultPtr) + 8));
+                    StringDtor((std.basic_string*) (((int) resultPtr) + 8));
                     resultPtr = (CDemandResult*) (((int) resultPtr) + 0x2c);
                 }
                 while (resultPtr != resultPtr2);
@@ -64,16 +64,16 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe std.dy* DemandResultAllocatorCtor(std.dy* c, std.dy* d) => 
+    internal static unsafe std.DemandResultAllocator* DemandResultAllocatorCtor(std.DemandResultAllocator* c, std.DemandResultAllocator* d) => 
         c;
 
-    internal static unsafe void AnswerVectorTidy(std.cx* c)
+    internal static unsafe void AnswerVectorTidy(std.AnswerVector* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         if (num != 0)
         {
             // Element cleanup over [first, last) is done by DestroyAnswerRange before the block is freed.
-            DestroyAnswerRange((CAnswer*) num, (CAnswer*) *((int*) (((int) c) + 8)), (std.ea*) c);
+            DestroyAnswerRange((CAnswer*) num, (CAnswer*) *((int*) (((int) c) + 8)), (std.AnswerAllocator*) c);
             delete(*((void**) (((int) c) + 4)));
         }
         *((int*) (((int) c) + 4)) = 0;
@@ -81,10 +81,10 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe std.ea* AnswerAllocatorCtor(std.ea* c, std.ea* d) => 
+    internal static unsafe std.AnswerAllocator* AnswerAllocatorCtor(std.AnswerAllocator* c, std.AnswerAllocator* d) => 
         c;
 
-    internal static unsafe void DialogVectorTidy(std.bm* c)
+    internal static unsafe void DialogVectorTidy(std.DialogVector* c)
     {
         CDialog* dialogPtr;
         CDialog* dialogPtr2;
@@ -111,10 +111,10 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe std.ec* DialogAllocatorCtor(std.ec* c, std.ec* d) => 
+    internal static unsafe std.DialogAllocator* DialogAllocatorCtor(std.DialogAllocator* c, std.DialogAllocator* d) => 
         c;
 
-    internal static unsafe uint StringVectorCapacity(std.da* c)
+    internal static unsafe uint StringVectorCapacity(std.StringVector* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         // Measures from the first element (offset 4) to the capacity end (offset 12), not to the
@@ -123,9 +123,9 @@ internal partial class Module1 {
         return (uint) ((num != 0) ? ((*((int*) (((int) c) + 12)) - ((int) num)) / 0x1c) : 0);
     }
 
-    internal static unsafe std.cf* StringVectorBegin(std.da* c, std.cf* d)
+    internal static unsafe std.StringVectorConstIterator* StringVectorBegin(std.StringVector* c, std.StringVectorConstIterator* d)
     {
-        std.ba* baPtr = (std.ba*) *((int*) (((int) c) + 4));
+        std.basic_string* baPtr = (std.basic_string*) *((int*) (((int) c) + 4));
         *(int*) d = 0;
         // Begin is valid only while first ≤ last. An empty vector has first equal to last and
         // passes the check.
@@ -138,9 +138,9 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe std.cf* StringVectorEnd(std.da* c, std.cf* d)
+    internal static unsafe std.StringVectorConstIterator* StringVectorEnd(std.StringVector* c, std.StringVectorConstIterator* d)
     {
-        std.ba* baPtr = (std.ba*) *((int*) (((int) c) + 8));
+        std.basic_string* baPtr = (std.basic_string*) *((int*) (((int) c) + 8));
         *(int*) d = 0;
         // End also requires first ≤ last, and it returns the position at offset 8, one past the
         // last element.
@@ -153,9 +153,9 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe std.cg* StringVectorEnd(std.da* c, std.cg* d)
+    internal static unsafe std.StringVectorIterator* StringVectorEnd(std.StringVector* c, std.StringVectorIterator* d)
     {
-        std.ba* baPtr = (std.ba*) *((int*) (((int) c) + 8));
+        std.basic_string* baPtr = (std.basic_string*) *((int*) (((int) c) + 8));
         *(int*) d = 0;
         if (((uint) *((int*) (((int) c) + 4))) > ((uint) baPtr))
         {
@@ -166,7 +166,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe bool StringVectorBuy(std.da* c, uint _Capacity)
+    internal static unsafe bool StringVectorBuy(std.StringVector* c, uint _Capacity)
     {
         *((int*) (((int) c) + 4)) = 0;
         *((int*) (((int) c) + 8)) = 0;
@@ -184,16 +184,16 @@ internal partial class Module1 {
         {
             StringVectorLengthError();
         }
-        std.ba* baPtr = StringAllocatorAllocate((std.ee*) c, _Capacity);
-        *((std.ba**) (((int) c) + 4)) = baPtr;
-        *((std.ba**) (((int) c) + 8)) = baPtr;
-        *((std.ba**) (((int) c) + 12)) = (std.ba*) ((((int) _Capacity) * 0x1c) + ((int) baPtr));
+        std.basic_string* baPtr = StringAllocatorAllocate((std.StringAllocator*) c, _Capacity);
+        *((std.basic_string**) (((int) c) + 4)) = baPtr;
+        *((std.basic_string**) (((int) c) + 8)) = baPtr;
+        *((std.basic_string**) (((int) c) + 12)) = (std.basic_string*) ((((int) _Capacity) * 0x1c) + ((int) baPtr));
         return true;
     }
 
-    internal static unsafe void StringVectorDestroy(std.da* c, std.ba* _First, std.ba* _Last)
+    internal static unsafe void StringVectorDestroy(std.StringVector* c, std.basic_string* _First, std.basic_string* _Last)
     {
-        std.ba* baPtr = _First;
+        std.basic_string* baPtr = _First;
         if (_First != _Last)
         {
             do
@@ -201,27 +201,27 @@ internal partial class Module1 {
                 // Each 28-byte element gets StringDtor. Equal _First and _Last is an empty range, and the
                 // loop is skipped.
                 StringDtor(baPtr);
-                baPtr = (std.ba*) (((int) baPtr) + 0x1c);
+                baPtr = (std.basic_string*) (((int) baPtr) + 0x1c);
             }
             while (baPtr != _Last);
         }
     }
 
-    internal static unsafe void StringVectorTidy(std.da* c)
+    internal static unsafe void StringVectorTidy(std.StringVector* c)
     {
-        std.ba* baPtr;
-        std.ba* baPtr2;
+        std.basic_string* baPtr;
+        std.basic_string* baPtr2;
         uint num = (uint) *((int*) (((int) c) + 4));
         if (num != 0)
         {
-            baPtr2 = (std.ba*) *((int*) (((int) c) + 8));
-            baPtr = (std.ba*) num;
+            baPtr2 = (std.basic_string*) *((int*) (((int) c) + 8));
+            baPtr = (std.basic_string*) num;
             if (baPtr != baPtr2)
             {
                 do
                 {
                     StringDtor(baPtr);
-                    baPtr = (std.ba*) (((int) baPtr) + 0x1c);
+                    baPtr = (std.basic_string*) (((int) baPtr) + 0x1c);
                 }
                 while (baPtr != baPtr2);
             }
@@ -234,10 +234,10 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe std.ex* StringVectorValCtor(std.ex* c, std.ee* _Al) => 
+    internal static unsafe std.StringVectorVal* StringVectorValCtor(std.StringVectorVal* c, std.StringAllocator* _Al) => 
         c;
 
-    internal static unsafe uint MsgPtrVectorCapacity(std.db* c)
+    internal static unsafe uint MsgPtrVectorCapacity(std.MsgPtrVector* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         // Counts 4-byte slots from the first element up to the capacity end (offset 12), and
@@ -245,7 +245,7 @@ internal partial class Module1 {
         return (uint) ((num != 0) ? ((*((int*) (((int) c) + 12)) - ((int) num)) >> 2) : 0);
     }
 
-    internal static unsafe std.ci* MsgPtrVectorEnd(std.db* c, std.ci* d)
+    internal static unsafe std.MsgPtrVectorIterator* MsgPtrVectorEnd(std.MsgPtrVector* c, std.MsgPtrVectorIterator* d)
     {
         CFOMsg** msgArray = (CFOMsg**) *((int*) (((int) c) + 8));
         *(int*) d = 0;
@@ -258,7 +258,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe void MsgPtrVectorTidy(std.db* c)
+    internal static unsafe void MsgPtrVectorTidy(std.MsgPtrVector* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         if (num != 0)
@@ -272,7 +272,7 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe CFOMsg** MsgPtrVectorFill(std.db* c, CFOMsg** _Ptr, uint _Count, CFOMsg** _Val)
+    internal static unsafe CFOMsg** MsgPtrVectorFill(std.MsgPtrVector* c, CFOMsg** _Ptr, uint _Count, CFOMsg** _Val)
     {
         CFOMsg** msgPtr;
         uint remaining;
@@ -295,17 +295,17 @@ internal partial class Module1 {
         return (CFOMsg**) (((int) (_Count * 4)) + ((int) _Ptr));
     }
 
-    internal static unsafe std.eg* MsgPtrAllocatorCtor(std.eg* c, std.eg* d) => 
+    internal static unsafe std.MsgPtrAllocator* MsgPtrAllocatorCtor(std.MsgPtrAllocator* c, std.MsgPtrAllocator* d) => 
         c;
 
-    internal static unsafe uint NpcInfoVectorCapacity(std.dc* c)
+    internal static unsafe uint NpcInfoVectorCapacity(std.NpcInfoVector* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         // Counts 224-byte NpcInfo slots up to the capacity end. For example, 448 bytes gives 2.
         return (uint) ((num != 0) ? ((*((int*) (((int) c) + 12)) - ((int) num)) / 0xe0) : 0);
     }
 
-    internal static unsafe std.cj* NpcInfoVectorBegin(std.dc* c, std.cj* d)
+    internal static unsafe std.NpcInfoVectorIterator* NpcInfoVectorBegin(std.NpcInfoVector* c, std.NpcInfoVectorIterator* d)
     {
         NpcInfo* infoPtr = (NpcInfo*) *((int*) (((int) c) + 4));
         *(int*) d = 0;
@@ -318,7 +318,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe std.cj* NpcInfoVectorEnd(std.dc* c, std.cj* d)
+    internal static unsafe std.NpcInfoVectorIterator* NpcInfoVectorEnd(std.NpcInfoVector* c, std.NpcInfoVectorIterator* d)
     {
         NpcInfo* infoPtr = (NpcInfo*) *((int*) (((int) c) + 8));
         *(int*) d = 0;
@@ -331,7 +331,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe bool NpcInfoVectorBuy(std.dc* c, uint _Capacity)
+    internal static unsafe bool NpcInfoVectorBuy(std.NpcInfoVector* c, uint _Capacity)
     {
         *((int*) (((int) c) + 4)) = 0;
         *((int*) (((int) c) + 8)) = 0;
@@ -346,14 +346,14 @@ internal partial class Module1 {
         {
             NpcInfoVectorLengthError();
         }
-        NpcInfo* infoPtr = NpcInfoAllocatorAllocate((std.ei*) c, _Capacity);
+        NpcInfo* infoPtr = NpcInfoAllocatorAllocate((std.NpcInfoAllocator*) c, _Capacity);
         *((NpcInfo**) (((int) c) + 4)) = infoPtr;
         *((NpcInfo**) (((int) c) + 8)) = infoPtr;
         *((NpcInfo**) (((int) c) + 12)) = (NpcInfo*) ((((int) _Capacity) * 0xe0) + ((int) infoPtr));
         return true;
     }
 
-    internal static unsafe void NpcInfoVectorTidy(std.dc* c)
+    internal static unsafe void NpcInfoVectorTidy(std.NpcInfoVector* c)
     {
         NpcInfo* infoPtr;
         NpcInfo* infoPtr2;
@@ -379,16 +379,16 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe std.ez* NpcInfoVectorValCtor(std.ez* c, std.ei* _Al) => 
+    internal static unsafe std.NpcInfoVectorVal* NpcInfoVectorValCtor(std.NpcInfoVectorVal* c, std.NpcInfoAllocator* _Al) => 
         c;
 
-    internal static unsafe std.ei* NpcInfoAllocatorCtor(std.ei* c) => 
+    internal static unsafe std.NpcInfoAllocator* NpcInfoAllocatorCtor(std.NpcInfoAllocator* c) => 
         c;
 
-    internal static unsafe std.ei* NpcInfoAllocatorCtor(std.ei* c, std.ei* d) => 
+    internal static unsafe std.NpcInfoAllocator* NpcInfoAllocatorCtor(std.NpcInfoAllocator* c, std.NpcInfoAllocator* d) => 
         c;
 
-    internal static unsafe uint IntVectorCapacity(std.dd* c)
+    internal static unsafe uint IntVectorCapacity(std.IntVector* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         // Counts 4-byte int slots up to the capacity end, and returns 0 when the vector has no
@@ -396,7 +396,7 @@ internal partial class Module1 {
         return (uint) ((num != 0) ? ((*((int*) (((int) c) + 12)) - ((int) num)) >> 2) : 0);
     }
 
-    internal static unsafe std.ck* IntVectorEnd(std.dd* c, std.ck* d)
+    internal static unsafe std.IntVectorIterator* IntVectorEnd(std.IntVector* c, std.IntVectorIterator* d)
     {
         int* numPtr = (int*) *((int*) (((int) c) + 8));
         *(int*) d = 0;
@@ -409,7 +409,7 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe bool IntVectorBuy(std.dd* c, uint _Capacity)
+    internal static unsafe bool IntVectorBuy(std.IntVector* c, uint _Capacity)
     {
         *((int*) (((int) c) + 4)) = 0;
         *((int*) (((int) c) + 8)) = 0;
@@ -424,14 +424,14 @@ internal partial class Module1 {
         {
             IntVectorLengthError();
         }
-        int* numPtr = IntAllocatorAllocate((std.ek*) c, _Capacity);
+        int* numPtr = IntAllocatorAllocate((std.IntAllocator*) c, _Capacity);
         *((int**) (((int) c) + 4)) = numPtr;
         *((int**) (((int) c) + 8)) = numPtr;
         *((int**) (((int) c) + 12)) = (int*) ((((int) _Capacity) * 4) + ((int) numPtr));
         return true;
     }
 
-    internal static unsafe void IntVectorTidy(std.dd* c)
+    internal static unsafe void IntVectorTidy(std.IntVector* c)
     {
         uint num = (uint) *((int*) (((int) c) + 4));
         if (num != 0)
@@ -443,7 +443,7 @@ internal partial class Module1 {
         *((int*) (((int) c) + 12)) = 0;
     }
 
-    internal static unsafe int* IntVectorFill(std.dd* c, int* _Ptr, uint _Count, int* _Val)
+    internal static unsafe int* IntVectorFill(std.IntVector* c, int* _Ptr, uint _Count, int* _Val)
     {
         int* numPtr;
         uint remaining;
@@ -464,16 +464,16 @@ internal partial class Module1 {
         return (int*) (((int) (_Count * 4)) + ((int) _Ptr));
     }
 
-    internal static unsafe std.fa* IntVectorValCtor(std.fa* c, std.ek* _Al) => 
+    internal static unsafe std.IntVectorVal* IntVectorValCtor(std.IntVectorVal* c, std.IntAllocator* _Al) => 
         c;
 
-    internal static unsafe std.ek* IntAllocatorCtor(std.ek* c) => 
+    internal static unsafe std.IntAllocator* IntAllocatorCtor(std.IntAllocator* c) => 
         c;
 
-    internal static unsafe std.ek* IntAllocatorCtor(std.ek* c, std.ek* d) => 
+    internal static unsafe std.IntAllocator* IntAllocatorCtor(std.IntAllocator* c, std.IntAllocator* d) => 
         c;
 
-    internal static unsafe std.ct.iterator* InitStringTreeIterator(std.ct.iterator* c, std.es._Node* _Pnode, std.ct* _Plist)
+    internal static unsafe std.StringTree.iterator* InitStringTreeIterator(std.StringTree.iterator* c, std.StringTreeNodes._Node* _Pnode, std.StringTree* _Plist)
     {
         *(int*) c = 0;
         *(int*) ((int) c + 4) = (int) _Pnode;
@@ -485,13 +485,13 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.ct.const_iterator* StringTreeConstIteratorIncrement(std.ct.const_iterator* c)
+    internal static unsafe std.StringTree.const_iterator* StringTreeConstIteratorIncrement(std.StringTree.const_iterator* c)
     {
         StringTreeConstIteratorIncrementNode(c);
         return c;
     }
 
-    internal static unsafe bool StringTreeIteratorEquals(std.ct.const_iterator* c, std.ct.const_iterator* _Right)
+    internal static unsafe bool StringTreeIteratorEquals(std.StringTree.const_iterator* c, std.StringTree.const_iterator* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -501,7 +501,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) == *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe std.cz* DialogIteratorCtor(std.cz* c, CDialog* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.DialogVectorIterator* DialogIteratorCtor(std.DialogVectorIterator* c, CDialog* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         // A checked iterator may point anywhere from the first element to the last pointer
@@ -516,7 +516,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe bool DialogIteratorEquals(std.df* c, std.df* _Right)
+    internal static unsafe bool DialogIteratorEquals(std.DialogVectorConstIterator* c, std.DialogVectorConstIterator* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -526,7 +526,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) == *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe std.cy* AnswerIteratorCtor(std.cy* c, CAnswer* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.AnswerVectorIterator* AnswerIteratorCtor(std.AnswerVectorIterator* c, CAnswer* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -538,7 +538,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe bool AnswerIteratorEquals(std.dg* c, std.dg* _Right)
+    internal static unsafe bool AnswerIteratorEquals(std.AnswerVectorConstIterator* c, std.AnswerVectorConstIterator* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -548,7 +548,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) == *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe std.cw* DemandResultIteratorCtor(std.cw* c, CDemandResult* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.DemandResultVectorIterator* DemandResultIteratorCtor(std.DemandResultVectorIterator* c, CDemandResult* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -560,7 +560,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe bool DemandResultIteratorEquals(std.dh* c, std.dh* _Right)
+    internal static unsafe bool DemandResultIteratorEquals(std.DemandResultVectorConstIterator* c, std.DemandResultVectorConstIterator* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -591,62 +591,62 @@ internal partial class Module1 {
     /// <summary>
     /// Entries are ordered by the first uint of each value, compared as unsigned.
     /// </summary>
-    internal static unsafe bool Less(std.cm* c, uint* _Left, uint* _Right) => 
+    internal static unsafe bool Less(std.UintLess* c, uint* _Left, uint* _Right) => 
         _Left[0] < _Right[0];
 
     /// <summary>
     /// Node layout used by the accessors below: link pointers at byte offsets 0, 4 and 8, the value
     /// from offset 12, and a byte at offset 45 (0x2d).
     /// </summary>
-    internal static unsafe sbyte* MsgMapNodeIsNil(std.ep._Node* _Pnode) => 
+    internal static unsafe sbyte* MsgMapNodeIsNil(std.MsgMapNodes._Node* _Pnode) => 
         (((sbyte*) _Pnode) + 0x2d);
 
     /// <summary>
     /// This points at offset 12, the start of the stored value, whose first uint is the key that
     /// Less compares.
     /// </summary>
-    internal static unsafe uint* MsgMapNodeKey(std.ep._Node* _Pnode) => 
+    internal static unsafe uint* MsgMapNodeKey(std.MsgMapNodes._Node* _Pnode) => 
         (((uint*) _Pnode) + 3);
 
-    internal static unsafe std.ep._Node** MsgMapNodeLeft(std.ep._Node* _Pnode) => 
-        ((std.ep._Node**) _Pnode);
+    internal static unsafe std.MsgMapNodes._Node** MsgMapNodeLeft(std.MsgMapNodes._Node* _Pnode) => 
+        ((std.MsgMapNodes._Node**) _Pnode);
 
-    internal static unsafe std.ep._Node** MsgMapNodeParent(std.ep._Node* _Pnode) => 
-        (((std.ep._Node**) _Pnode) + 1);
+    internal static unsafe std.MsgMapNodes._Node** MsgMapNodeParent(std.MsgMapNodes._Node* _Pnode) => 
+        (((std.MsgMapNodes._Node**) _Pnode) + 1);
 
-    internal static unsafe std.ep._Node** MsgMapNodeRight(std.ep._Node* _Pnode) => 
-        (((std.ep._Node**) _Pnode) + 2);
+    internal static unsafe std.MsgMapNodes._Node** MsgMapNodeRight(std.MsgMapNodes._Node* _Pnode) => 
+        (((std.MsgMapNodes._Node**) _Pnode) + 2);
 
-    internal static unsafe std.cq* MsgMapNodeValue(std.ep._Node* _Pnode) => 
-        ((std.cq*) (((int) _Pnode) + 12));
+    internal static unsafe std.MsgMapValue* MsgMapNodeValue(std.MsgMapNodes._Node* _Pnode) => 
+        ((std.MsgMapValue*) (((int) _Pnode) + 12));
 
-    internal static unsafe uint MsgMapSize(std.ce* c) => 
+    internal static unsafe uint MsgMapSize(std.MsgMapTree* c) => 
         (uint) *((int*) (((int) c) + 8));
 
-    internal static unsafe std.fd* InitMsgMapTreeValues(std.fd* c, std.cm* _Parg, std.dj* _Al)
+    internal static unsafe std.MsgMapTreeVal* InitMsgMapTreeValues(std.MsgMapTreeVal* c, std.UintLess* _Parg, std.MsgMapAllocator* _Al)
     {
-        std.cm num = _Parg[0];
+        std.UintLess num = _Parg[0];
         return c;
     }
 
-    internal static unsafe uint* MsgMapValueKey(std.cq* _Val) => 
+    internal static unsafe uint* MsgMapValueKey(std.MsgMapValue* _Val) => 
         ((uint*) _Val);
 
-    internal static unsafe void MsgMapAllocatorDeallocate(std.ff* c, std.ep._Node* _Ptr, uint _Count)
+    internal static unsafe void MsgMapAllocatorDeallocate(std.MsgMapNodeAllocator* c, std.MsgMapNodes._Node* _Ptr, uint _Count)
     {
         // The count is not used. The whole block is released in one call.
         delete(_Ptr);
     }
 
-    internal static unsafe void MsgMapAllocatorDestroy(std.ff* c, std.ep._Node* _Ptr)
+    internal static unsafe void MsgMapAllocatorDestroy(std.MsgMapNodeAllocator* c, std.MsgMapNodes._Node* _Ptr)
     {
         // Only the part at offset 4 of the value, which is node offset 16, needs StringDtor before the
         // node memory is freed.
-        std.cq* cq = (std.cq*) (((int) _Ptr) + 12);
-        StringDtor((std.ba*) (((int) cq) + 4));
+        std.MsgMapValue* value = (std.MsgMapValue*) (((int) _Ptr) + 12);
+        StringDtor((std.basic_string*) (((int) value) + 4));
     }
 
-    internal static unsafe void MsgMapPointerAllocatorDestroy(std.fg* c, std.ep._Node** _Ptr)
+    internal static unsafe void MsgMapPointerAllocatorDestroy(std.MsgMapNodePtrAllocator* c, std.MsgMapNodes._Node** _Ptr)
     {
     }
 
@@ -656,11 +656,11 @@ internal partial class Module1 {
     internal static unsafe std.di* SetNodeValue(std.er._Node* _Pnode) => 
         ((std.di*) (((int) _Pnode) + 12));
 
-    internal static unsafe std.es._Node** StringTreeNodeLeft(std.es._Node* _Pnode) => 
-        ((std.es._Node**) _Pnode);
+    internal static unsafe std.StringTreeNodes._Node** StringTreeNodeLeft(std.StringTreeNodes._Node* _Pnode) => 
+        ((std.StringTreeNodes._Node**) _Pnode);
 
-    internal static unsafe std.de* StringTreeNodeValue(std.es._Node* _Pnode) => 
-        ((std.de*) (((int) _Pnode) + 12));
+    internal static unsafe std.StringTreeValue* StringTreeNodeValue(std.StringTreeNodes._Node* _Pnode) => 
+        ((std.StringTreeValue*) (((int) _Pnode) + 12));
 
     internal static unsafe void bss(std.ds* c, ushort* _Ptr, uint _Count)
     {
@@ -674,13 +674,13 @@ internal partial class Module1 {
     {
     }
 
-    internal static unsafe std.ce.iterator* MsgMapIteratorIncrement(std.ce.iterator* c)
+    internal static unsafe std.MsgMapTree.iterator* MsgMapIteratorIncrement(std.MsgMapTree.iterator* c)
     {
-        MsgMapConstIteratorIncrement((std.ce.const_iterator*) c);
+        MsgMapConstIteratorIncrement((std.MsgMapTree.const_iterator*) c);
         return c;
     }
 
-    internal static unsafe std.ce.const_iterator* InitMsgMapConstIterator(std.ce.const_iterator* c, std.ep._Node* _Pnode, std.ce* _Plist)
+    internal static unsafe std.MsgMapTree.const_iterator* InitMsgMapConstIterator(std.MsgMapTree.const_iterator* c, std.MsgMapNodes._Node* _Pnode, std.MsgMapTree* _Plist)
     {
         *(int*) c = 0;
         *(int*) ((int) c + 4) = (int) _Pnode;
@@ -695,10 +695,10 @@ internal partial class Module1 {
     /// <summary>
     /// The node pointer is kept at offset 4 of the iterator, and the owning list at offset 0.
     /// </summary>
-    internal static unsafe std.ep._Node* MsgMapConstIteratorNode(std.ce.const_iterator* c) => 
-        *((std.ep._Node**) (((int) c) + 4));
+    internal static unsafe std.MsgMapNodes._Node* MsgMapConstIteratorNode(std.MsgMapTree.const_iterator* c) => 
+        *((std.MsgMapNodes._Node**) (((int) c) + 4));
 
-    internal static unsafe void DemandResultVectorDestroy(std.cv* c, CDemandResult* _First, CDemandResult* _Last)
+    internal static unsafe void DemandResultVectorDestroy(std.DemandResultVector* c, CDemandResult* _First, CDemandResult* _Last)
     {
         // This range cleanup matches DemandResultVectorTidy. _Last must be reachable from _First in 44-byte steps, or
         // the loop runs past it.
@@ -707,29 +707,29 @@ internal partial class Module1 {
         {
             do
             {
-                StringDtor((std.ba*) (((int) resultPtr) + 8));
+                StringDtor((std.basic_string*) (((int) resultPtr) + 8));
                 resultPtr = (CDemandResult*) (((int) resultPtr) + 0x2c);
             }
             while (resultPtr != _Last);
         }
     }
 
-    internal static unsafe void DemandResultAllocatorDeallocate(std.dy* c, CDemandResult* _Ptr, uint _Count)
+    internal static unsafe void DemandResultAllocatorDeallocate(std.DemandResultAllocator* c, CDemandResult* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void AnswerVectorDestroy(std.cx* c, CAnswer* _First, CAnswer* _Last)
+    internal static unsafe void AnswerVectorDestroy(std.AnswerVector* c, CAnswer* _First, CAnswer* _Last)
     {
-        DestroyAnswerRange(_First, _Last, (std.ea*) c);
+        DestroyAnswerRange(_First, _Last, (std.AnswerAllocator*) c);
     }
 
-    internal static unsafe void AnswerAllocatorDeallocate(std.ea* c, CAnswer* _Ptr, uint _Count)
+    internal static unsafe void AnswerAllocatorDeallocate(std.AnswerAllocator* c, CAnswer* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void DialogVectorDestroy(std.bm* c, CDialog* _First, CDialog* _Last)
+    internal static unsafe void DialogVectorDestroy(std.DialogVector* c, CDialog* _First, CDialog* _Last)
     {
         // _Last must be reachable from _First in 56-byte steps.
         CDialog* dialogPtr = _First;
@@ -744,14 +744,14 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void DialogAllocatorDeallocate(std.ec* c, CDialog* _Ptr, uint _Count)
+    internal static unsafe void DialogAllocatorDeallocate(std.DialogAllocator* c, CDialog* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.cg* StringVectorBegin(std.da* c, std.cg* d)
+    internal static unsafe std.StringVectorIterator* StringVectorBegin(std.StringVector* c, std.StringVectorIterator* d)
     {
-        std.ba* baPtr = (std.ba*) *((int*) (((int) c) + 4));
+        std.basic_string* baPtr = (std.basic_string*) *((int*) (((int) c) + 4));
         *(int*) d = 0;
         if (((uint) baPtr) > ((uint) *((int*) (((int) c) + 8))))
         {
@@ -765,10 +765,10 @@ internal partial class Module1 {
     /// <summary>
     /// This returns the same element limit that StringVectorBuy checks for 28-byte elements.
     /// </summary>
-    internal static unsafe uint StringVectorMaxSize(std.da* c) => 
+    internal static unsafe uint StringVectorMaxSize(std.StringVector* c) => 
         0x9249249;
 
-    internal static unsafe std.ci* MsgPtrVectorBegin(std.db* c, std.ci* d)
+    internal static unsafe std.MsgPtrVectorIterator* MsgPtrVectorBegin(std.MsgPtrVector* c, std.MsgPtrVectorIterator* d)
     {
         CFOMsg** msgArray = (CFOMsg**) *((int*) (((int) c) + 4));
         *(int*) d = 0;
@@ -781,14 +781,14 @@ internal partial class Module1 {
         return d;
     }
 
-    internal static unsafe uint MsgPtrVectorMaxSize(std.db* c) => 
+    internal static unsafe uint MsgPtrVectorMaxSize(std.MsgPtrVector* c) => 
         0x3fffffff;
 
-    internal static unsafe void MsgPtrVectorDestroy(std.db* c, CFOMsg** _First, CFOMsg** _Last)
+    internal static unsafe void MsgPtrVectorDestroy(std.MsgPtrVector* c, CFOMsg** _First, CFOMsg** _Last)
     {
     }
 
-    internal static unsafe void MsgPtrAllocatorDeallocate(std.eg* c, CFOMsg** _Ptr, uint _Count)
+    internal static unsafe void MsgPtrAllocatorDeallocate(std.MsgPtrAllocator* c, CFOMsg** _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
@@ -796,10 +796,10 @@ internal partial class Module1 {
     /// <summary>
     /// This returns the same element limit that NpcInfoVectorBuy checks for NpcInfo records.
     /// </summary>
-    internal static unsafe uint NpcInfoVectorMaxSize(std.dc* c) => 
+    internal static unsafe uint NpcInfoVectorMaxSize(std.NpcInfoVector* c) => 
         0x1249249;
 
-    internal static unsafe void NpcInfoVectorDestroy(std.dc* c, NpcInfo* _First, NpcInfo* _Last)
+    internal static unsafe void NpcInfoVectorDestroy(std.NpcInfoVector* c, NpcInfo* _First, NpcInfo* _Last)
     {
         // _Last must be reachable from _First in 224-byte steps.
         NpcInfo* infoPtr = _First;
@@ -814,12 +814,12 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void NpcInfoAllocatorDeallocate(std.ei* c, NpcInfo* _Ptr, uint _Count)
+    internal static unsafe void NpcInfoAllocatorDeallocate(std.NpcInfoAllocator* c, NpcInfo* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.ck* IntVectorBegin(std.dd* c, std.ck* d)
+    internal static unsafe std.IntVectorIterator* IntVectorBegin(std.IntVector* c, std.IntVectorIterator* d)
     {
         int* numPtr = (int*) *((int*) (((int) c) + 4));
         *(int*) d = 0;
@@ -835,19 +835,19 @@ internal partial class Module1 {
     /// <summary>
     /// This returns the same limit that IntVectorBuy checks for 4-byte ints.
     /// </summary>
-    internal static unsafe uint IntVectorMaxSize(std.dd* c) => 
+    internal static unsafe uint IntVectorMaxSize(std.IntVector* c) => 
         0x3fffffff;
 
-    internal static unsafe void IntVectorDestroy(std.dd* c, int* _First, int* _Last)
+    internal static unsafe void IntVectorDestroy(std.IntVector* c, int* _First, int* _Last)
     {
     }
 
-    internal static unsafe void IntAllocatorDeallocate(std.ek* c, int* _Ptr, uint _Count)
+    internal static unsafe void IntAllocatorDeallocate(std.IntAllocator* c, int* _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.ct.const_iterator* InitStringTreeConstIterator(std.ct.const_iterator* c, std.es._Node* _Pnode, std.ct* _Plist)
+    internal static unsafe std.StringTree.const_iterator* InitStringTreeConstIterator(std.StringTree.const_iterator* c, std.StringTreeNodes._Node* _Pnode, std.StringTree* _Plist)
     {
         *(int*) c = 0;
         *(int*) ((int) c + 4) = (int) _Pnode;
@@ -859,7 +859,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.df* DialogConstIteratorCtor(std.df* c, CDialog* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.DialogVectorConstIterator* DialogConstIteratorCtor(std.DialogVectorConstIterator* c, CDialog* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -871,7 +871,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.dg* AnswerConstIteratorCtor(std.dg* c, CAnswer* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.AnswerVectorConstIterator* AnswerConstIteratorCtor(std.AnswerVectorConstIterator* c, CAnswer* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -883,7 +883,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.dh* DemandResultConstIteratorCtor(std.dh* c, CDemandResult* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.DemandResultVectorConstIterator* DemandResultConstIteratorCtor(std.DemandResultVectorConstIterator* c, CDemandResult* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -907,7 +907,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.cf* StringConstIteratorCtor(std.cf* c, std.ba* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.StringVectorConstIterator* StringConstIteratorCtor(std.StringVectorConstIterator* c, std.basic_string* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -919,7 +919,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe std.cg* StringIteratorCtor(std.cg* c, std.ba* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.StringVectorIterator* StringIteratorCtor(std.StringVectorIterator* c, std.basic_string* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -931,7 +931,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe int StringIteratorDiff(std.cg* c, std.cf* _Right)
+    internal static unsafe int StringIteratorDiff(std.StringVectorIterator* c, std.StringVectorConstIterator* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -943,7 +943,7 @@ internal partial class Module1 {
         return ((*(int*) ((int) c + 4) - *(int*) ((int) _Right + 4)) / 0x1c);
     }
 
-    internal static unsafe std.ci* MsgPtrIteratorCtor(std.ci* c, CFOMsg** _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.MsgPtrVectorIterator* MsgPtrIteratorCtor(std.MsgPtrVectorIterator* c, CFOMsg** _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -955,7 +955,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe int MsgPtrIteratorDiff(std.ci* c, std.fh* _Right)
+    internal static unsafe int MsgPtrIteratorDiff(std.MsgPtrVectorIterator* c, std.MsgPtrVectorConstIterator* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -967,7 +967,7 @@ internal partial class Module1 {
         return ((*(int*) ((int) c + 4) - *(int*) ((int) _Right + 4)) >> 2);
     }
 
-    internal static unsafe std.cj* NpcInfoIteratorCtor(std.cj* c, NpcInfo* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.NpcInfoVectorIterator* NpcInfoIteratorCtor(std.NpcInfoVectorIterator* c, NpcInfo* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -979,7 +979,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe int NpcInfoIteratorDiff(std.cj* c, std.fi* _Right)
+    internal static unsafe int NpcInfoIteratorDiff(std.NpcInfoVectorIterator* c, std.NpcInfoVectorConstIterator* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -991,7 +991,7 @@ internal partial class Module1 {
         return ((*(int*) ((int) c + 4) - *(int*) ((int) _Right + 4)) / 0xe0);
     }
 
-    internal static unsafe bool NpcInfoIteratorNotEquals(std.fi* c, std.fi* _Right)
+    internal static unsafe bool NpcInfoIteratorNotEquals(std.NpcInfoVectorConstIterator* c, std.NpcInfoVectorConstIterator* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))
@@ -1003,7 +1003,7 @@ internal partial class Module1 {
         return *(int*) ((int) c + 4) != *(int*) ((int) _Right + 4);
     }
 
-    internal static unsafe std.ck* IntIteratorCtor(std.ck* c, int* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.IntVectorIterator* IntIteratorCtor(std.IntVectorIterator* c, int* _Ptr, std._Container_base* _Pvector)
     {
         *(int*) c = 0;
         if ((_Pvector == null) || (((uint) *(int*) ((int) _Pvector + 4)) > ((uint) _Ptr)) || (((uint) _Ptr) > ((uint) *(int*) ((int) _Pvector + 8))))
@@ -1015,7 +1015,7 @@ internal partial class Module1 {
         return c;
     }
 
-    internal static unsafe int IntIteratorDiff(std.ck* c, std.fj* _Right)
+    internal static unsafe int IntIteratorDiff(std.IntVectorIterator* c, std.IntVectorConstIterator* _Right)
     {
         uint num = (uint) *(int*) c;
         if ((num == 0) || (((int) num) != *(int*) _Right))

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 internal struct TemplateVar
 {
     internal int nVarType;
-    internal std.ba strVarName;
+    internal std.basic_string strVarName;
     internal int nMinVal;
     internal int nMaxVal;
     internal int nInitVal;

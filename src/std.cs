@@ -6,7 +6,7 @@ namespace std;
 /// The 28-byte string object; only the MSVCP71 stand-in reads its bytes.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 28)]
-internal struct ba
+internal struct basic_string
 {
 }
 
@@ -117,7 +117,7 @@ internal struct _Iterator_base
 /// Vector of strings (28 bytes): first, last and end of storage at 4, 8 and 12.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct da
+internal struct StringVector
 {
 }
 
@@ -125,7 +125,7 @@ internal struct da
 /// Vector of CFOMsg pointers: first, last and end of storage at 4, 8 and 12.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct db
+internal struct MsgPtrVector
 {
 }
 
@@ -133,7 +133,7 @@ internal struct db
 /// Vector of NpcInfo records (224 bytes): first, last and end of storage at 4, 8 and 12.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct dc
+internal struct NpcInfoVector
 {
 }
 
@@ -141,7 +141,7 @@ internal struct dc
 /// Vector of ints: first, last and end of storage at 4, 8 and 12.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct dd
+internal struct IntVector
 {
 }
 
@@ -149,7 +149,7 @@ internal struct dd
 /// Vector of CDemandResult (44 bytes): first, last and end of storage at 4, 8 and 12.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct cv
+internal struct DemandResultVector
 {
 }
 
@@ -157,7 +157,7 @@ internal struct cv
 /// Vector of CAnswer (40 bytes): first, last and end of storage at 4, 8 and 12.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct cx
+internal struct AnswerVector
 {
 }
 
@@ -165,7 +165,7 @@ internal struct cx
 /// Vector of CDialog (56 bytes): first, last and end of storage at 4, 8 and 12.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct bm
+internal struct DialogVector
 {
 }
 
@@ -186,114 +186,114 @@ internal struct mi
 }
 
 /// <summary>
-/// Iterator of std.da: owner at 0, position at 4.
+/// Const iterator of std.StringVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct cf
+internal struct StringVectorConstIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.da: owner at 0, position at 4.
+/// Iterator of std.StringVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct cg
+internal struct StringVectorIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.db: owner at 0, position at 4.
+/// Iterator of std.MsgPtrVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct ci
+internal struct MsgPtrVectorIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.db: owner at 0, position at 4.
+/// Const iterator of std.MsgPtrVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct fh
+internal struct MsgPtrVectorConstIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.dc: owner at 0, position at 4.
+/// Iterator of std.NpcInfoVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct cj
+internal struct NpcInfoVectorIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.dc: owner at 0, position at 4.
+/// Const iterator of std.NpcInfoVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct fi
+internal struct NpcInfoVectorConstIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.dd: owner at 0, position at 4.
+/// Iterator of std.IntVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct ck
+internal struct IntVectorIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.dd: owner at 0, position at 4.
+/// Const iterator of std.IntVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct fj
+internal struct IntVectorConstIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.cv: owner at 0, position at 4.
+/// Iterator of std.DemandResultVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct cw
+internal struct DemandResultVectorIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.cv: owner at 0, position at 4.
+/// Const iterator of std.DemandResultVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct dh
+internal struct DemandResultVectorConstIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.cx: owner at 0, position at 4.
+/// Iterator of std.AnswerVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct cy
+internal struct AnswerVectorIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.cx: owner at 0, position at 4.
+/// Const iterator of std.AnswerVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct dg
+internal struct AnswerVectorConstIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.bm: owner at 0, position at 4.
+/// Iterator of std.DialogVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct cz
+internal struct DialogVectorIterator
 {
 }
 
 /// <summary>
-/// Iterator of std.bm: owner at 0, position at 4.
+/// Const iterator of std.DialogVector: owner at 0, position at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct df
+internal struct DialogVectorConstIterator
 {
 }
 
@@ -443,7 +443,7 @@ internal struct cn
 /// The string tree: head node at 4, size at 8.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct ct
+internal struct StringTree
 {
     /// <summary>
     /// Iterator: owner tree at 0, node at 4.
@@ -466,7 +466,7 @@ internal struct ct
 /// The number-to-string map inside CFOMsg: head node at 4, size at 8.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct ce
+internal struct MsgMapTree
 {
     /// <summary>
     /// Iterator: owner tree at 0, node at 4.
@@ -489,7 +489,7 @@ internal struct ce
 /// The message map of CFOMsg, at its offset 4: head node at 4, size at 8.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct co
+internal struct MsgMap
 {
 }
 
@@ -497,7 +497,7 @@ internal struct co
 /// The number-to-DialogPack map: head node at 4, size at 8.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct ji
+internal struct DialogPackMapTree
 {
     /// <summary>
     /// Iterator: owner tree at 0, node at 4.
@@ -550,7 +550,7 @@ internal struct er
 /// The string tree's comparator and node allocator bytes, before its head at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct es
+internal struct StringTreeNodes
 {
     /// <summary>
     /// Tree node: links at 0, 4 and 8, value from 12, colour byte at 44 (black 1, red 0), nil byte at 45.
@@ -565,7 +565,7 @@ internal struct es
 /// The message map's comparator and node allocator bytes, before its head at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ep
+internal struct MsgMapNodes
 {
     /// <summary>
     /// Tree node: links at 0, 4 and 8, value from 12, colour byte at 44 (black 1, red 0), nil byte at 45.
@@ -596,7 +596,7 @@ internal struct di
 /// A value of the string tree: the string.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 28)]
-internal struct de
+internal struct StringTreeValue
 {
 }
 
@@ -604,7 +604,7 @@ internal struct de
 /// A value of the message map: the number at 0, the string at 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 32)]
-internal struct cq
+internal struct MsgMapValue
 {
 }
 
@@ -612,7 +612,7 @@ internal struct cq
 /// A pair of a number and a DialogPack pointer.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct jp
+internal struct DialogPackPair
 {
 }
 
@@ -620,7 +620,7 @@ internal struct jp
 /// Empty key comparator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct cm
+internal struct UintLess
 {
 }
 
@@ -628,7 +628,7 @@ internal struct cm
 /// Empty key comparator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct jm
+internal struct StringLess
 {
 }
 
@@ -652,7 +652,7 @@ internal struct lo
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct dj
+internal struct MsgMapAllocator
 {
 }
 
@@ -668,7 +668,7 @@ internal struct ds
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct dy
+internal struct DemandResultAllocator
 {
 }
 
@@ -676,7 +676,7 @@ internal struct dy
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ea
+internal struct AnswerAllocator
 {
 }
 
@@ -684,7 +684,7 @@ internal struct ea
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ec
+internal struct DialogAllocator
 {
 }
 
@@ -692,7 +692,7 @@ internal struct ec
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ee
+internal struct StringAllocator
 {
 }
 
@@ -700,7 +700,7 @@ internal struct ee
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct eg
+internal struct MsgPtrAllocator
 {
 }
 
@@ -708,7 +708,7 @@ internal struct eg
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ei
+internal struct NpcInfoAllocator
 {
 }
 
@@ -716,7 +716,7 @@ internal struct ei
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ek
+internal struct IntAllocator
 {
 }
 
@@ -724,7 +724,7 @@ internal struct ek
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct jq
+internal struct StringTreeAllocator
 {
 }
 
@@ -796,7 +796,7 @@ internal struct mo
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ff
+internal struct MsgMapNodeAllocator
 {
 }
 
@@ -804,7 +804,7 @@ internal struct ff
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct fg
+internal struct MsgMapNodePtrAllocator
 {
 }
 
@@ -820,7 +820,7 @@ internal struct cu
 /// Empty container part holding only an allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct fd
+internal struct MsgMapTreeVal
 {
 }
 
@@ -828,7 +828,7 @@ internal struct fd
 /// Empty container part holding only an allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ex
+internal struct StringVectorVal
 {
 }
 
@@ -836,7 +836,7 @@ internal struct ex
 /// Empty container part holding only an allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ez
+internal struct NpcInfoVectorVal
 {
 }
 
@@ -844,7 +844,7 @@ internal struct ez
 /// Empty container part holding only an allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct fa
+internal struct IntVectorVal
 {
 }
 
@@ -852,7 +852,7 @@ internal struct fa
 /// Empty container part holding only an allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct eu
+internal struct DemandResultVectorVal
 {
 }
 
@@ -860,7 +860,7 @@ internal struct eu
 /// Empty container part holding only an allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ev
+internal struct AnswerVectorVal
 {
 }
 
@@ -868,7 +868,7 @@ internal struct ev
 /// Empty container part holding only an allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ew
+internal struct DialogVectorVal
 {
 }
 
@@ -876,7 +876,7 @@ internal struct ew
 /// Empty container part holding only an allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct ey
+internal struct MsgPtrVectorVal
 {
 }
 

@@ -10,7 +10,7 @@ public unsafe class TreeTests
         sbyte* text = stackalloc sbyte[16];
         byte* node = (byte*)Module1.@new(48);
         *(byte**)node = *(byte**)(node + 4) = *(byte**)(node + 8) = head;
-        Module1.dlc((std.ba*)(node + 12), Put(text, key));
+        Module1.dlc((std.basic_string*)(node + 12), Put(text, key));
         node[44] = 0;
         node[45] = 0;
         return node;
@@ -32,11 +32,11 @@ public unsafe class TreeTests
         *(int*)((byte*)tree + 8) = 3;
     }
 
-    private static string Key(void* node) => Get(Module1.StringCStr((std.ba*)((byte*)node + 12)));
+    private static string Key(void* node) => Get(Module1.StringCStr((std.basic_string*)((byte*)node + 12)));
 
-    private static std.ba* Str(sbyte* buffer, string text)
+    private static std.basic_string* Str(sbyte* buffer, string text)
     {
-        std.ba* str = (std.ba*)Module1.@new(28);
+        std.basic_string* str = (std.basic_string*)Module1.@new(28);
         Module1.dlc(str, Put(buffer, text));
         return str;
     }
@@ -159,27 +159,27 @@ public unsafe class TreeTests
     public void StringTree_FindsStepsAndFrees()
     {
         sbyte* text = stackalloc sbyte[8];
-        std.ct tree;
+        std.StringTree tree;
         Module1.StringTreeCtor(&tree, null, null);
         Assert.Equal(0U, Module1.StringTreeSize(&tree));
         byte* head = *(byte**)((byte*)&tree + 4);
         Assert.True(*Module1.StringTreeRoot(&tree) == head && *Module1.StringTreeRightmost(&tree) == head && head[45] == 1);
         Abc(&tree);
         Assert.Equal(3U, Module1.StringTreeSize(&tree));
-        std.ct.iterator it;
-        std.ct.const_iterator c, end;
+        std.StringTree.iterator it;
+        std.StringTree.const_iterator c, end;
         Module1.StringTreeLowerBound(&tree, &it, Str(text, "b"));
         Assert.Equal("b", Key(*(byte**)((byte*)&it + 4)));
-        Module1.InitStringTreeConstIterator(&c, *(std.es._Node**)head, &tree);
-        Module1.InitStringTreeConstIterator(&end, (std.es._Node*)head, &tree);
+        Module1.InitStringTreeConstIterator(&c, *(std.StringTreeNodes._Node**)head, &tree);
+        Module1.InitStringTreeConstIterator(&end, (std.StringTreeNodes._Node*)head, &tree);
         var keys = new List<string>();
         for (; !Module1.StringTreeIteratorEquals(&c, &end); Module1.StringTreeConstIteratorIncrement(&c))
         {
             keys.Add(Key(*(byte**)((byte*)&c + 4)));
         }
         Assert.Equal(new[] { "a", "b", "c" }, keys);
-        Module1.InitStringTreeIterator(&it, (std.es._Node*)head, &tree);
-        Assert.True(Module1.StringTreeIteratorEquals((std.ct.const_iterator*)&it, &end));
+        Module1.InitStringTreeIterator(&it, (std.StringTreeNodes._Node*)head, &tree);
+        Assert.True(Module1.StringTreeIteratorEquals((std.StringTree.const_iterator*)&it, &end));
         Module1.StringTreeLowerBound(&tree, &it, Str(text, "bb"));
         Assert.Equal("c", Key(*(byte**)((byte*)&it + 4)));
         Module1.StringTreeEraseSubtree(&tree, *Module1.StringTreeRoot(&tree));
@@ -188,18 +188,18 @@ public unsafe class TreeTests
     [Fact]
     public void DialogPackMap_IteratorsAndPairs()
     {
-        std.ji map;
+        std.DialogPackMapTree map;
         byte* head = stackalloc byte[48];
         *(byte**)((byte*)&map + 4) = head;
-        std.ji.iterator first, second;
+        std.DialogPackMapTree.iterator first, second;
         Module1.DialogPackMapEnd(&map, &first);
         Module1.DialogPackMapEnd(&map, &second);
         Assert.True(*(byte**)((byte*)&first + 4) == head);
-        Assert.True(Module1.DialogPackMapIteratorEquals((std.ji.const_iterator*)&first, (std.ji.const_iterator*)&second));
-        Assert.False(Module1.DialogPackMapIteratorNotEquals((std.ji.const_iterator*)&first, (std.ji.const_iterator*)&second));
+        Assert.True(Module1.DialogPackMapIteratorEquals((std.DialogPackMapTree.const_iterator*)&first, (std.DialogPackMapTree.const_iterator*)&second));
+        Assert.False(Module1.DialogPackMapIteratorNotEquals((std.DialogPackMapTree.const_iterator*)&first, (std.DialogPackMapTree.const_iterator*)&second));
         *(byte**)((byte*)&second + 4) = head + 1;
-        Assert.True(Module1.DialogPackMapIteratorNotEquals((std.ji.const_iterator*)&first, (std.ji.const_iterator*)&second));
-        std.jp pair;
+        Assert.True(Module1.DialogPackMapIteratorNotEquals((std.DialogPackMapTree.const_iterator*)&first, (std.DialogPackMapTree.const_iterator*)&second));
+        std.DialogPackPair pair;
         uint id = 7;
         DialogPack* pack = (DialogPack*)head;
         Module1.DialogPackPairCtor(&pair, &id, &pack);

@@ -9,28 +9,28 @@ public unsafe class VectorTests
 
     private static void SetLast(void* vector, void* last) => *(void**)((byte*)vector + 8) = last;
 
-    private static std.ba String(string text)
+    private static std.basic_string String(string text)
     {
         sbyte* buffer = stackalloc sbyte[64];
-        std.ba result;
+        std.basic_string result;
         Module1.dlc(&result, Put(buffer, text));
         return result;
     }
 
-    private static string Text(void* str) => Get(Module1.StringCStr((std.ba*)str));
+    private static string Text(void* str) => Get(Module1.StringCStr((std.basic_string*)str));
 
     [Fact]
     public void Vectors_BuyIterateFillAndTidy()
     {
-        std.da strings;
+        std.StringVector strings;
         Assert.True(Module1.StringVectorBuy(&strings, 3));
-        std.ba* first = First<std.ba>(&strings);
-        std.ba hi = String("hi");
+        std.basic_string* first = First<std.basic_string>(&strings);
+        std.basic_string hi = String("hi");
         Module1.ConstructString(first, &hi);
         Module1.ConstructString(first + 1, &hi);
         SetLast(&strings, first + 2);
-        std.cf begin;
-        std.cg end;
+        std.StringVectorConstIterator begin;
+        std.StringVectorIterator end;
         Module1.StringVectorBegin(&strings, &begin);
         Module1.StringVectorEnd(&strings, &end);
         Assert.Equal(2, Module1.StringIteratorDiff(&end, &begin));
@@ -38,14 +38,14 @@ public unsafe class VectorTests
         Module1.StringVectorTidy(&strings);
         Assert.Equal(0U, Module1.StringVectorCapacity(&strings));
 
-        std.dd ints;
+        std.IntVector ints;
         Assert.True(Module1.IntVectorBuy(&ints, 4));
         int seven = 7;
         SetLast(&ints, Module1.IntVectorFill(&ints, First<int>(&ints), 3, &seven));
-        std.ck intBegin, intEnd;
+        std.IntVectorIterator intBegin, intEnd;
         Module1.IntVectorBegin(&ints, &intBegin);
         Module1.IntVectorEnd(&ints, &intEnd);
-        Assert.Equal(3, Module1.IntIteratorDiff(&intEnd, (std.fj*)&intBegin));
+        Assert.Equal(3, Module1.IntIteratorDiff(&intEnd, (std.IntVectorConstIterator*)&intBegin));
         Assert.Equal(7, First<int>(&ints)[2]);
         Module1.IntVectorTidy(&ints);
         Assert.Equal(0U, Module1.IntVectorCapacity(&ints));
@@ -54,13 +54,13 @@ public unsafe class VectorTests
     [Fact]
     public void Buy_GivesCapacityNAndSizeZero_AndZeroBuysNothing()
     {
-        std.da strings;
-        std.db messages;
-        std.dc npcs;
-        std.dd ints;
-        std.cv demands;
-        std.cx answers;
-        std.bm dialogs;
+        std.StringVector strings;
+        std.MsgPtrVector messages;
+        std.NpcInfoVector npcs;
+        std.IntVector ints;
+        std.DemandResultVector demands;
+        std.AnswerVector answers;
+        std.DialogVector dialogs;
         std.mh uints;
         std.mi chars;
         Assert.True(Module1.StringVectorBuy(&strings, 3) && Module1.MsgPtrVectorBuy(&messages, 3) && Module1.NpcInfoVectorBuy(&npcs, 3) && Module1.IntVectorBuy(&ints, 3)
@@ -86,9 +86,9 @@ public unsafe class VectorTests
         byte* v = stackalloc byte[16];
         var buys = new Action[]
         {
-            () => Module1.StringVectorBuy((std.da*)v, 0x924924A), () => Module1.MsgPtrVectorBuy((std.db*)v, 0x40000000), () => Module1.NpcInfoVectorBuy((std.dc*)v, 0x124924A),
-            () => Module1.IntVectorBuy((std.dd*)v, 0x40000000), () => Module1.DemandResultVectorBuy((std.cv*)v, 97612894), () => Module1.AnswerVectorBuy((std.cx*)v, 107374183),
-            () => Module1.DialogVectorBuy((std.bm*)v, 76695845), () => Module1.UintVectorBuy((std.mh*)v, 0x40000000),
+            () => Module1.StringVectorBuy((std.StringVector*)v, 0x924924A), () => Module1.MsgPtrVectorBuy((std.MsgPtrVector*)v, 0x40000000), () => Module1.NpcInfoVectorBuy((std.NpcInfoVector*)v, 0x124924A),
+            () => Module1.IntVectorBuy((std.IntVector*)v, 0x40000000), () => Module1.DemandResultVectorBuy((std.DemandResultVector*)v, 97612894), () => Module1.AnswerVectorBuy((std.AnswerVector*)v, 107374183),
+            () => Module1.DialogVectorBuy((std.DialogVector*)v, 76695845), () => Module1.UintVectorBuy((std.mh*)v, 0x40000000),
             () => Module1.StrVectorBuy((std.mi*)v, 0x40000000),
         };
         foreach (Action NpcInfoIteratorNotEquals in buys)
@@ -102,23 +102,23 @@ public unsafe class VectorTests
     [Fact]
     public void Iterators_CountElements()
     {
-        std.dc npcs;
+        std.NpcInfoVector npcs;
         Module1.NpcInfoVectorBuy(&npcs, 3);
         SetLast(&npcs, First<NpcInfo>(&npcs) + 2);
-        std.cj npcBegin, npcEnd;
+        std.NpcInfoVectorIterator npcBegin, npcEnd;
         Module1.NpcInfoVectorBegin(&npcs, &npcBegin);
         Module1.NpcInfoVectorEnd(&npcs, &npcEnd);
-        Assert.Equal(2, Module1.NpcInfoIteratorDiff(&npcEnd, (std.fi*)&npcBegin));
-        Assert.True(Module1.NpcInfoIteratorNotEquals((std.fi*)&npcEnd, (std.fi*)&npcBegin));
-        Assert.False(Module1.NpcInfoIteratorNotEquals((std.fi*)&npcEnd, (std.fi*)&npcEnd));
+        Assert.Equal(2, Module1.NpcInfoIteratorDiff(&npcEnd, (std.NpcInfoVectorConstIterator*)&npcBegin));
+        Assert.True(Module1.NpcInfoIteratorNotEquals((std.NpcInfoVectorConstIterator*)&npcEnd, (std.NpcInfoVectorConstIterator*)&npcBegin));
+        Assert.False(Module1.NpcInfoIteratorNotEquals((std.NpcInfoVectorConstIterator*)&npcEnd, (std.NpcInfoVectorConstIterator*)&npcEnd));
 
-        std.db messages;
+        std.MsgPtrVector messages;
         Module1.MsgPtrVectorBuy(&messages, 2);
         SetLast(&messages, First<IntPtr>(&messages) + 1);
-        std.ci msgBegin, msgEnd;
+        std.MsgPtrVectorIterator msgBegin, msgEnd;
         Module1.MsgPtrVectorBegin(&messages, &msgBegin);
         Module1.MsgPtrVectorEnd(&messages, &msgEnd);
-        Assert.Equal(1, Module1.MsgPtrIteratorDiff(&msgEnd, (std.fh*)&msgBegin));
+        Assert.Equal(1, Module1.MsgPtrIteratorDiff(&msgEnd, (std.MsgPtrVectorConstIterator*)&msgBegin));
 
         std.mh uints;
         Module1.UintVectorBuy(&uints, 4);
@@ -177,7 +177,7 @@ public unsafe class VectorTests
         Assert.True(Module1.CopyNpcInfos(npcs + 1, npcs + 3, npcs, default, default, default) == npcs + 2);
         Assert.Equal(new[] { 'A', 'B', 'B' }, new[] { (char)*(int*)npcs, (char)*(int*)(npcs + 1), (char)*(int*)(npcs + 2) });
 
-        std.ba* strings = stackalloc std.ba[3];
+        std.basic_string* strings = stackalloc std.basic_string[3];
         strings[0] = String("a");
         strings[1] = String("b");
         strings[2] = String("c");
@@ -188,7 +188,7 @@ public unsafe class VectorTests
     /// <summary>
     /// A vector of demand results, one per text, with the text's length as its number at 0.
     /// </summary>
-    private static void Demands(std.cv* vector, uint capacity, params string[] texts)
+    private static void Demands(std.DemandResultVector* vector, uint capacity, params string[] texts)
     {
         Module1.DemandResultVectorBuy(vector, capacity);
         CDemandResult* item = First<CDemandResult>(vector);
@@ -197,7 +197,7 @@ public unsafe class VectorTests
             *(int*)item = text.Length;
             *((byte*)item + 4) = 4;
             *(ushort*)((byte*)item + 6) = 6;
-            *(std.ba*)((byte*)item + 8) = String(text);
+            *(std.basic_string*)((byte*)item + 8) = String(text);
             *((byte*)item + 36) = 36;
             *(int*)((byte*)item + 40) = 40;
             item++;
@@ -205,7 +205,7 @@ public unsafe class VectorTests
         SetLast(vector, item);
     }
 
-    private static string[] Texts(std.cv* vector)
+    private static string[] Texts(std.DemandResultVector* vector)
     {
         var texts = new string[Module1.DemandResultVectorSize(vector)];
         for (int i = 0; i < texts.Length; i++)
@@ -220,36 +220,36 @@ public unsafe class VectorTests
     [Fact]
     public void DialogVectors_CopyDemandsAndAnswersAsStringsAndTidy()
     {
-        std.cv demands, copy;
+        std.DemandResultVector demands, copy;
         Demands(&demands, 2, "x", "yy");
         Module1.DemandResultVectorCtor(&copy);
         Module1.DemandResultVectorAssign(&copy, &demands);
         Module1.DemandResultVectorTidy(&demands);
         Assert.Equal(new[] { "x", "yy" }, Texts(&copy));
 
-        std.cx answers, answersCopy;
+        std.AnswerVector answers, answersCopy;
         Module1.AnswerVectorBuy(&answers, 1);
         Module1.AnswerVectorBuy(&answersCopy, 1);
         byte* answer = (byte*)First<CAnswer>(&answers), target = (byte*)First<CAnswer>(&answersCopy);
         *(int*)answer = 1;
         *(int*)(answer + 4) = 2;
-        *(std.cv*)(answer + 8) = copy;
-        Demands((std.cv*)(answer + 24), 1, "z");
+        *(std.DemandResultVector*)(answer + 8) = copy;
+        Demands((std.DemandResultVector*)(answer + 24), 1, "z");
         SetLast(&answers, answer + 40);
-        Module1.DemandResultVectorCtor((std.cv*)(target + 8));
-        Module1.DemandResultVectorCtor((std.cv*)(target + 24));
+        Module1.DemandResultVectorCtor((std.DemandResultVector*)(target + 8));
+        Module1.DemandResultVectorCtor((std.DemandResultVector*)(target + 24));
         Assert.True(Module1.CopyAnswers((CAnswer*)answer, (CAnswer*)(answer + 40), (CAnswer*)target, default, default, default) == (CAnswer*)(target + 40));
         SetLast(&answersCopy, target + 40);
         Module1.AnswerVectorTidy(&answers);
         Assert.Equal(0U, Module1.AnswerVectorSize(&answers));
         Assert.Equal(3, *(int*)target + *(int*)(target + 4));
-        Assert.Equal(new[] { "x", "yy" }, Texts((std.cv*)(target + 8)));
-        Assert.Equal(new[] { "z" }, Texts((std.cv*)(target + 24)));
+        Assert.Equal(new[] { "x", "yy" }, Texts((std.DemandResultVector*)(target + 8)));
+        Assert.Equal(new[] { "z" }, Texts((std.DemandResultVector*)(target + 24)));
 
-        std.bm dialogs;
+        std.DialogVector dialogs;
         Module1.DialogVectorBuy(&dialogs, 1);
         byte* dialog = (byte*)First<CDialog>(&dialogs);
-        *(std.cx*)(dialog + 40) = answersCopy;
+        *(std.AnswerVector*)(dialog + 40) = answersCopy;
         SetLast(&dialogs, dialog + 56);
         Assert.Equal(1U, Module1.DialogVectorSize(&dialogs));
         Module1.DialogVectorTidy(&dialogs);
@@ -259,7 +259,7 @@ public unsafe class VectorTests
     [Fact]
     public void Coz_AssignsToShorterLongerAndTheSameVector()
     {
-        std.cv source, target;
+        std.DemandResultVector source, target;
         Demands(&source, 3, "a", "bb", "ccc");
         Demands(&target, 1, "old");
         Module1.DemandResultVectorAssign(&target, &source);
@@ -285,23 +285,23 @@ public unsafe class VectorTests
     [Fact]
     public void Tidy_LeavesTheVectorEmptyAndASecondTidyDoesNothing()
     {
-        std.cv demands;
-        std.da strings;
-        std.dc npcs;
+        std.DemandResultVector demands;
+        std.StringVector strings;
+        std.NpcInfoVector npcs;
         Demands(&demands, 2, "a", "b");
         Module1.StringVectorBuy(&strings, 1);
-        *First<std.ba>(&strings) = String("s");
-        SetLast(&strings, First<std.ba>(&strings) + 1);
+        *First<std.basic_string>(&strings) = String("s");
+        SetLast(&strings, First<std.basic_string>(&strings) + 1);
         Module1.NpcInfoVectorBuy(&npcs, 2);
         SetLast(&npcs, First<NpcInfo>(&npcs) + 2);
-        std.cx answers;
-        std.bm dialogs;
+        std.AnswerVector answers;
+        std.DialogVector dialogs;
         Module1.AnswerVectorBuy(&answers, 1);
-        Demands((std.cv*)((byte*)First<CAnswer>(&answers) + 8), 1, "x");
-        Demands((std.cv*)((byte*)First<CAnswer>(&answers) + 24), 1, "y");
+        Demands((std.DemandResultVector*)((byte*)First<CAnswer>(&answers) + 8), 1, "x");
+        Demands((std.DemandResultVector*)((byte*)First<CAnswer>(&answers) + 24), 1, "y");
         SetLast(&answers, First<CAnswer>(&answers) + 1);
         Module1.DialogVectorBuy(&dialogs, 1);
-        Module1.AnswerVectorCtor((std.cx*)((byte*)First<CDialog>(&dialogs) + 40));
+        Module1.AnswerVectorCtor((std.AnswerVector*)((byte*)First<CDialog>(&dialogs) + 40));
         SetLast(&dialogs, First<CDialog>(&dialogs) + 1);
         for (int round = 0; round < 2; round++)
         {

@@ -176,17 +176,17 @@ namespace DialogEditor
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static void StringDtor(ba* p0);
+        public unsafe extern static void StringDtor(basic_string* p0);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static sbyte* StringCStr(ba* p0);
+        public unsafe extern static sbyte* StringCStr(basic_string* p0);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public unsafe extern static ba* StringCtor(ba* p0, ba* p1);
+        public unsafe extern static basic_string* StringCtor(basic_string* p0, basic_string* p1);
 
         [DllImport("msvcrtd", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -196,12 +196,12 @@ namespace DialogEditor
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-        public unsafe extern static ba* StringAssign(ba* p0, ba* p1);
+        public unsafe extern static basic_string* StringAssign(basic_string* p0, basic_string* p1);
 
         [SuppressUnmanagedCodeSecurity]
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static uint djr(ba* p0);
+        public unsafe extern static uint djr(basic_string* p0);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
@@ -226,7 +226,7 @@ namespace DialogEditor
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static void StringSwap(ba* p0, ba* p1);
+        public unsafe extern static void StringSwap(basic_string* p0, basic_string* p1);
 
         /// <summary>
         /// Arguments are destination, destination size in bytes, source and byte count. Overlapping
@@ -557,17 +557,17 @@ namespace DialogEditor
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-        public unsafe extern static ba* StringAssign(ba* p0, sbyte* p1);
+        public unsafe extern static basic_string* StringAssign(basic_string* p0, sbyte* p1);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public unsafe extern static ba* StringCtor(ba* p0, sbyte* p1);
+        public unsafe extern static basic_string* StringCtor(basic_string* p0, sbyte* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
-        public unsafe extern static ba* StringCtor(ba* p0);
+        public unsafe extern static basic_string* StringCtor(basic_string* p0);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
@@ -680,7 +680,7 @@ namespace DialogEditor
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe extern static bool StringLess(ba* p0, ba* p1);
+        public unsafe extern static bool StringLess(basic_string* p0, basic_string* p1);
 
         /// <summary>
         /// Case-insensitive compare returning below zero, zero or above zero. Test against 0 only,
@@ -725,7 +725,7 @@ namespace DialogEditor
         [SuppressUnmanagedCodeSecurity]
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static ba* dlc(ba* p0, sbyte* p1);
+        public unsafe extern static basic_string* dlc(basic_string* p0, sbyte* p1);
 
         /// <summary>
         /// Creates only the last part of the path. Each missing parent must be created first, in
@@ -740,17 +740,17 @@ namespace DialogEditor
         [SuppressUnmanagedCodeSecurity]
         [DllImport("msvcrtd", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static ba* dld(ba* p0, ba* p1, ba* p2);
+        public unsafe extern static basic_string* dld(basic_string* p0, basic_string* p1, basic_string* p2);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public unsafe extern static ba* dlc(ba* p0, ba* p1);
+        public unsafe extern static basic_string* dlc(basic_string* p0, basic_string* p1);
 
         [DllImport("MSVCP71", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
         [SuppressUnmanagedCodeSecurity]
         [MethodImpl(MethodImplOptions.Unmanaged)]
-        public unsafe extern static uint StringLength(ba* p0);
+        public unsafe extern static uint StringLength(basic_string* p0);
 
         /// <summary>
         /// Returns values from 0 to 32767. rand() % 10 gives 0 to 9, with small values slightly
