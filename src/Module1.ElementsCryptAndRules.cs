@@ -513,18 +513,18 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void UnloadAll(CFileMngr* self)
     {
-        uint i;
-        uint _Count;
-        _Count = *(uint*)((byte*)self + 16);
-        if (_Count != 0U)
+        uint outBuffer;
+        uint fileBuffer;
+        fileBuffer = *(uint*)((byte*)self + 16);
+        if (fileBuffer != 0U)
         {
-            free((void*)_Count);
+            free((void*)fileBuffer);
         }
         *(uint*)((byte*)self + 16) = 0;
-        i = *(uint*)((byte*)self + 20);
-        if (i != 0U)
+        outBuffer = *(uint*)((byte*)self + 20);
+        if (outBuffer != 0U)
         {
-            free((void*)i);
+            free((void*)outBuffer);
         }
         *(uint*)((byte*)self + 20) = 0;
         *(int*)((byte*)self + 24) = 0;
@@ -537,11 +537,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void UnloadFile(CFileMngr* self)
     {
-        uint _Count;
-        _Count = *(uint*)((byte*)self + 16);
-        if (_Count != 0U)
+        uint fileBuffer;
+        fileBuffer = *(uint*)((byte*)self + 16);
+        if (fileBuffer != 0U)
         {
-            free((void*)_Count);
+            free((void*)fileBuffer);
         }
         *(uint*)((byte*)self + 16) = 0;
     }
@@ -577,11 +577,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ClearOutBuf(CFileMngr* self)
     {
-        uint _Count;
-        _Count = *(uint*)((byte*)self + 20);
-        if (_Count != 0U)
+        uint outBuffer;
+        outBuffer = *(uint*)((byte*)self + 20);
+        if (outBuffer != 0U)
         {
-            free((void*)_Count);
+            free((void*)outBuffer);
         }
         *(uint*)((byte*)self + 20) = 0;
         *(int*)((byte*)self + 24) = 0;
@@ -779,23 +779,23 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void XorCrypt(CCrypt* self, sbyte* data, uint len, sbyte* xor, uint xor_len)
     {
-        uint num3;
-        uint num4;
-        num3 = 0U;
-        num4 = 0U;
+        uint i;
+        uint keyIndex;
+        i = 0U;
+        keyIndex = 0U;
         if (0U < len)
         {
             do
             {
-                if (num4 >= xor_len)
+                if (keyIndex >= xor_len)
                 {
-                    num4 = 0U;
+                    keyIndex = 0U;
                 }
-                data[num3] = (sbyte)(xor[num4] ^ data[num3]);
-                num3 = num3 + 1U;
-                num4 = num4 + 1U;
+                data[i] = (sbyte)(xor[keyIndex] ^ data[i]);
+                i = i + 1U;
+                keyIndex = keyIndex + 1U;
             }
-            while (num3 < len);
+            while (i < len);
         }
     }
 
