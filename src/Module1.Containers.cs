@@ -653,8 +653,8 @@ internal partial class Module1 {
     internal static unsafe std.er._Node** SetNodeLeft(std.er._Node* _Pnode) => 
         ((std.er._Node**) _Pnode);
 
-    internal static unsafe std.di* SetNodeValue(std.er._Node* _Pnode) => 
-        ((std.di*) (((int) _Pnode) + 12));
+    internal static unsafe std.StringSetValue* SetNodeValue(std.er._Node* _Pnode) => 
+        ((std.StringSetValue*) (((int) _Pnode) + 12));
 
     internal static unsafe std.StringTreeNodes._Node** StringTreeNodeLeft(std.StringTreeNodes._Node* _Pnode) => 
         ((std.StringTreeNodes._Node**) _Pnode);

@@ -66,22 +66,22 @@ unsafe partial class Module1
         return _Dest;
     }
 
-    internal static void DestroyMap(std.kw* map)
+    internal static void DestroyMap(std.StringMap* map)
     {
         DestroyMapTree((std.kv*)map);
     }
 
-    internal static void DestroySet(std.cn* set)
+    internal static void DestroySet(std.StringSet* set)
     {
         DestroySetTree((std.cs*)set);
     }
 
-    internal static void DestroyMapValue(std.kx* value)
+    internal static void DestroyMapValue(std.StringMapValue* value)
     {
         StringDtor((std.basic_string*)value);
     }
 
-    internal static void DestroySetValue(std.di* value)
+    internal static void DestroySetValue(std.StringSetValue* value)
     {
         StringDtor((std.basic_string*)value);
     }
@@ -110,9 +110,9 @@ unsafe partial class Module1
         SetTreeDtor(set);
     }
 
-    internal static std.kx* MapIteratorValue(std.kv.iterator* iterator)
+    internal static std.StringMapValue* MapIteratorValue(std.kv.iterator* iterator)
     {
-        std.kx* value = MapConstIteratorValue((std.kv.const_iterator*)iterator);
+        std.StringMapValue* value = MapConstIteratorValue((std.kv.const_iterator*)iterator);
         return value;
     }
 
@@ -212,7 +212,7 @@ unsafe partial class Module1
         return root;
     }
 
-    internal static std.basic_string* MapValueKey(std.kx* _Val)
+    internal static std.basic_string* MapValueKey(std.StringMapValue* _Val)
     {
         std.basic_string* key = (std.basic_string*)_Val;
         return key;
@@ -242,7 +242,7 @@ unsafe partial class Module1
         return root;
     }
 
-    internal static std.basic_string* SetValueKey(std.di* _Val)
+    internal static std.basic_string* SetValueKey(std.StringSetValue* _Val)
     {
         std.basic_string* key = (std.basic_string*)_Val;
         return key;
@@ -304,9 +304,9 @@ unsafe partial class Module1
         return parent;
     }
 
-    internal static std.kx* MapNodeValue(std.la._Node* _Pnode)
+    internal static std.StringMapValue* MapNodeValue(std.la._Node* _Pnode)
     {
-        std.kx* value = (std.kx*)((byte*)_Pnode + 12);
+        std.StringMapValue* value = (std.StringMapValue*)((byte*)_Pnode + 12);
         return value;
     }
 
@@ -439,7 +439,7 @@ unsafe partial class Module1
         delete((void*)_Ptr);
     }
 
-    internal static void MapPointerAllocatorDestroy(std.lr* allocator, std.la._Node** _Ptr)
+    internal static void MapPointerAllocatorDestroy(std.StringMapNodePtrAllocator* allocator, std.la._Node** _Ptr)
     {
         DestroyMapNodePointer(_Ptr);
     }
@@ -567,7 +567,7 @@ unsafe partial class Module1
         delete((void*)_Ptr);
     }
 
-    internal static void SetPointerAllocatorDestroy(std.lu* allocator, std.er._Node** _Ptr)
+    internal static void SetPointerAllocatorDestroy(std.StringSetNodePtrAllocator* allocator, std.er._Node** _Ptr)
     {
         DestroySetNodePointer(_Ptr);
     }
@@ -844,7 +844,7 @@ unsafe partial class Module1
 
     internal static std.la* InitMapTreeValues(std.la* values, std.StringLess* _Parg, std.lb* _Al)
     {
-        InitMapTraits((std.lh*)values, *_Parg);
+        InitMapTraits((std.StringMapTraits*)values, *_Parg);
         InitMapNodeAllocator((std.lq*)((byte*)values + 1), _Al);
         return values;
     }
@@ -854,7 +854,7 @@ unsafe partial class Module1
         DestroyMapNode(_Ptr);
     }
 
-    internal static void MapPointerAllocatorConstruct(std.lr* allocator, std.la._Node** _Ptr, std.la._Node** _Val)
+    internal static void MapPointerAllocatorConstruct(std.StringMapNodePtrAllocator* allocator, std.la._Node** _Ptr, std.la._Node** _Val)
     {
         ConstructMapNodePointer(_Ptr, _Val);
     }
@@ -887,7 +887,7 @@ unsafe partial class Module1
 
     internal static std.er* InitSetTreeValues(std.er* values, std.StringLess* _Parg, std.li* _Al)
     {
-        InitSetTraits((std.lo*)values, *_Parg);
+        InitSetTraits((std.StringSetTraits*)values, *_Parg);
         InitSetNodeAllocator((std.lt*)((byte*)values + 1), _Al);
         return values;
     }
@@ -897,17 +897,17 @@ unsafe partial class Module1
         DestroySetNode(_Ptr);
     }
 
-    internal static void SetPointerAllocatorConstruct(std.lu* allocator, std.er._Node** _Ptr, std.er._Node** _Val)
+    internal static void SetPointerAllocatorConstruct(std.StringSetNodePtrAllocator* allocator, std.er._Node** _Ptr, std.er._Node** _Val)
     {
         ConstructSetNodePointer(_Ptr, _Val);
     }
 
-    internal static std.lh* InitMapTraits(std.lh* traits, std.StringLess _Parg)
+    internal static std.StringMapTraits* InitMapTraits(std.StringMapTraits* traits, std.StringLess _Parg)
     {
         return traits;
     }
 
-    internal static std.lo* InitSetTraits(std.lo* traits, std.StringLess _Parg)
+    internal static std.StringSetTraits* InitSetTraits(std.StringSetTraits* traits, std.StringLess _Parg)
     {
         return traits;
     }
@@ -920,12 +920,12 @@ unsafe partial class Module1
     {
     }
 
-    internal static std.lr* InitMapPointerAllocator(std.lr* allocator, std.lb* other)
+    internal static std.StringMapNodePtrAllocator* InitMapPointerAllocator(std.StringMapNodePtrAllocator* allocator, std.lb* other)
     {
         return allocator;
     }
 
-    internal static std.lu* InitSetPointerAllocator(std.lu* allocator, std.li* other)
+    internal static std.StringSetNodePtrAllocator* InitSetPointerAllocator(std.StringSetNodePtrAllocator* allocator, std.li* other)
     {
         return allocator;
     }
@@ -1013,12 +1013,12 @@ unsafe partial class Module1
 
     internal static void MapNodeDestructor(std.la._Node* node)
     {
-        DestroyMapValue((std.kx*)((byte*)node + 12));
+        DestroyMapValue((std.StringMapValue*)((byte*)node + 12));
     }
 
     internal static void SetNodeDestructor(std.er._Node* node)
     {
-        DestroySetValue((std.di*)((byte*)node + 12));
+        DestroySetValue((std.StringSetValue*)((byte*)node + 12));
     }
 
     /// <summary>

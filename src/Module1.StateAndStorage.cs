@@ -184,9 +184,9 @@ internal unsafe partial class Module1
     {
         std.la._Node* node = MapAllocatorAllocate((std.lq*)((byte*)tree + 1), 1U);
         std.la._Node* none = null;
-        MapPointerAllocatorConstruct((std.lr*)((byte*)tree + 1), MapNodeLeft(node), &none);
-        MapPointerAllocatorConstruct((std.lr*)((byte*)tree + 1), MapNodeParent(node), &none);
-        MapPointerAllocatorConstruct((std.lr*)((byte*)tree + 1), MapNodeRight(node), &none);
+        MapPointerAllocatorConstruct((std.StringMapNodePtrAllocator*)((byte*)tree + 1), MapNodeLeft(node), &none);
+        MapPointerAllocatorConstruct((std.StringMapNodePtrAllocator*)((byte*)tree + 1), MapNodeParent(node), &none);
+        MapPointerAllocatorConstruct((std.StringMapNodePtrAllocator*)((byte*)tree + 1), MapNodeRight(node), &none);
         *MapNodeColor(node) = 1;
         *MapNodeIsNil(node) = 0;
         return node;
@@ -199,9 +199,9 @@ internal unsafe partial class Module1
     {
         std.er._Node* node = SetAllocatorAllocate((std.lt*)((byte*)set + 1), 1U);
         std.er._Node* none = null;
-        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), SetNodeLeft(node), &none);
-        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), SetNodeParent(node), &none);
-        SetPointerAllocatorConstruct((std.lu*)((byte*)set + 1), SetNodeRight(node), &none);
+        SetPointerAllocatorConstruct((std.StringSetNodePtrAllocator*)((byte*)set + 1), SetNodeLeft(node), &none);
+        SetPointerAllocatorConstruct((std.StringSetNodePtrAllocator*)((byte*)set + 1), SetNodeParent(node), &none);
+        SetPointerAllocatorConstruct((std.StringSetNodePtrAllocator*)((byte*)set + 1), SetNodeRight(node), &none);
         *SetNodeColor(node) = 1;
         *SetNodeIsNil(node) = 0;
         return node;
@@ -228,9 +228,9 @@ internal unsafe partial class Module1
     {
         std.la._Node* head = *((std.la._Node**)((byte*)tree + 4));
         MapEraseAll(tree);
-        MapPointerAllocatorDestroy((std.lr*)((byte*)tree + 1), MapNodeLeft(head));
-        MapPointerAllocatorDestroy((std.lr*)((byte*)tree + 1), MapNodeParent(head));
-        MapPointerAllocatorDestroy((std.lr*)((byte*)tree + 1), MapNodeRight(head));
+        MapPointerAllocatorDestroy((std.StringMapNodePtrAllocator*)((byte*)tree + 1), MapNodeLeft(head));
+        MapPointerAllocatorDestroy((std.StringMapNodePtrAllocator*)((byte*)tree + 1), MapNodeParent(head));
+        MapPointerAllocatorDestroy((std.StringMapNodePtrAllocator*)((byte*)tree + 1), MapNodeRight(head));
         MapAllocatorDeallocate((std.lq*)((byte*)tree + 1), head, 1U);
     }
 
@@ -241,9 +241,9 @@ internal unsafe partial class Module1
     {
         std.er._Node* head = *((std.er._Node**)((byte*)set + 4));
         SetEraseAll(set);
-        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), SetNodeLeft(head));
-        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), SetNodeParent(head));
-        SetPointerAllocatorDestroy((std.lu*)((byte*)set + 1), SetNodeRight(head));
+        SetPointerAllocatorDestroy((std.StringSetNodePtrAllocator*)((byte*)set + 1), SetNodeLeft(head));
+        SetPointerAllocatorDestroy((std.StringSetNodePtrAllocator*)((byte*)set + 1), SetNodeParent(head));
+        SetPointerAllocatorDestroy((std.StringSetNodePtrAllocator*)((byte*)set + 1), SetNodeRight(head));
         SetAllocatorDeallocate((std.lt*)((byte*)set + 1), head, 1U);
     }
 
@@ -251,7 +251,7 @@ internal unsafe partial class Module1
     /// Dereference. An iterator with no owner, or at the head (end), triggers the
     /// invalid-parameter handler.
     /// </summary>
-    internal static std.kx* MapConstIteratorValue(std.kv.const_iterator* iterator)
+    internal static std.StringMapValue* MapConstIteratorValue(std.kv.const_iterator* iterator)
     {
         if (*((int*)iterator) == 0 || 0 != *MapNodeIsNil(MapConstIteratorNode(iterator)))
         {

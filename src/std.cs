@@ -404,7 +404,7 @@ internal struct kv
 /// The map keyed by string, as its owner names it: head node at 4, size at 8.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct kw
+internal struct StringMap
 {
 }
 
@@ -435,7 +435,7 @@ internal struct cs
 /// The string set, as its owner names it: head node at 4, size at 8.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct cn
+internal struct StringSet
 {
 }
 
@@ -580,7 +580,7 @@ internal struct MsgMapNodes
 /// A value of the string-keyed map: the key string at 0.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 32)]
-internal struct kx
+internal struct StringMapValue
 {
 }
 
@@ -588,7 +588,7 @@ internal struct kx
 /// A value of the string set: the string.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 28)]
-internal struct di
+internal struct StringSetValue
 {
 }
 
@@ -636,7 +636,7 @@ internal struct StringLess
 /// Empty key comparator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct lh
+internal struct StringMapTraits
 {
 }
 
@@ -644,7 +644,7 @@ internal struct lh
 /// Empty key comparator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct lo
+internal struct StringSetTraits
 {
 }
 
@@ -756,7 +756,7 @@ internal struct lq
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct lr
+internal struct StringMapNodePtrAllocator
 {
 }
 
@@ -772,7 +772,7 @@ internal struct lt
 /// Empty allocator.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 1)]
-internal struct lu
+internal struct StringSetNodePtrAllocator
 {
 }
 

@@ -67,7 +67,7 @@ public unsafe class TreeTests
         Assert.Equal("b", Get(Module1.StringCStr(Module1.MapNodeKey(Module1.MapConstIteratorNode((std.kv.const_iterator*)&it)))));
         Module1.MapEraseAll(&map);
         Assert.Empty(Forward(&map));
-        Module1.DestroyMap((std.kw*)&map);
+        Module1.DestroyMap((std.StringMap*)&map);
     }
 
     [Fact]
@@ -152,7 +152,7 @@ public unsafe class TreeTests
         Assert.True(Module1.SetConstIteratorNode((std.cs.const_iterator*)&it) == *(std.er._Node**)((byte*)&set + 4));
         Module1.SetEraseAll(&set);
         Assert.True(*Module1.SetRoot(&set) == *(std.er._Node**)((byte*)&set + 4) && *Module1.SetLeftmost(&set) == *Module1.SetRoot(&set));
-        Module1.DestroySet((std.cn*)&set);
+        Module1.DestroySet((std.StringSet*)&set);
     }
 
     [Fact]
