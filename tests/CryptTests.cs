@@ -29,7 +29,7 @@ public unsafe class CryptTests
     }
 
     [Fact]
-    public void Cer_FedInChunksGivesTheWholeChecksum()
+    public void Crc32_FedInChunksGivesTheWholeChecksum()
     {
         CCrypt crypt;
         CCrypt* c = Module1.CryptCtor(&crypt);
@@ -42,7 +42,7 @@ public unsafe class CryptTests
     }
 
     [Fact]
-    public void Ceu_LeavesBytesThatWouldDecodeOutsideThePrintableRanges()
+    public void XorDecryptText_LeavesBytesThatWouldDecodeOutsideThePrintableRanges()
     {
         CCrypt crypt;
         sbyte* text = stackalloc sbyte[4], key = stackalloc sbyte[2];

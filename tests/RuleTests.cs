@@ -17,7 +17,7 @@ public unsafe class RuleTests
     }
 
     [Fact]
-    public void Cfu_TakesOnlyZeroToAMillion()
+    public void IsValidTime_TakesOnlyZeroToAMillion()
     {
         Assert.True(Module1.IsValidTime(null, 0));
         Assert.False(Module1.IsValidTime(null, 1000001));
@@ -45,7 +45,7 @@ public unsafe class RuleTests
     }
 
     [Fact]
-    public void Cfz_AcceptsOnlyPForNpc()
+    public void IsValidWho_AcceptsOnlyPForNpc()
     {
         Assert.True(Module1.IsValidWho(null, DR_TYPE.NPC_DR, (sbyte)'p'));
         Assert.False(Module1.IsValidWho(null, DR_TYPE.NPC_DR, (sbyte)'n'));

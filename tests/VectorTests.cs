@@ -257,7 +257,7 @@ public unsafe class VectorTests
     }
 
     [Fact]
-    public void Coz_AssignsToShorterLongerAndTheSameVector()
+    public void DemandResultVectorAssign_AssignsToShorterLongerAndTheSameVector()
     {
         std.DemandResultVector source, target;
         Demands(&source, 3, "a", "bb", "ccc");
