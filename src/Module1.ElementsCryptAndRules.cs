@@ -508,7 +508,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Releases the handles at 16 and 20 and clears the counters at 24, 28 and 32. Each handle is
+    /// Releases the buffers at 16 and 20 and clears the counters at 24, 28 and 32. Each buffer is
     /// zeroed after release, so a repeat call skips free rather than passing the same value twice.
     /// </summary>
     internal static void UnloadAll(CFileMngr* self)
@@ -533,7 +533,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Releases only the handle at offset 16. The handle at 20 and the counters stay.
+    /// Releases only the buffer at offset 16. The buffer at 20 and the counters stay.
     /// </summary>
     internal static void UnloadFile(CFileMngr* self)
     {
@@ -573,7 +573,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Like UnloadAll, but only for the handle at offset 20 and the three counters.
+    /// Like UnloadAll, but only for the buffer at offset 20 and the three counters.
     /// </summary>
     internal static void ClearOutBuf(CFileMngr* self)
     {
